@@ -1,0 +1,15 @@
+using System;
+
+
+namespace SyriFen.BrataLio
+{
+    public class InvalidPhoneKeyException : System.Exception
+    {
+        /// <summary>
+        /// InvalidPhoneKeyException class
+        /// </summary>
+        public InvalidPhoneKeyException()
+        {
+        }
+    }
+}

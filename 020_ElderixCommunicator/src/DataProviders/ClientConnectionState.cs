@@ -1,0 +1,15 @@
+namespace Elderix.Communicator.DataProviders
+{
+	/// <summary>
+	/// Overall client connection phase; socket-level states are tracked apart in
+	/// SocketConnectionState.
+	/// </summary>
+	public enum ClientConnectionState
+	{
+        Disconnected,
+        Connecting,
+        Connected,
+        Reconnecting,
+        WaitingForReconnect
+	}
+}

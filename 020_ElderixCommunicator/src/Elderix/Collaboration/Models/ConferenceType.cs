@@ -1,0 +1,18 @@
+namespace Elderix.Collaboration.Models
+{
+    /// <summary>
+    /// Values 4 to 7 are named combinations, but the numbers are sequential, not bit flags.
+    /// </summary>
+    public enum ConferenceType
+    {
+        None = 0,
+        Audio = 1,
+        Video = 2,
+        Web = 3,
+        AudioVideo = 4,
+        AudioWeb = 5,
+        VideoWeb = 6,
+        All = 7,
+        Vidyo = 8,
+    }
+}

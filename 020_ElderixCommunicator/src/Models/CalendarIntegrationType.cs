@@ -1,0 +1,38 @@
+namespace Elderix.Communicator.Models
+{
+    /// <summary>
+    /// Represents calendar integration type.
+    /// </summary>
+    public enum CalendarIntegrationType
+    {
+        /// <summary>
+        /// Domino calendar.
+        /// </summary>
+        Domino,
+
+        /// <summary>
+        /// Exchange calendar.
+        /// </summary>
+        Exchange,
+
+        /// <summary>
+        /// Outlook calendar.
+        /// </summary>
+        Outlook,
+
+        /// <summary>
+        /// Notes calendar.
+        /// </summary>
+        Notes,
+
+        /// <summary>
+        /// No calendar integration.
+        /// </summary>
+        None,
+
+        /// <summary>
+        /// Google calendar.
+        /// </summary>
+        Google
+    }
+}

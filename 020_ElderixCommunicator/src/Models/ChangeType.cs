@@ -1,0 +1,18 @@
+namespace Elderix.Communicator.Models
+{
+    /// <summary>
+    /// Represents change type.
+    /// </summary>
+    public enum ChangeType
+    {
+        /// <summary>
+        /// Removed type.
+        /// </summary>
+        Remove,
+
+        /// <summary>
+        /// Added type.
+        /// </summary>
+        Added
+    }
+}

@@ -1,0 +1,23 @@
+namespace Elderix.Communicator.Models
+{
+    /// <summary>
+    /// Represents chat room status.
+    /// </summary>
+    public enum ChatRoomStatus
+    {
+        /// <summary>
+        /// Connected chat room status.
+        /// </summary>
+        Connected,
+
+        /// <summary>
+        /// Disconnected chat room status.
+        /// </summary>
+        Disconnected,
+
+        /// <summary>
+        /// Unknown chat room status.
+        /// </summary>
+        Unknown
+    }
+}

@@ -1,0 +1,9 @@
+namespace Elderix.Communicator.Models
+{
+    public enum MessageType
+    {
+        Unspecified = 0,
+        Voicemail = 1,
+        Fax = 2
+    }
+}

@@ -1,0 +1,12 @@
+namespace Elderix.Communicator.Models
+{
+    /// <summary>
+    /// Native is first and implicitly 0, so it is the default value.
+    /// </summary>
+    public enum PeeringType
+    {
+        Native,
+        UCS,
+        External
+    }
+}

@@ -1,0 +1,12 @@
+namespace Elderix.Communicator.Models
+{
+    public enum VideoStatuses
+    {
+        /// <summary>
+        /// Unknown is pinned to 0, so a default-initialized field reads as Unknown.
+        /// </summary>
+        Unknown = 0,
+        Idle,
+        Busy,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Elderix.Communicator.Models
+{
+    public enum VidyoAccountType
+    {
+        /// <summary>
+        /// None comes first, so it is the default value.
+        /// </summary>
+        None,
+        User,
+        Room
+    }
+}

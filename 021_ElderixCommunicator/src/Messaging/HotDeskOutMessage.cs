@@ -1,0 +1,15 @@
+using GalaSoft.MvvmLight.Messaging;
+using Elderix.Communicator.Models.Session;
+
+namespace Elderix.Communicator.Messaging
+{
+    /// <summary>
+    /// Carries no data. Recipients registered for this type treat its arrival as the signal.
+    /// </summary>
+    public class HotDeskOutMessage : MessageBase
+    {
+        public HotDeskOutMessage() : base()
+        {
+        }
+    }
+}

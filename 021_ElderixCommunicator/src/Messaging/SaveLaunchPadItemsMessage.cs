@@ -1,0 +1,9 @@
+using GalaSoft.MvvmLight.Messaging;
+
+namespace Elderix.Communicator.Messaging
+{
+    /// <summary>
+    /// A message to request that the locally saved Launch Pad items be saved to the server
+    /// </summary>
+    public class SaveLaunchPadItemsMessage : MessageBase { }
+}

@@ -1,0 +1,10 @@
+using GalaSoft.MvvmLight.Messaging;
+namespace Elderix.Communicator.Messaging
+{
+    /// <summary>
+    /// SynchronizeContactsMessage Class
+    /// </summary>
+    public class SynchronizeContactsMessage : MessageBase
+    {
+    }
+}

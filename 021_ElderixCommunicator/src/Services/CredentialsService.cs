@@ -1,0 +1,100 @@
+using Elderix.Communicator.DataProviders;
+using Elderix.Communicator.Licensing;
+using Elderix.Communicator.Settings;
+using Elderix.Communicator.Views;
+using Elderix.Communicator.Views.ViewModels;
+using Elderix.Communicator.WebServices;
+using System;
+using System.Collections.Generic;
+
+namespace Elderix.Communicator.Services
+{
+    using Common.Logging;
+
+    public class CredentialsService : ICredentialsService
+    {
+        private readonly ILog logger = LogManager.GetLogger<CredentialsService>();
+
+        private IAccountProvider accountProvider;
+
+        private IDialogFactory dialogFactory;
+
+        private IEncryptionService encryptionService;
+
+        private IFeatureListProvider featureListProvider;
+
+        private IWebServicesService webServicesService;
+
+        public CredentialsService(IAccountProvider accountProvider, IDialogFactory dialogFactory, IEncryptionService encryptionService, IFeatureListProvider featureListProvider, IWebServicesService webServicesService)
+        {
+            this.accountProvider = accountProvider;
+            this.dialogFactory = dialogFactory;
+            this.encryptionService = encryptionService;
+            this.featureListProvider = featureListProvider;
+            this.webServicesService = webServicesService;
+        }
+
+        /// <summary>
+        /// Returns false without contacting the server when the password is not remembered. Only
+        /// WebServiceException is treated as invalid; other exceptions propagate.
+        /// </summary>
+        private bool AreStoredCredentialsValid()
+        {
+            if(!ApplicationSettings.Default.RememberPassword)
+            {
+                return false;
+            }
+            try
+            {
+                if(webServicesService.TestCredentials())
+                {
+                    logger.Info("Using stored or previous credentials for login.");
+                    return true;
+                }
+            }
+            catch(WebServiceException e)
+            {
+                logger.InfoFormat("WebServiceException on stored -> {0}", e.ExceptionType);
+            }
+            return false;
+        }
+
+
+        /// <summary>
+        /// Every enum value gets an entry and is enabled only if its exact name is in featureNames.
+        /// For example, ["Softphone"] enables Softphone, disables the rest, then Client is forced
+        /// on.
+        /// </summary>
+        private void EnableLicensedFeatures(IList<string> featureNames)
+        {
+            bool enabled;
+            foreach(ElderixFeature value in Enum.GetValues(typeof(ElderixFeature)))
+            {
+                enabled = featureNames.Contains(value.ToString());
+                featureListProvider.Features[value] = new FeatureEntry(true, enabled);
+            }
+            // Client is enabled even when the license list omits it.
+            featureListProvider.Features[ElderixFeature.Client] = new FeatureEntry(true, true);
+            featureListProvider.Features.Dump();
+        }
+
+        private void SetupEnvironment(ClientProfile clientProfile)
+        {
+            ApplicationSettings.Default.ShowDeviceSelectionWindow = true;
+
+            EnableLicensedFeatures(clientProfile.Features);
+
+            // Must come after EnableLicensedFeatures: Em follows Softphone and would otherwise
+            // keep its licensed value.
+            if(!featureListProvider.Features[ElderixFeature.Softphone].Enabled)
+            {
+                featureListProvider.Features[ElderixFeature.Em] = new FeatureEntry(false, false);
+            }
+        }
+
+        public bool Validate()
+        {
+            return true;
+        }
+    }
+}

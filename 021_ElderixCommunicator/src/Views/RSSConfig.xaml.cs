@@ -1,0 +1,24 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Elderix.Communicator.Views
+{
+    using Elderix.Communicator.Models;
+    using Elderix.Communicator.Models.Interfaces;
+    using Ninject;
+    using Elderix.Communicator.Services;
+
+    /// <summary>
+    /// Interaction logic for RSSConfig.xaml
+    /// </summary>
+    public partial class RSSConfig : UserControl
+    {
+        /// <summary>
+        /// Has no logic of its own; everything is declared in RSSConfig.xaml.
+        /// </summary>
+        public RSSConfig()
+        {
+            InitializeComponent();
+        }
+    }
+}
