@@ -719,7 +719,7 @@ namespace Elderix.OutlookServices
                     HasAddressBooks =
                         store.StoreKind == TxStoreKind.skPublicFolders
                         || HasAddressBook(folder),
-                    StoreKind = store.StoreKind
+                    StoreKind = Tools.ConvertStoreKind(store.StoreKind)
                 };
 
                 RDOFolders folders = folder.Folders;

@@ -14,7 +14,7 @@ namespace Elderix.OutlookServices
         /// When isAddressBook is set the folder's default item type is ignored and the folder
         /// starts out as an address book.
         /// </summary>
-        public static OutlookFolder CreateFolder(RDOFolder rdoFolder, bool isAddressBook)
+        public static OutlookFolder CreateFolder(this RDOFolder rdoFolder, bool isAddressBook = false)
         {
             var result = new OutlookFolder
             {
@@ -35,7 +35,7 @@ namespace Elderix.OutlookServices
                 // folder instead.
                 if (rdoFolder[0x10F4000B] == true)
                 {
-                    result.FolderType = OutlookFolderType.Mail;
+                    result.FolderType = OutlookFolderType.Mailbox;
                 }
             }
 
@@ -78,7 +78,7 @@ namespace Elderix.OutlookServices
             result.ParentId = ((RDOFolder)item.Parent).EntryID;
             // The item's COM reference is released here, after its parent has been read, so
             // callers must not use the item passed in once this returns.
-            Marshal.ReleaseComObject(item);
+            if (Marshal.IsComObject(item)) Marshal.ReleaseComObject(item);
 
             return result;
         }
@@ -116,10 +116,10 @@ namespace Elderix.OutlookServices
                 case rdoItemType.olAppointmentItem: return OutlookFolderType.Calendar;
                 case rdoItemType.olContactItem: return OutlookFolderType.AddressBook;
                 case rdoItemType.olJournalItem: return OutlookFolderType.Journal;
-                case rdoItemType.olMailItem: return OutlookFolderType.Mail;
+                case rdoItemType.olMailItem: return OutlookFolderType.Mailbox;
                 case rdoItemType.olNoteItem: return OutlookFolderType.Notepad;
                 case rdoItemType.olTaskItem: return OutlookFolderType.Schedule;
-                default: return OutlookFolderType.Mail;
+                default: return OutlookFolderType.Mailbox;
             }
         }
 
@@ -138,9 +138,8 @@ namespace Elderix.OutlookServices
 
             for (int i = 0; i < taskItem.Recipients.Count; i++)
             {
-                // Recipients are read by the same index as the array slot; the index starts at 0
-                // here.
-                var recipient = taskItem.Recipients[i];
+                // Recipients are 1-based, so array slot i holds recipient i + 1.
+                var recipient = taskItem.Recipients[i + 1];
                 var res = new LabeledData()
                 {
                     Label = recipient.Name,
@@ -268,9 +267,9 @@ namespace Elderix.OutlookServices
 
             // Empty or null addresses are skipped, so the list has zero to three entries in slot
             // order.
-            AddEMail(result, OutlookAddressbookField.DetailsEmail1EmailAddress, address1);
-            AddEMail(result, OutlookAddressbookField.DetailsEmail2EmailAddress, address2);
-            AddEMail(result, OutlookAddressbookField.DetailsEmail3EmailAddress, address3);
+            AddEMail(result, OutlookAddressbookField.Email1, address1);
+            AddEMail(result, OutlookAddressbookField.Email2, address2);
+            AddEMail(result, OutlookAddressbookField.Email3, address3);
 
             return result;
         }
@@ -302,25 +301,25 @@ namespace Elderix.OutlookServices
         {
             var result = new List<ContactDetail>();
 
-            AddPhone(result, OutlookAddressbookField.DetailsBusinessTelephoneNumber, entry.BusinessTelephoneNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsAssistantTelephoneNumber, entry.AssistantTelephoneNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsBusiness2TelephoneNumber, entry.Business2TelephoneNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsBusinessFaxNumber, entry.BusinessFaxNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsCallbackTelephoneNumber, entry.CallbackTelephoneNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsCarTelephoneNumber, entry.CarTelephoneNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsCompanyMainTelephoneNumber, entry.CompanyMainTelephoneNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsHomeTelephoneNumber, entry.HomeTelephoneNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsHome2TelephoneNumber, entry.Home2TelephoneNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsHomeFaxNumber, entry.HomeFaxNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsISDNNumber, entry.ISDNNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsMobileTelephoneNumber, entry.MobileTelephoneNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsOtherTelephoneNumber, entry.OtherTelephoneNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsOtherFaxNumber, entry.OtherFaxNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsPagerNumber, entry.PagerNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsPrimaryTelephoneNumber, entry.PrimaryTelephoneNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsRadioTelephoneNumber, entry.RadioTelephoneNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsTelexNumber, entry.TelexNumber);
-            AddPhone(result, OutlookAddressbookField.DetailsTTYTDDTelephoneNumber, entry.TTYTDDTelephoneNumber);
+            AddPhone(result, OutlookAddressbookField.BusinessPhone, entry.BusinessTelephoneNumber);
+            AddPhone(result, OutlookAddressbookField.AssistantPhone, entry.AssistantTelephoneNumber);
+            AddPhone(result, OutlookAddressbookField.AltBusinessPhone, entry.Business2TelephoneNumber);
+            AddPhone(result, OutlookAddressbookField.BusinessFax, entry.BusinessFaxNumber);
+            AddPhone(result, OutlookAddressbookField.CallbackPhone, entry.CallbackTelephoneNumber);
+            AddPhone(result, OutlookAddressbookField.CarPhone, entry.CarTelephoneNumber);
+            AddPhone(result, OutlookAddressbookField.CompanyPhone, entry.CompanyMainTelephoneNumber);
+            AddPhone(result, OutlookAddressbookField.HomePhone, entry.HomeTelephoneNumber);
+            AddPhone(result, OutlookAddressbookField.AltHomePhone, entry.Home2TelephoneNumber);
+            AddPhone(result, OutlookAddressbookField.HomeFax, entry.HomeFaxNumber);
+            AddPhone(result, OutlookAddressbookField.ISDN, entry.ISDNNumber);
+            AddPhone(result, OutlookAddressbookField.MobilePhone, entry.MobileTelephoneNumber);
+            AddPhone(result, OutlookAddressbookField.OtherPhone, entry.OtherTelephoneNumber);
+            AddPhone(result, OutlookAddressbookField.OtherFax, entry.OtherFaxNumber);
+            AddPhone(result, OutlookAddressbookField.Pager, entry.PagerNumber);
+            AddPhone(result, OutlookAddressbookField.PrimaryPhone, entry.PrimaryTelephoneNumber);
+            AddPhone(result, OutlookAddressbookField.RadioPhone, entry.RadioTelephoneNumber);
+            AddPhone(result, OutlookAddressbookField.Telex, entry.TelexNumber);
+            AddPhone(result, OutlookAddressbookField.TTY, entry.TTYTDDTelephoneNumber);
 
             return result;
         }
@@ -342,6 +341,26 @@ namespace Elderix.OutlookServices
                         Data = phone,
                         Field = label
                     });
+            }
+        }
+
+        /// <summary>
+        /// Redemption's store kind as the contract's; a kind not listed is Unknown.
+        /// </summary>
+        internal static StoreKind ConvertStoreKind(TxStoreKind storeKind)
+        {
+            switch (storeKind)
+            {
+                case TxStoreKind.skPstAnsi: return StoreKind.PstAnsi;
+                case TxStoreKind.skPstUnicode: return StoreKind.PstUnicode;
+                case TxStoreKind.skPrimaryExchangeMailbox: return StoreKind.PrimaryExchange;
+                case TxStoreKind.skDelegateExchangeMailbox: return StoreKind.DelegateExchange;
+                case TxStoreKind.skPublicFolders: return StoreKind.Public;
+                case TxStoreKind.skBCM: return StoreKind.BCM;
+                case TxStoreKind.skIMAP4: return StoreKind.IMAP4;
+                case TxStoreKind.skHotmail: return StoreKind.Hotmail;
+                case TxStoreKind.skEAS: return StoreKind.EAS;
+                default: return StoreKind.Unknown;
             }
         }
 
