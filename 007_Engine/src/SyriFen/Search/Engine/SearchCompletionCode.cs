@@ -16,9 +16,19 @@ namespace SyriFen.Search.Engine
     Abort = 2, 
 
     /// <summary>
+    ///     The name the client reads for Abort
+    /// </summary>
+    Aborted = Abort,
+
+    /// <summary>
     ///     Search was successful
     /// </summary>
     OK = 1, 
+
+    /// <summary>
+    ///     The name the client reads for OK
+    /// </summary>
+    Success = OK,
 
     /// <summary>
     ///     Search wasn't commenced

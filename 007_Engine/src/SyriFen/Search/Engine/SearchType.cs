@@ -13,6 +13,11 @@ namespace SyriFen.Search.Engine
     /// <summary>
     ///     search in a field
     /// </summary>
-    Field = 1 
+    Field = 1,
+
+    /// <summary>
+    ///     search the index built by Index
+    /// </summary>
+    IndexedSearch = 2
   }
 }
