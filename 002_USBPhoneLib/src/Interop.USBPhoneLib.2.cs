@@ -34,6 +34,13 @@ namespace USBPhoneLib
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void SetValue([In] SPEAKER_STATE enSpeakerState, [In] byte byNewValue);
+        public virtual extern event _IUSBPhoneEvents_OnPhoneHookEventHandler OnPhoneHook;
+        public virtual extern event _IUSBPhoneEvents_OnPhoneDTMFEventHandler OnPhoneDTMF;
+        public virtual extern event _IUSBPhoneEvents_OnPhoneFuncEventHandler OnPhoneFunc;
+        public virtual extern event _IUSBPhoneEvents_OnUnknownEventEventHandler OnUnknownEvent;
+        public virtual extern event _IUSBPhoneEvents_OnErrorEventHandler OnError;
+        public virtual extern event _IUSBPhoneEvents_OnPhoneSpeakerEventHandler OnPhoneSpeaker;
+        public virtual extern event _IUSBPhoneEvents_OnPhoneLineEventHandler OnPhoneLine;
     }
 
     /// <summary>

@@ -198,6 +198,7 @@ namespace USBPhoneLib
 		PHBS_ON,
 		PHBS_OFF,
 		[TypeLibVar(((short)64))] PHBS_INVALID_RIGHT,
+		BTN_DOWN = PHBS_ON,
 	}
 
 	public enum PHONE_DTMF
@@ -240,6 +241,7 @@ namespace USBPhoneLib
 		PHER_FATAL,
 		[TypeLibVar(((short)64))]
 		PHER_INVALID_RIGHT,
+		EV_ERR_FATAL = PHER_FATAL,
 	}
 
 	public enum PHONE_FUNC
@@ -378,6 +380,13 @@ namespace USBPhoneLib
 		/// </summary>
 		public virtual extern void SetLineReversal();
 		public virtual extern void Send([In] [MarshalAs(UnmanagedType.Interface)] CLIPMessageAttr pCLIPMessageAttr);
+		public virtual extern event _IUSBPhoneEvents_OnPhoneHookEventHandler OnPhoneHook;
+		public virtual extern event _IUSBPhoneEvents_OnPhoneDTMFEventHandler OnPhoneDTMF;
+		public virtual extern event _IUSBPhoneEvents_OnPhoneFuncEventHandler OnPhoneFunc;
+		public virtual extern event _IUSBPhoneEvents_OnUnknownEventEventHandler OnUnknownEvent;
+		public virtual extern event _IUSBPhoneEvents_OnErrorEventHandler OnError;
+		public virtual extern event _IUSBPhoneEvents_OnPhoneSpeakerEventHandler OnPhoneSpeaker;
+		public virtual extern event _IUSBPhoneEvents_OnPhoneLineEventHandler OnPhoneLine;
 	}
 
 	[ComSourceInterfaces("USBPhoneLib._IUSBPhoneEvents\0\0")]
@@ -393,6 +402,13 @@ namespace USBPhoneLib
 		[DispId(3)]
 		public virtual extern void SetState([In] PHONE_STATE enPhoneState, [In] PHONE_STATE_ATTR enPhoneStateAttr);
 		public virtual extern void EnableAutoHook([In] bool vntbEnableAutoHook);
+		public virtual extern event _IUSBPhoneEvents_OnPhoneHookEventHandler OnPhoneHook;
+		public virtual extern event _IUSBPhoneEvents_OnPhoneDTMFEventHandler OnPhoneDTMF;
+		public virtual extern event _IUSBPhoneEvents_OnPhoneFuncEventHandler OnPhoneFunc;
+		public virtual extern event _IUSBPhoneEvents_OnUnknownEventEventHandler OnUnknownEvent;
+		public virtual extern event _IUSBPhoneEvents_OnErrorEventHandler OnError;
+		public virtual extern event _IUSBPhoneEvents_OnPhoneSpeakerEventHandler OnPhoneSpeaker;
+		public virtual extern event _IUSBPhoneEvents_OnPhoneLineEventHandler OnPhoneLine;
 	}
 
 	[ComSourceInterfaces("USBPhoneLib._IUSBPhoneEvents\0\0")]
@@ -408,6 +424,13 @@ namespace USBPhoneLib
 		public virtual extern PHONE_STATE_ATTR GetState([In] PHONE_STATE enPhoneState);
 		[DispId(3)]
 		public virtual extern void SetState([In] PHONE_STATE enPhoneState, [In] PHONE_STATE_ATTR enPhoneStateAttr);
+		public virtual extern event _IUSBPhoneEvents_OnPhoneHookEventHandler OnPhoneHook;
+		public virtual extern event _IUSBPhoneEvents_OnPhoneDTMFEventHandler OnPhoneDTMF;
+		public virtual extern event _IUSBPhoneEvents_OnPhoneFuncEventHandler OnPhoneFunc;
+		public virtual extern event _IUSBPhoneEvents_OnUnknownEventEventHandler OnUnknownEvent;
+		public virtual extern event _IUSBPhoneEvents_OnErrorEventHandler OnError;
+		public virtual extern event _IUSBPhoneEvents_OnPhoneSpeakerEventHandler OnPhoneSpeaker;
+		public virtual extern event _IUSBPhoneEvents_OnPhoneLineEventHandler OnPhoneLine;
 	}
 
 	[ComSourceInterfaces("USBPhoneLib._IUSBPhoneEvents\0\0")]
@@ -429,6 +452,13 @@ namespace USBPhoneLib
 		public virtual extern void Clear();
 		public virtual extern void SetBitmap([In] ushort uLeft, [In] ushort uTop, [In] ushort uRight, [In] ushort uBottom, 
 			[In] Array saBitmapBits);
+		public virtual extern event _IUSBPhoneEvents_OnPhoneHookEventHandler OnPhoneHook;
+		public virtual extern event _IUSBPhoneEvents_OnPhoneDTMFEventHandler OnPhoneDTMF;
+		public virtual extern event _IUSBPhoneEvents_OnPhoneFuncEventHandler OnPhoneFunc;
+		public virtual extern event _IUSBPhoneEvents_OnUnknownEventEventHandler OnUnknownEvent;
+		public virtual extern event _IUSBPhoneEvents_OnErrorEventHandler OnError;
+		public virtual extern event _IUSBPhoneEvents_OnPhoneSpeakerEventHandler OnPhoneSpeaker;
+		public virtual extern event _IUSBPhoneEvents_OnPhoneLineEventHandler OnPhoneLine;
 	}
 
 	/// <summary>
@@ -452,5 +482,7 @@ namespace USBPhoneLib
 		[return: MarshalAs(UnmanagedType.Interface)]
 		public virtual extern IHIDAttributesEx GetHIDAttributesEx([In] [MarshalAs(UnmanagedType.BStr)]
 			string bstrDeviceID);
+		public virtual extern event _IHIDServicesEvents_OnPlugInDeviceEventHandler OnPlugInDevice;
+		public virtual extern event _IHIDServicesEvents_OnPlugOutDeviceEventHandler OnPlugOutDevice;
 	}
 }

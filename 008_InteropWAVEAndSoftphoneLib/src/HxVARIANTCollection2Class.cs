@@ -29,5 +29,11 @@ namespace Interop.WAVEAndSoftphoneLib {
 		[MethodImpl( MethodImplOptions.InternalCall )]
 		[DispId( 2 )]
 		public virtual extern void Add([In]  [MarshalAs( UnmanagedType.Struct )] object pVal);
+
+		[DispId( 1 )]
+		public virtual extern int Count { [MethodImpl( MethodImplOptions.InternalCall )] [DispId( 1 )] get; }
+
+		[DispId( 0 )]
+		public virtual extern object this[[In] int index] { [MethodImpl( MethodImplOptions.InternalCall )] [DispId( 0 )] [return: MarshalAs( UnmanagedType.Struct )] get; }
 	}
 }

@@ -26,5 +26,16 @@ namespace Interop.WAVEAndSoftphoneLib {
 		[MethodImpl( MethodImplOptions.InternalCall )]
 		[DispId( 2 )]
 		void Add([In]  [MarshalAs( UnmanagedType.Struct )] object pVal);
+
+		/// <summary>
+		/// Count and the 1-based item indexer, which the softphone module reads. Their DispIds
+		/// (1 and the default member 0) and their slots after Add are given here, not taken from
+		/// the component's type library.
+		/// </summary>
+		[DispId( 1 )]
+		int Count { [MethodImpl( MethodImplOptions.InternalCall )] [DispId( 1 )] get; }
+
+		[DispId( 0 )]
+		object this[[In] int index] { [MethodImpl( MethodImplOptions.InternalCall )] [DispId( 0 )] [return: MarshalAs( UnmanagedType.Struct )] get; }
 	}
 }

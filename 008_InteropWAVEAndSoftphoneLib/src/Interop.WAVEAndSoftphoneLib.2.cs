@@ -201,6 +201,28 @@ namespace Interop.WAVEAndSoftphoneLib
         KEYID_SPEAKER = 0x13,
         KEYID_SUPERKEY = 0x16,
         KEYID_SOFTKEY_1 = 0x25,
-        KEYID_SOFTKEY_2 = 0x26
+        KEYID_SOFTKEY_2 = 0x26,
+        /// <summary>
+        /// The names the softphone module (014) uses for the same keys.
+        /// </summary>
+        KEY_0 = KEYID_DIGIT_0,
+        KEY_1 = KEYID_DIGIT_1,
+        KEY_2 = KEYID_DIGIT_2,
+        KEY_3 = KEYID_DIGIT_3,
+        KEY_4 = KEYID_DIGIT_4,
+        KEY_5 = KEYID_DIGIT_5,
+        KEY_6 = KEYID_DIGIT_6,
+        KEY_7 = KEYID_DIGIT_7,
+        KEY_8 = KEYID_DIGIT_8,
+        KEY_9 = KEYID_DIGIT_9,
+        KEY_s = KEYID_DIGIT_STAR,
+        KEY_h = KEYID_DIGIT_POUND,
+        KEY_XFER = KEYID_TRANSFER,
+        /// <summary>
+        /// The special key ('!'). This enumeration has no member for it, so its code is not in
+        /// the code: 0x10, the first code the enumeration leaves free, is given here and must be
+        /// checked against the component's type library.
+        /// </summary>
+        KEY_d = 0x10
     }
 }

@@ -188,6 +188,14 @@ namespace Interop.WAVEAndSoftphoneLib
         public virtual extern void MiAudioRetrieveCall();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x10)]
         public virtual extern void MiCollabServerStatus([In] int serverStatus);
+        public virtual extern event _ISoftphoneEvents_OnPhoneStateEventHandler OnPhoneState;
+        public virtual extern event _ISoftphoneEvents_OnPhoneDisplayEventHandler OnPhoneDisplay;
+        public virtual extern event _ISoftphoneEvents_OnPhoneDTMFDigitEventHandler OnPhoneDTMFDigit;
+        public virtual extern event _ISoftphoneEvents_OnMediaRXOpenEventHandler OnMediaRXOpen;
+        public virtual extern event _ISoftphoneEvents_OnMediaRxCloseEventHandler OnMediaRxClose;
+        public virtual extern event _ISoftphoneEvents_OnMediaTxOpenEventHandler OnMediaTxOpen;
+        public virtual extern event _ISoftphoneEvents_OnMediaTxCloseEventHandler OnMediaTxClose;
+        public virtual extern event _ISoftphoneEvents_OnDescriptionChangeEventHandler OnDescriptionChange;
     }
 
     /// <summary>
@@ -262,6 +270,14 @@ namespace Interop.WAVEAndSoftphoneLib
         public virtual extern void MiAudioRetrieveCall();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x10)]
         public virtual extern void MiCollabServerStatus([In] int serverStatus);
+        public virtual extern event _ISoftphoneEvents_OnPhoneStateEventHandler OnPhoneState;
+        public virtual extern event _ISoftphoneEvents_OnPhoneDisplayEventHandler OnPhoneDisplay;
+        public virtual extern event _ISoftphoneEvents_OnPhoneDTMFDigitEventHandler OnPhoneDTMFDigit;
+        public virtual extern event _ISoftphoneEvents_OnMediaRXOpenEventHandler OnMediaRXOpen;
+        public virtual extern event _ISoftphoneEvents_OnMediaRxCloseEventHandler OnMediaRxClose;
+        public virtual extern event _ISoftphoneEvents_OnMediaTxOpenEventHandler OnMediaTxOpen;
+        public virtual extern event _ISoftphoneEvents_OnMediaTxCloseEventHandler OnMediaTxClose;
+        public virtual extern event _ISoftphoneEvents_OnDescriptionChangeEventHandler OnDescriptionChange;
     }
 
     /// <summary>

@@ -17,6 +17,8 @@ namespace Elderix.Phone.Programming.Chameleon
         ConnectionDropped = 1,
         ConnectionRefused = 10061,
         TimedOut = 10060,
+        WsaEconnabarted = 10053,
+        WsaEconnreset = 10054,
         HostDown = 10064,
         HostUnreachable = 10065
     }

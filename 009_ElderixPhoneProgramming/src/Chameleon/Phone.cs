@@ -108,14 +108,16 @@ namespace Elderix.Phone.Programming.Chameleon
                 {
                     log.Debug(m=>m("Dispose: releasing Telephony COM object"));
                     // Telephony is released before Navigator.
-                    Marshal.ReleaseComObject(Telephony);
+                    if (Marshal.IsComObject(Telephony))
+                        Marshal.ReleaseComObject(Telephony);
                     Telephony = null;
                 }
 
                 if (Navigator != null)
                 {
                     log.Debug(m => m("Dispose: releasing Navigator COM object"));
-                    Marshal.ReleaseComObject(Navigator);
+                    if (Marshal.IsComObject(Navigator))
+                        Marshal.ReleaseComObject(Navigator);
                     Navigator = null;
                 }
 
