@@ -3,8 +3,6 @@ using System.Runtime.Serialization;
 
 using Common.Logging;
 
-using Elderix.Communicator.Core.Collaboration.MAPI;
-
 namespace Elderix.Communicator.Settings
 {
     [Serializable]
