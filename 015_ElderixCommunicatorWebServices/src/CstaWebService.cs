@@ -7,7 +7,7 @@ using System.ServiceModel.Description;
 using System.Text;
 using System.Threading;
 using Elderix.Communicator.Models;
-using Elderix.Communicator.Models.UserStatus;
+using static Elderix.Communicator.Models.UserStatus;
 using Elderix.Communicator.DataProviders;
 using ApplicationSettings = Elderix.Communicator.Settings.ApplicationSettings;
 using CSTAProfileClient = Elderix.Communicator.WebServices.CSTA.CSTAProfileClient;
@@ -801,19 +801,19 @@ namespace Elderix.Communicator.WebServices
                     switch (fwdResult.forwardingType)
                     {
                         case ForwardingType.forwardImmediate:
-                            fwdInfo.SetForward(CallForwardTypes.ALWAYS, fwdResult.forwardDN.Value, fwdResult.forwardStatus);
+                            fwdInfo.SetForward(CallForwardTypes.Unconditional, fwdResult.forwardDN.Value, fwdResult.forwardStatus);
                             break;
                         case ForwardingType.forwardBusyExt:
-                            fwdInfo.SetForward(CallForwardTypes.BUSY_EXTERNAL, fwdResult.forwardDN.Value, fwdResult.forwardStatus);
+                            fwdInfo.SetForward(CallForwardTypes.BusyExternal, fwdResult.forwardDN.Value, fwdResult.forwardStatus);
                             break;
                         case ForwardingType.forwardBusyInt:
-                            fwdInfo.SetForward(CallForwardTypes.BUSY_INTERNAL, fwdResult.forwardDN.Value, fwdResult.forwardStatus);
+                            fwdInfo.SetForward(CallForwardTypes.BusyInternal, fwdResult.forwardDN.Value, fwdResult.forwardStatus);
                             break;
                         case ForwardingType.forwardNoAnsExt:
-                            fwdInfo.SetForward(CallForwardTypes.NO_ANSWER_EXTERNAL, fwdResult.forwardDN.Value, fwdResult.forwardStatus);
+                            fwdInfo.SetForward(CallForwardTypes.NoAnswerExternal, fwdResult.forwardDN.Value, fwdResult.forwardStatus);
                             break;
                         case ForwardingType.forwardNoAnsInt:
-                            fwdInfo.SetForward(CallForwardTypes.NO_ANSWER_INTERNAL, fwdResult.forwardDN.Value, fwdResult.forwardStatus);
+                            fwdInfo.SetForward(CallForwardTypes.NoAnswerInternal, fwdResult.forwardDN.Value, fwdResult.forwardStatus);
                             break;
                     }
                 }
@@ -958,15 +958,15 @@ namespace Elderix.Communicator.WebServices
         {
             switch (type)
             {
-                case CallForwardTypes.ALWAYS:
+                case CallForwardTypes.Unconditional:
                     return Elderix.Communicator.WebServices.CSTA.ForwardingType.forwardImmediate;
-                case CallForwardTypes.BUSY_EXTERNAL:
+                case CallForwardTypes.BusyExternal:
                     return Elderix.Communicator.WebServices.CSTA.ForwardingType.forwardBusyExt;
-                case CallForwardTypes.BUSY_INTERNAL:
+                case CallForwardTypes.BusyInternal:
                     return Elderix.Communicator.WebServices.CSTA.ForwardingType.forwardBusyInt;
-                case CallForwardTypes.NO_ANSWER_EXTERNAL:
+                case CallForwardTypes.NoAnswerExternal:
                     return Elderix.Communicator.WebServices.CSTA.ForwardingType.forwardNoAnsExt;
-                case CallForwardTypes.NO_ANSWER_INTERNAL:
+                case CallForwardTypes.NoAnswerInternal:
                     return Elderix.Communicator.WebServices.CSTA.ForwardingType.forwardNoAnsInt;
                 default:
                     // Unknown forwarding types map to immediate forwarding, so an unrecognised

@@ -489,7 +489,7 @@ namespace Elderix.Communicator.WebServices
         /// Gets the iDP version.
         /// </summary>
         /// <returns>The version information for iDP and HTTP host; <c>null</c> if an error occurred.</returns>
-        UCSWebService.Version GetVersion();
+        System.Version GetVersion();
 
         /// <summary>
         /// Logins as the specified user.

@@ -1,6 +1,4 @@
 namespace Elderix.Communicator.WebServices.CSTA {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class CSTAProfileClient : System.ServiceModel.ClientBase<Elderix.Communicator.WebServices.CSTA.CSTAProfile>, Elderix.Communicator.WebServices.CSTA.CSTAProfile {
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         Elderix.Communicator.WebServices.CSTA.CSTASetMessageWaitingIndicatorResponse Elderix.Communicator.WebServices.CSTA.CSTAProfile.CSTASetMessageWaitingIndicator(Elderix.Communicator.WebServices.CSTA.CSTASetMessageWaitingIndicatorRequest request) {
@@ -469,6 +467,20 @@ namespace Elderix.Communicator.WebServices.CSTA {
 
         public void CSTAGetPhysicalDeviceInformationAsync(Elderix.Communicator.WebServices.CSTA.GetPhysicalDeviceInformation GetPhysicalDeviceInformation) {
             this.CSTAGetPhysicalDeviceInformationAsync(GetPhysicalDeviceInformation, null);
+        }
+
+        public void CSTAGetPhysicalDeviceInformationAsync(Elderix.Communicator.WebServices.CSTA.GetPhysicalDeviceInformation GetPhysicalDeviceInformation, object userState) {
+            if ((this.onBeginCSTAGetPhysicalDeviceInformationDelegate == null)) {
+                this.onBeginCSTAGetPhysicalDeviceInformationDelegate = new BeginOperationDelegate(this.OnBeginCSTAGetPhysicalDeviceInformation);
+            }
+            if ((this.onEndCSTAGetPhysicalDeviceInformationDelegate == null)) {
+                this.onEndCSTAGetPhysicalDeviceInformationDelegate = new EndOperationDelegate(this.OnEndCSTAGetPhysicalDeviceInformation);
+            }
+            if ((this.onCSTAGetPhysicalDeviceInformationCompletedDelegate == null)) {
+                this.onCSTAGetPhysicalDeviceInformationCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnCSTAGetPhysicalDeviceInformationCompleted);
+            }
+            base.InvokeAsync(this.onBeginCSTAGetPhysicalDeviceInformationDelegate, new object[] {
+                        GetPhysicalDeviceInformation}, this.onEndCSTAGetPhysicalDeviceInformationDelegate, this.onCSTAGetPhysicalDeviceInformationCompletedDelegate, userState);
         }
     }
 }

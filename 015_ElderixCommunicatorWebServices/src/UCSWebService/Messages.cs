@@ -5,6 +5,7 @@ namespace Elderix.Communicator.WebServices.UCSWebService
     using System.Xml.Serialization;
     using System.ServiceModel;
     using System.ComponentModel;
+    using Elderix.Communicator.Models;
 
     [MessageContract(WrapperName = "HotdeskLogout", WrapperNamespace = "http://www.elderix.com/ucs/ws/model", IsWrapped = true)]
     [DebuggerStepThroughAttribute()]

@@ -143,7 +143,7 @@ namespace Elderix.Communicator.WebServices.UCSWebService {
             return base.Channel.SetNATMode(request);
         }
         
-        public void SetNATMode(ref Elderix.Communicator.Models.PbxNATType mode, string alias_id) {
+        public void SetNATMode(ref PbxNATType mode, string alias_id) {
             SetNATModeRequest inValue = new SetNATModeRequest();
             inValue.mode = mode;
             inValue.alias_id = alias_id;
@@ -156,7 +156,7 @@ namespace Elderix.Communicator.WebServices.UCSWebService {
             return base.Channel.GetDialDigitRegex(request);
         }
         
-        public Elderix.Communicator.Models.Regexs GetDialDigitRegex(Elderix.Communicator.Models.RegexType regexType) {
+        public Elderix.Communicator.Models.Regexs GetDialDigitRegex(RegexType regexType) {
             GetDialDigitRegexRequest inValue = new GetDialDigitRegexRequest();
             inValue.regexType = regexType;
             GetDialDigitRegexResponse retVal = ((UCSService)(this)).GetDialDigitRegex(inValue);
@@ -450,7 +450,7 @@ namespace Elderix.Communicator.WebServices.UCSWebService {
             return base.Channel.GetVersion(request);
         }
         
-        public System.Version GetVersion(Elderix.Communicator.Models.ClientType clientType) {
+        public System.Version GetVersion(ClientType clientType) {
             GetVersionRequest inValue = new GetVersionRequest();
             inValue.clientType = clientType;
             GetVersionResponse retVal = ((UCSService)(this)).GetVersion(inValue);
@@ -693,7 +693,7 @@ namespace Elderix.Communicator.WebServices.UCSWebService {
             return base.Channel.GetCallLog(request);
         }
         
-        public Elderix.Communicator.Models.CallLog GetCallLog(Elderix.Communicator.Models.CallLogType type, int callLogId) {
+        public Elderix.Communicator.Models.CallLog GetCallLog(CallLogType type, int callLogId) {
             GetCallLogRequest inValue = new GetCallLogRequest();
             inValue.type = type;
             inValue.callLogId = callLogId;
@@ -706,7 +706,7 @@ namespace Elderix.Communicator.WebServices.UCSWebService {
             return base.Channel.GetCallLogs(request);
         }
         
-        public Elderix.Communicator.Models.CallLogs GetCallLogs(Elderix.Communicator.Models.CallLogType type) {
+        public Elderix.Communicator.Models.CallLogs GetCallLogs(CallLogType type) {
             GetCallLogsRequest inValue = new GetCallLogsRequest();
             inValue.type = type;
             GetCallLogsResponse retVal = ((UCSService)(this)).GetCallLogs(inValue);
@@ -718,7 +718,7 @@ namespace Elderix.Communicator.WebServices.UCSWebService {
             return base.Channel.GetCallLogsByDate(request);
         }
         
-        public Elderix.Communicator.Models.CallLogs GetCallLogsByDate(Elderix.Communicator.Models.CallLogType type, System.DateTime dateTime, System.DateTime currentTime) {
+        public Elderix.Communicator.Models.CallLogs GetCallLogsByDate(CallLogType type, System.DateTime dateTime, System.DateTime currentTime) {
             GetCallLogsByDateRequest inValue = new GetCallLogsByDateRequest();
             inValue.type = type;
             inValue.dateTime = dateTime;
@@ -1002,7 +1002,7 @@ namespace Elderix.Communicator.WebServices.UCSWebService {
             return base.Channel.GetCorpContactGroupsByType(request);
         }
         
-        public Elderix.Communicator.Models.CorpContactGroups GetCorpContactGroupsByType(Elderix.Communicator.Models.CorpContactGroupType corpGroupType) {
+        public Elderix.Communicator.Models.CorpContactGroups GetCorpContactGroupsByType(CorpContactGroupType corpGroupType) {
             GetCorpContactGroupsByTypeRequest inValue = new GetCorpContactGroupsByTypeRequest();
             inValue.corpGroupType = corpGroupType;
             GetCorpContactGroupsByTypeResponse retVal = ((UCSService)(this)).GetCorpContactGroupsByType(inValue);

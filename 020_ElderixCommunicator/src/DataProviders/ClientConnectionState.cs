@@ -10,6 +10,10 @@ namespace Elderix.Communicator.DataProviders
         Connecting,
         Connected,
         Reconnecting,
-        WaitingForReconnect
+        WaitingForReconnect,
+
+        // Names the other parts use.
+        LoggedIn = Connected,
+        ConnectedSfB = WaitingForReconnect + 1,
 	}
 }

@@ -17,5 +17,9 @@ namespace Elderix.Communicator.DataProviders
         MailboxInvalid = 9,
         MailboxUnset = 10,
         OperationPending = 11,
+
+        // Names the other parts use.
+        InvalidPin = Invalid,
+        PinNeedsChange = 12,
     }
 }

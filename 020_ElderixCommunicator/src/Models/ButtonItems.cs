@@ -89,6 +89,31 @@ namespace Elderix.Communicator.Models
         /// <summary>
         /// The noaction
         /// </summary>
-        noaction
+        noaction,
+
+        // Names the other parts use.
+        Help = help,
+        Answer = answer,
+        PickUp = pullback,
+        Drop = hangup,
+        End = exitconference,
+        Hold = hold,
+        TransferWfms = xfr_blind,
+        BlindTransfer = xfr_blind,
+        Unsupervised = xfr_blind,
+        SupervisedXfer = xfr_attended,
+        ConsultTransfer = xfr_attended,
+        ToVMail = xfr_voicemail,
+        VoiceMessageDeposit = xfr_voicemail,
+        HoldTransferTo = xfr_hold,
+        Cancel = xfr_cancel,
+        Complete = xfr_complete,
+        Conference = conference,
+        Split = splitconference,
+        Swap = trade,
+        DialPad = dialpad,
+        None = noaction,
+        VoiceMessageRetrieve = noaction + 1,
+        Favorite = noaction + 2,
     }
 }

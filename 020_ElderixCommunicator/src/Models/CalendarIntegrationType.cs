@@ -33,6 +33,12 @@ namespace Elderix.Communicator.Models
         /// <summary>
         /// Google calendar.
         /// </summary>
-        Google
+        Google,
+
+        // Names the other parts use.
+        Off = None,
+        Exchange2010 = Exchange,
+        GoogleCalendarAPIv3 = Google,
+        Server = Google + 1,
     }
 }

@@ -29,6 +29,12 @@ namespace Elderix.Communicator.Models
         /// <summary>
         /// The invalid
         /// </summary>
-        Invalid
+        Invalid,
+
+        // Names the other parts use.
+        Completed = Incoming,
+        Completed_NotAnswered = Missed,
+        Dialed = Outgoing,
+        Unknown = Unspecified,
     }
 }

@@ -13,6 +13,10 @@ namespace Elderix.Communicator.Models
         /// <summary>
         /// Added type.
         /// </summary>
-        Added
+        Added,
+
+        // Names the other parts use.
+        DeviceRemoved = Remove,
+        DeviceAdded = Added,
     }
 }

@@ -18,6 +18,9 @@ namespace Elderix.Communicator.Models
         /// <summary>
         /// Unknown chat room status.
         /// </summary>
-        Unknown
+        Unknown,
+
+        // Names the other parts use.
+        Active = Connected,
     }
 }

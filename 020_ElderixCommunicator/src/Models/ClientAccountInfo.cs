@@ -273,6 +273,17 @@ namespace Elderix.Communicator.Models
             }
         }
 
+        /// <summary>
+        /// The same PBX flag as IsWelralinPBX, under the name some callers use.
+        /// </summary>
+        public bool IsAastraPBX
+        {
+            get { return this.IsWelralinPBX; }
+            set { this.IsWelralinPBX = value; }
+        }
+
+        public bool EnablePreferentialRoutingRules { get; set; }
+
         private string teleworkerIP;
         private string sipcoferenceFAC;
         /// <summary>

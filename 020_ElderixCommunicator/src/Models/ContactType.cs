@@ -29,6 +29,30 @@ namespace Elderix.Communicator.Models
         /// <summary>
         /// Represents a placeholder contact.
         /// </summary>
-        Placeholder
+        Placeholder,
+
+        // Names the other parts use.
+        Pim = PIM,
+        Unknown = Unspecified,
+        Contact = 5,
+        Device = 6,
+        Enterprise = 7,
+        ExchangePersonalContact = 8,
+        Existing = 9,
+        External = 10,
+        FAVORITE_GROUP = 11,
+        HandsfreeAnchor = 12,
+        HandsfreeAnchorMasked = 13,
+        Home = 14,
+        INSTPhonebook = 15,
+        MessengerContact = 16,
+        PERMANENT = 17,
+        Partial = 18,
+        Person = 19,
+        SystemDirectory = 20,
+        TEMPORARY = 21,
+        UCAGroup = 22,
+        UCAddress = 23,
+        Local = 24,
     }
 }

@@ -48,6 +48,40 @@ namespace Elderix.Communicator.Models
         /// The other destination type.
         /// </summary>
         [EnumMember]
-        Other = 6
+        Other = 6,
+
+        // Names the other parts use.
+        [EnumMember]
+        Any = 7,
+        [EnumMember]
+        ADGroupCall = 8,
+        [EnumMember]
+        DestinationPrg = 9,
+        [EnumMember]
+        DestTypeCompanyPhone = 10,
+        [EnumMember]
+        DestTypeGenericPhone = 11,
+        [EnumMember]
+        DestTypeSip = 12,
+        [EnumMember]
+        EXTERNAL_DEST = 13,
+        [EnumMember]
+        Extension = 14,
+        [EnumMember]
+        ExternalNumber = 15,
+        [EnumMember]
+        MiNetSoftPhone = 16,
+        [EnumMember]
+        Mobile = 17,
+        [EnumMember]
+        OfficeBoard = 18,
+        [EnumMember]
+        PersonalPrgDN = 19,
+        [EnumMember]
+        SecondarySip = 20,
+        [EnumMember]
+        SipSoftPhone = 21,
+        [EnumMember]
+        USER_DEST = 22,
     }
 }

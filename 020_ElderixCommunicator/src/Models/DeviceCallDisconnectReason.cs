@@ -8,6 +8,8 @@ namespace Elderix.Communicator.Models
         /// <summary>
         /// Normal disconnect do nothing.
         /// </summary>
+        Unknown = 0,
+
         Normal = 200,
 
         /// <summary>

@@ -11,6 +11,8 @@ namespace Elderix.Communicator.Models
         /// <summary>
         /// The account code has been set for the call.
         /// </summary>
+        Unknown = 0,
+
         AccountCodeSet = 3022,
 
         /// <summary>

@@ -10,6 +10,8 @@ namespace Elderix.Communicator.Models
         /// <summary>
         /// Response to set account code invoke.
         /// </summary>
+        Unknown = 0,
+
         AccountCodeSet = 394,
 
         #endregion account

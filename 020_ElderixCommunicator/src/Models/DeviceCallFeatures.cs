@@ -150,10 +150,14 @@ namespace Elderix.Communicator.Models
         /// <summary>
         /// Alter device feature work timer device call feature.
         /// </summary>
-        AlterDeviceFeatureWorktimer = 0x80000000
+        AlterDeviceFeatureWorktimer = 0x80000000,
 
         #endregion
 
         #endregion
+
+        // Names the other parts use.
+        Video = StartVideo,
+        ChatAllowed = 0x10000000,
     }
 }

@@ -73,6 +73,16 @@ namespace Elderix.Communicator.Models
         /// <summary>
         /// The failed-consulting status.
         /// </summary>
-        FailedConsulting
+        FailedConsulting,
+
+        // Names the other parts use.
+        Disconnected = Cleared,
+        Error = Failed,
+        OnHold = Hold,
+        Outgoing = Calling,
+        InternalRinging = FailedConsulting + 1,
+        Message = FailedConsulting + 2,
+        Network = FailedConsulting + 3,
+        RingReturn = FailedConsulting + 4,
     }
 }

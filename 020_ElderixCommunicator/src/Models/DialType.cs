@@ -14,5 +14,9 @@ namespace Elderix.Communicator.Models
         /// SIP dial type.
         /// </summary>
         SIP,
+
+        // Names the other parts use.
+        Number = Phone,
+        Extension = SIP + 1,
     }
 }

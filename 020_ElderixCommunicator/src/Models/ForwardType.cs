@@ -38,6 +38,16 @@ namespace Elderix.Communicator.Models
         /// The forward no answer external type.
         /// </summary>
         [EnumMember]
-        ForwardNoAnsExt = 4
+        ForwardNoAnsExt = 4,
+
+        // Names the other parts use.
+        [EnumMember]
+        Busy = 5,
+        [EnumMember]
+        NoAnswer = 6,
+        [EnumMember]
+        NonWorkingBusy = 7,
+        [EnumMember]
+        NonWorkingNoAnswer = 8,
     }
 }

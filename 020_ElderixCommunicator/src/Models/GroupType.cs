@@ -35,6 +35,12 @@ namespace Elderix.Communicator.Models
         /// <summary>
         /// Stores notification on login contacts.
         /// </summary>
-        LoginNotify
+        LoginNotify,
+
+        // Names the other parts use.
+        LoginNotifyGroup = LoginNotify,
+        PersonalRecyclingBin = Recycling,
+        PublicRecyclingBin = LoginNotify + 1,
+        Calling = LoginNotify + 2,
     }
 }

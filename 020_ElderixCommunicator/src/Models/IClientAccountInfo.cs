@@ -124,7 +124,9 @@ namespace Elderix.Communicator.Models
         string VidyoUserRoomId { get; set; }
         string VidyoUserMemberId { get; set; }
 
+        bool IsWelralinPBX { get; set; }
         bool IsAastraPBX { get; set; }
+        bool EnablePreferentialRoutingRules { get; set; }
         string TeleworkerIP { get; set; }
         bool E911Warning { get; set; }
         string SIPConferenceFAC { get; set; }

@@ -18,5 +18,15 @@ namespace Elderix.Communicator.Models
         Collaboration,
         [EnumMember]
         SIP,
+
+        // Names the other parts use.
+        [EnumMember]
+        Elderix = 6,
+        [EnumMember]
+        EmailAddress = 7,
+        [EnumMember]
+        MWI = 8,
+        [EnumMember]
+        MiCollab = 9,
     }
 }

@@ -18,5 +18,13 @@ namespace Elderix.Communicator.Models
         AppearOffline,
         [EnumMember]
         Unknown,
+
+        // Names the other parts use.
+        [EnumMember]
+        Blocked = 6,
+        [EnumMember]
+        NotAvailable = 7,
+        [EnumMember]
+        Pending = 8,
     }
 }

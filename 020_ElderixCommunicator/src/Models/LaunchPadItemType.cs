@@ -9,6 +9,11 @@ namespace Elderix.Communicator.Models
         Contact = 1,
         Folder = 2,
         Url = 3,
-        Unknown = 4
+        Unknown = 4,
+
+        // Names the other parts use.
+        Call = Contact,
+        Browse = Url,
+        Program = Application,
     }
 }

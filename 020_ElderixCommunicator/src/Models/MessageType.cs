@@ -4,6 +4,11 @@ namespace Elderix.Communicator.Models
     {
         Unspecified = 0,
         Voicemail = 1,
-        Fax = 2
+        Fax = 2,
+
+        // Names the other parts use.
+        VoiceMail = Voicemail,
+        Voice = Voicemail,
+        MissedCall = 3,
     }
 }

@@ -15,6 +15,11 @@ namespace Elderix.Communicator.Models
         SIPSoftphoneAuthenticationFaliure,
         WebsocketPortConnectionFailed,
         IncorrectTeleWorkerHostName,
-        CorrectTeleWorkerHostName
+        CorrectTeleWorkerHostName,
+
+        // Names the other parts use.
+        None = Unspecified,
+        GoogleToken = GoogleContactsAuthorization,
+        GoogleAuthenticationFailure = CorrectTeleWorkerHostName + 1,
     }
 }

@@ -16,6 +16,15 @@ namespace Elderix.Communicator.Models
         LDAP,
         Elderix3300,
         WAB,
-        Google
+        Google,
+
+        // Names the other parts use.
+        Lotus = LotusNotes,
+        IBM = LotusNotes,
+        ExchangePersonalContact = Google + 1,
+        Lync = Google + 2,
+        Mab = Google + 3,
+        PimTypeOutlook = Outlook,
+        AddressBook = 0x1000,
     } 
 }

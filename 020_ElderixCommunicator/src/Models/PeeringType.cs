@@ -7,6 +7,12 @@ namespace Elderix.Communicator.Models
     {
         Native,
         UCS,
-        External
+        External,
+
+        // Names the other parts use.
+        None = Native,
+        Network = External + 1,
+        EPRPeering = External + 2,
+        OfflineExchange = External + 3,
     }
 }

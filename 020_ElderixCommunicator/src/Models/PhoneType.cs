@@ -13,6 +13,10 @@ namespace Elderix.Communicator.Models
         SoftPhone = 4,
         Voicemail = 5,
         MobileExtension = 6,
-        Other = 7
+        Other = 7,
+
+        // Names the other parts use.
+        EPR = 8,
+        PersonalMiCC = 9,
     }
 }

@@ -15,5 +15,28 @@ namespace Elderix.Communicator.Models
         Collaboration,
         SIP,
         FederatedContact,
+
+        // Names the other parts use.
+        Communicator = ElderixRAD,
+        COMMUNICATOR = ElderixRAD,
+        ElderixMcd = ElderixRAD,
+        MiCollab = ElderixRAD,
+        Messenger = MSN,
+        MicrosoftLCS = LCS,
+        MicrosoftOCS = LCS,
+        None = Unknown,
+        NONE = Unknown,
+        INVALID = Unknown,
+        CommunicatorAdvanced = 6,
+        ECC = 7,
+        GTalk = 8,
+        Jabber = 9,
+        Lync = 10,
+        Other = 11,
+        Skype = 12,
+        UC = 13,
+        VOXOX = 14,
+        ST4B = 15,
+        MicrosoftLync = Lync,
     }
 }

@@ -16,5 +16,8 @@ namespace Elderix.Communicator.Models
         Offline,
         Online,
         AppearOffline,
+
+        // Names the other parts use.
+        Unknown = NoStatus,
     }
 }

@@ -8,6 +8,10 @@ namespace Elderix.Communicator.Models
         /// </summary>
         Contact = 0,
         FeatureCode = 1,
-        Unknown = 2
+        Unknown = 2,
+
+        // Names the other parts use.
+        SpeedDial = Contact,
+        TelephoneNumber = 3,
     }
 }

@@ -10,6 +10,14 @@ namespace Elderix.Communicator.Models
         /// <summary>
         /// None is last, so it is not the default value; the default, 0, is Input.
         /// </summary>
-        None
+        None,
+
+        // Names the other parts use.
+        Microphone = Input,
+        Speaker = Output,
+        Ring = Phone,
+        SoundWaveIn = Input,
+        SoundWaveOut = Output,
+        SoundWaveRing = Phone,
     }
 }

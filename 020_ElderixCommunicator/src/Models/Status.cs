@@ -688,9 +688,31 @@ namespace Elderix.Communicator.Models
       /// Copies all properties of source to this instance
       /// </summary>
       /// <param name="source">The instance to copy the properties from</param>
-      public void CopyPropertiesFrom(Status source)
+      /// <param name="copyAutoAnswerState">false keeps this status's own auto answer setting</param>
+      public void CopyPropertiesFrom(Status source, bool copyAutoAnswerState = true)
       {
+          var autoAnswer = AutoAnswer;
           Edit(source);
+          if (!copyAutoAnswerState && AutoAnswer != autoAnswer)
+          {
+              AutoAnswer = autoAnswer;
+          }
+      }
+
+      /// <summary>
+      /// As CopyIsEqual(Status); with copyAutoAnswerState false the auto answer setting is left
+      /// out of the comparison.
+      /// </summary>
+      public bool CopyIsEqual(Status status, bool copyAutoAnswerState)
+      {
+        if (copyAutoAnswerState || AutoAnswer == status.AutoAnswer)
+        {
+          return CopyIsEqual(status);
+        }
+
+        var other = status.Copy();
+        other.AutoAnswer = AutoAnswer;
+        return CopyIsEqual(other);
       }
 
       /// <summary>

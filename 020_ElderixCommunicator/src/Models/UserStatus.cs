@@ -322,7 +322,10 @@ namespace Elderix.Communicator.Models
             BusyExternal,
             BusyInternal,
             NoAnswerExternal,
-            NoAnswerInternal
+            NoAnswerInternal,
+
+            // Names the other parts use.
+            CallFwdUnconditional = Unconditional,
         }
 
         /// <summary>

@@ -8,5 +8,11 @@ namespace Elderix.Communicator.Models
         Unknown = 0,
         Idle,
         Busy,
+
+        // Names the other parts use.
+        Available = Idle,
+        NotAvailable = Busy + 1,
+        EnabledDND = Busy + 2,
+        DisabledNoContact = Busy + 3,
     }
 }

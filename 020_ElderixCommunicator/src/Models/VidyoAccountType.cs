@@ -7,6 +7,9 @@ namespace Elderix.Communicator.Models
         /// </summary>
         None,
         User,
-        Room
+        Room,
+
+        // Names the other parts use.
+        Service = Room + 1,
     }
 }

@@ -78,7 +78,7 @@ namespace Elderix.Hid
             // call does not restart the ringer.
             if (call.State == CallState.Ringing)
             {
-                this.jabraDeviceHandler.FromSoftphoneIncomingCall(callId);
+                this.jabraDeviceHandler.FromSoftphoneIncomingCall(callId, callerId);
             }
         }
 

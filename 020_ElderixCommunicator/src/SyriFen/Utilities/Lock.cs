@@ -184,6 +184,11 @@ namespace SyriFen.Utilities
             }
         }
 
+		public static TimedLock Lock(object o)
+		{
+            return Lock(o, string.Empty);
+		}
+
 		public static TimedLock Lock(object o, string info)
 		{
             return Lock(o, TimeSpan.FromSeconds(TimedLock.DefaultTimeout), info);
@@ -331,6 +336,13 @@ namespace SyriFen.Utilities
 			target = o;
 			info = "UIThread";
 
+			// Without WPF (under Mono) PresentationFramework does not load and there is no UI thread.
+			try { RegisterUIThread(); } catch ( FileNotFoundException ) { }
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
+		private void RegisterUIThread()
+		{
 			if ( Application.Current != null )
 			{
 				RegisterAsWaitingForLock( Application.Current.Dispatcher.Thread );

@@ -272,7 +272,21 @@ namespace SyriFen.Utilities
 	        YAActionsRepositoryService_syncLock,
 	        YAActionsRepositoryService_typeLock,
 
-	        CalendarAdvisoryManager_buildScheduleLockTimeout
+	        CalendarAdvisoryManager_buildScheduleLockTimeout,
+            ResourceDictionaryManager,
+
+            // Names other parts use for the locks above.
+            CallLog_Call = CallLogService_Call_syncLock,
+            DialService = DialService_syncLock,
+            DialServiceObjects = DialService_lockingObjects,
+            HIDCONTROLLER = HidControllerBase_syncLock,
+            HIDCONTROLLERPENDINGBUTTONPRESS = HidController_pendingButtonPressSync,
+            HIDDEVICE = HidDevice_syncObject,
+            HIDSERVICEDEVICE = HidService_syncLock,
+            HIDSERVICESETTIMEOUT = HidService_timerLock,
+            Sound_DeviceListsLock = Sound_deviceListsLock,
+            Sound_StaticLock = Sound_typeLock,
+            Sound_SyncLock = Sound_syncLock,
         }
 
         public int Order { get; private set; }

@@ -14,5 +14,19 @@ namespace Elderix.Collaboration.Models
         VideoWeb = 6,
         All = 7,
         Vidyo = 8,
+
+        // Names the other parts use.
+        AudioBasic = 9,
+        AudioAdHoc = 10,
+        AudioAdvanced = 11,
+        AudioAdvancedCollaborated = 12,
+        VideoBasic = 13,
+        VideoBasicCollaborated = 14,
+        CollaborationBasic = 15,
+        Videoconferencing = 16,
+        VidyoMeeting = 17,
+        WhiteboardOnly = 18,
+        AppShareViewer = 19,
+        AppShareViewer2 = 20,
     }
 }

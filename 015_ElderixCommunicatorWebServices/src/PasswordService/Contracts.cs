@@ -1,0 +1,11 @@
+namespace Elderix.Communicator.WebServices.PasswordService
+{
+    using System.Runtime.Serialization;
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContract(Name = "ErrorValue", Namespace = "http://www.elderix.com/ucs/ws/error")]
+    public partial class ErrorValue
+    {
+    }
+}
