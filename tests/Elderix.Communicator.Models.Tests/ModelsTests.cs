@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Elderix.Communicator.Collections;
+using Elderix.Communicator.ExtensionMethods;
+using Elderix.Communicator.Licensing;
+using Elderix.Communicator.Models;
+using Elderix.Communicator.Services;
+using Xunit;
+
+namespace Elderix.Communicator.Models.Tests
+{
+    public class ModelsTests
+    {
+        [Fact]
+        public void LicensedFeaturesComeFromTheServerFeatureList()
+        {
+            // The server's list is matched by name against every feature, as the client does at
+            // login; each feature value must have one name, or ToString could miss the list.
+            var profile = new ClientProfile(new ClientAccountInfo(), new List<string> { "SoftPhone", "Softphone", "Chat", "NoSuchFeature" });
+            var table = new FeatureTable();
+            foreach (ElderixFeature value in Enum.GetValues(typeof(ElderixFeature)))
+            {
+                table[value] = new FeatureEntry(true, profile.Features.Contains(value.ToString()));
+            }
+
+            Assert.Equal(Enum.GetNames(typeof(ElderixFeature)).Length, Enum.GetValues(typeof(ElderixFeature)).Cast<int>().Distinct().Count());
+            Assert.True(table[ElderixFeature.SoftPhone].Enabled);
+            Assert.True(table[ElderixFeature.Softphone].Enabled);
+            Assert.True(table[ElderixFeature.Chat].Enabled);
+            Assert.False(table[ElderixFeature.CHAT].Enabled);
+            Assert.True(table[ElderixFeature.Video].Available);
+            Assert.False(table[ElderixFeature.Video].Enabled);
+            Assert.False(new FeatureTable()[ElderixFeature.Video].Available);
+            Assert.Throws<ArgumentException>(() => new FeatureEntry(false, true));
+        }
+
+        [Fact]
+        public void StoredCredentialsAreEncryptedAndDecrypted()
+        {
+            var service = new EncryptionService();
+            const string password = "pässwörd with more than one DES block";
+
+            var stored = service.Encrypt(password);
+
+            Assert.NotEqual(password, stored);
+            Assert.Equal(stored, new EncryptionService().Encrypt(password));
+            Assert.Equal(password, new EncryptionService().Decrypt(stored));
+            Assert.Equal(string.Empty, service.Decrypt(service.Encrypt(null)));
+            Assert.Equal(string.Empty, service.Decrypt(string.Empty));
+        }
+
+        [Fact]
+        public void CollectionAddsFindsAndRemoves()
+        {
+            var collection = new ThreadSafeObservableCollection<string>(new[] { "alpha" });
+            var changes = new List<string>();
+            collection.CollectionChanged += (s, e) => changes.Add(e.Action.ToString());
+
+            collection.Add("beta");
+            collection.AddRange(new[] { "gamma", "delta" });
+
+            Assert.Equal(new[] { "alpha", "beta", "gamma", "delta" }, collection);
+            Assert.Equal("gamma", collection.ThreadSafeFirstOrDefault(s => s.StartsWith("g")));
+            Assert.Equal(new[] { "alpha", "delta" }, collection.ThreadSafeWhere(s => s.EndsWith("a") && s.Length > 4 && s != "gamma"));
+            Assert.Equal(3, collection.RemoveAll(s => s.Contains("l") || s == "beta"));
+            Assert.Equal(new[] { "gamma" }, collection);
+            Assert.Equal("Add Add Add Remove Remove Remove", string.Join(" ", changes));
+
+            var seen = new List<string>();
+            collection.ForEach(item => { seen.Add(item); collection.Remove(item); });
+            Assert.Equal(new[] { "gamma" }, seen);
+            Assert.Empty(collection);
+        }
+
+        [Fact]
+        public void ContactsMatchOnNamesNumbersAndAddresses()
+        {
+            var ann = new Contact("1", "Ann", "Lee", string.Empty, "1 Main St", "Acme") { UUID = "u1" };
+            ann.Phones.Add(new Phone("Work", "+1 555 0100"));
+            ann.Emails.Add(new Email("Work", "ann@example.com"));
+            ann.SearchableAttributes.Add(new SearchableAttributes { AttributeName = "Department", AttributeValue = "Sales" });
+            ann.Messengers.Add(new ContactPresence("Work", "ann.l", PresenceProvider.Communicator));
+            ann.SetDefaultMessenger(new ContactPresence("Home", "ANN.LEE", PresenceProvider.Communicator));
+            ann.SetDefaultMessenger(new ContactPresence("Work", "ann.lee", PresenceProvider.Communicator));
+            var bob = new Contact("Bob", "Stone") { UUID = "u2" };
+            bob.Phones.Add(new Phone("Mobile", "+1 555 0199"));
+            var contacts = new ThreadSafeObservableCollection<IContact>(new IContact[] { ann, bob });
+
+            Assert.Same(bob, contacts.FindFirst(c => c.LastName == "Stone"));
+            Assert.Same(ann, contacts.FindFirst(c => c.Phones.Any(p => p.Number == "+1 555 0100")));
+            Assert.Same(ann, contacts.FindFirst(c => c.Emails.Any(e => e.EmailAddress == "ann@example.com")));
+            Assert.Same(ann, contacts.FindFirst(c => c.SearchableAttributes.Any(a => a.AttributeValue == "Sales")));
+            Assert.Equal("ANN.LEE", ann.GetDefaultMessenger(PresenceProvider.Communicator).LoginName);
+            Assert.Equal(2, ann.Messengers.Count);
+            Assert.Null(ann.GetDefaultMessenger(PresenceProvider.Skype));
+
+            // A copy is edited apart from the contact it was made from.
+            var copy = new Contact(ann);
+            copy.Phones[0].Number = "+1 555 0111";
+            copy.Emails.Clear();
+            Assert.Equal("Acme", copy.CompanyName);
+            Assert.Equal("ANN.LEE", copy.GetDefaultMessenger(PresenceProvider.ElderixRAD).LoginName);
+            Assert.NotSame(ann.GetDefaultMessenger(PresenceProvider.ElderixRAD), copy.GetDefaultMessenger(PresenceProvider.ElderixRAD));
+            Assert.Equal("+1 555 0100", ann.Phones[0].Number);
+            Assert.Single(ann.Emails);
+        }
+    }
+}
