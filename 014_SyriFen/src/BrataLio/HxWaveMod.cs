@@ -6,7 +6,7 @@ using Elderix.Communicator.Models;
 
 using Elderix;
 using DeviceID = System.String;
-using Media = WAVEAndSoftphoneLib;
+using Media = Interop.WAVEAndSoftphoneLib;
 using Common.Logging;
 
 namespace SyriFen.BrataLio

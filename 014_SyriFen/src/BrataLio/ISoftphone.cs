@@ -28,7 +28,11 @@ namespace SyriFen.BrataLio
         digit_star = '*',
         digit_pound = '#',
         digit_special = '!',
-        digit_line_1 = 1
+        digit_line_1 = 1,
+        /// <summary>
+        /// No key: the value a character outside the keypad maps to, never sent.
+        /// </summary>
+        keyNone = 0
     }
 
     public interface ISoftphoneX

@@ -221,6 +221,7 @@ namespace SyriFen.BrataLio
                 processSynchronizer.RestartServer(
                     SoftphoneManager.GetAppPath(),
                     "/s:" + SoftphoneManager.Suffix + " /f:\"" + ApplicationSettings.Default.RoamingConfigDirectory + "\"");
+                SoftphoneManager.RegisterClientSide(true);
             }
         }
 

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Common.Logging;
 using GalaSoft.MvvmLight.Messaging;
 using Elderix.Communicator.ExtensionMethods;
-using SyriFen.Spark;
-using SyriFen.ThreadSafeCollections;
 
 namespace SyriFen.Telephony
 {

@@ -259,7 +259,7 @@ namespace SyriFen.PIM
         /// Guards disposing and the creation of the thread and queue across GetNext, Dispose and
         /// the finalizer.
         /// </summary>
-        private readonly LockHelper sync = new LockHelper(LockHelper.ID.TristanIterator);
+        private readonly LockHelper sync = new LockHelper(LockHelper.ID.ItemIterator_sync);
 
         private readonly List<Task> tasks = new List<Task>();
         private readonly PIMView view;

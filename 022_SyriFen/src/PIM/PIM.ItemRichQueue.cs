@@ -96,9 +96,9 @@ namespace SyriFen.PIM
         }
 
         private readonly object[] items = new object[16];
-        private readonly LockHelper sync = new LockHelper(LockHelper.ID.RAIL);
-        private readonly LockHelper readingSync = new LockHelper(LockHelper.ID.RAILReading);
-        private readonly LockHelper writingSync = new LockHelper(LockHelper.ID.RAILWriting);
+        private readonly LockHelper sync = new LockHelper(LockHelper.ID.RichQueue_sync);
+        private readonly LockHelper readingSync = new LockHelper(LockHelper.ID.RichQueue_readingSync);
+        private readonly LockHelper writingSync = new LockHelper(LockHelper.ID.RichQueue_writingSync);
         private int offset;
         private int extent;
         private int length;

@@ -16,8 +16,8 @@ namespace SyriFen.PIM {
     /// </summary>
     public class PIMViewObject {
         internal PIMViewObject() { }
-        internal static readonly LockHelper syncSources = new LockHelper(LockHelper.ID.PIMView_Sources);
-        internal static readonly LockHelper syncViews = new LockHelper(LockHelper.ID.PIMView);
+        internal static readonly LockHelper syncSources = new LockHelper(LockHelper.ID.PIMViewObject_syncSources);
+        internal static readonly LockHelper syncViews = new LockHelper(LockHelper.ID.PIMViewObject_syncViews);
         internal static Set views = new Set();
         internal static Set sources = new SourceSet();
 
@@ -300,7 +300,7 @@ namespace SyriFen.PIM {
 
         public PIMView() {
             logger = LogManager.GetLogger<PIMView>();
-            boundSourcesLock = new LockHelper(LockHelper.ID.PIMView_BoundSources);
+            boundSourcesLock = new LockHelper(LockHelper.ID.PIMView_boundSourcesLock);
             boundSources = new SourceSet();
             // Kept so Cleanup can report where a view that was never closed was created.
             creationStackTrace = new StackTrace();
@@ -314,7 +314,7 @@ namespace SyriFen.PIM {
         /// </summary>
         public PIMView(PIMView view) {
             logger = LogManager.GetLogger<PIMView>();
-            boundSourcesLock = new LockHelper(LockHelper.ID.PIMView_BoundSources);
+            boundSourcesLock = new LockHelper(LockHelper.ID.PIMView_boundSourcesLock);
             boundSources = new SourceSet();
             creationStackTrace = new StackTrace();
             using (TimedLock.Lock(syncViews, "PIMView - PIMView")) {
@@ -326,7 +326,7 @@ namespace SyriFen.PIM {
             }
         }
 
-        public object GetObject(string id) { return GetObject(id, WellKnownObject.Object); }
+        public object GetObject(string id) { return GetObject(id, WellKnownObject.NativeObject); }
 
         public object GetObject(PIMViewSource source, WellKnownObject obj) {
             ThrowIfDisposed();
@@ -344,13 +344,13 @@ namespace SyriFen.PIM {
             if (source == null) { return null; }
             else {
                 switch (obj) {
-                    case WellKnownObject.Object:
+                    case WellKnownObject.NativeObject:
                         return source.UnderlyingSource.GetObject(id);
 
                     case WellKnownObject.ViewSource:
                         return source;
 
-                    case WellKnownObject.Source:
+                    case WellKnownObject.UnderlyingSource:
                         return source.UnderlyingSource;
 
                     default:
@@ -358,19 +358,19 @@ namespace SyriFen.PIM {
                 }
             }
         }
-        public object GetObject(IDataObject dobj) { return GetObject(dobj, WellKnownObject.Object); }
+        public object GetObject(IDataObject dobj) { return GetObject(dobj, WellKnownObject.NativeObject); }
         public object GetObject(IDataObject dobj, WellKnownObject obj) {
             PIMViewSource source = GetObjectSource(dobj);
             if (source == null) { return null; }
             else {
                 switch (obj) {
-                    case WellKnownObject.Object:
+                    case WellKnownObject.NativeObject:
                         return source.UnderlyingSource.GetObject(dobj);
 
                     case WellKnownObject.ViewSource:
                         return source;
 
-                    case WellKnownObject.Source:
+                    case WellKnownObject.UnderlyingSource:
                         return source.UnderlyingSource;
 
                     default:

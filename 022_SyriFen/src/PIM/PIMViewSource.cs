@@ -58,7 +58,7 @@ namespace SyriFen.PIM
         private PIMException error = null;
 
         private readonly Common.Logging.ILog logger = LogManager.GetLogger<PIMViewSource>();
-        private readonly LockHelper syncLock = new LockHelper(LockHelper.ID.PIMViewSourceInternalSync);
+        private readonly LockHelper syncLock = new LockHelper(LockHelper.ID.PIMViewSource_syncLock);
 
         /// <summary>
         /// Provides the private apartment model.
@@ -467,7 +467,7 @@ namespace SyriFen.PIM
         /// </summary>
 		public static void AddDefaultSources()
 		{
-			foreach (var source in PIMRegistry.Sources)
+			foreach (IPIMSource source in PIMRegistry.Sources)
             {
 				// The lock covers only the check, so Add repeats it and drops a duplicate
 				// registered in between.

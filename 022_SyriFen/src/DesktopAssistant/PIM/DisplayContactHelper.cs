@@ -14,7 +14,7 @@ namespace SyriFen.DesktopAssistant.PIM
         private Thread thread;
 
         private static Hashtable helpers = new Hashtable();
-        private static readonly Utilities.LockHelper helpersLock = new Utilities.LockHelper(Utilities.LockHelper.ID.PIMContactHelpers);
+        private static readonly Utilities.LockHelper helpersLock = new Utilities.LockHelper(Utilities.LockHelper.ID.DisplayContactHelper_helpersLock);
 
         private DisplayContactHelper()
         { }

@@ -21,7 +21,7 @@ namespace SyriFen.DesktopAssistant.PIM
 			this.offset = 0;
 			this.extent = 0;
 		}
-		readonly LockHelper sync = new LockHelper(LockHelper.ID.RichQueueInternalSync);
+		readonly LockHelper sync = new LockHelper(LockHelper.ID.SyriFen_DesktopAssistant_PIM_RichQueue_sync);
 		Semaphore readers;
 		Semaphore writers;
 		object[] items;
@@ -97,7 +97,7 @@ namespace SyriFen.DesktopAssistant.PIM
 		/// </summary>
 		public class Semaphore
 		{
-			readonly LockHelper sync = new LockHelper(LockHelper.ID.SemaphoreInternalSync);
+			readonly LockHelper sync = new LockHelper(LockHelper.ID.Semaphore_sync);
 			int count;
 			int waits;
 			bool disposed;
@@ -222,7 +222,7 @@ namespace SyriFen.DesktopAssistant.PIM
 			return ret;
         }
 
-        readonly LockHelper sync = new LockHelper(LockHelper.ID.SideIndexInternalSync);
+        readonly LockHelper sync = new LockHelper(LockHelper.ID.SideIndex_sync);
         readonly IDictionary itemHash = new Hashtable();
         readonly IDictionary dataHash = new Hashtable();
 

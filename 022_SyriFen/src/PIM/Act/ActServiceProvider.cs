@@ -6,6 +6,7 @@ using System.Threading;
 using Act.Framework;
 using Act.Framework.Companies;
 using Act.Framework.Contacts;
+using Contact = Act.Framework.Contacts.Contact;
 using Act.Framework.CalendarDelegates;
 
 using Act.Shared.Collections;

@@ -75,14 +75,14 @@ namespace SyriFen.PIM.Act
                 if (!service.IsLoggedOn(framework))
                 {
                     // Without a host the file path comes first in the call; with a host the
-                    // argument order changes to user, password, host, file.
+                    // argument order changes to user, password, file, host.
                     if (String.IsNullOrEmpty(host))
                     {
                         service.LogOn(framework, fileName, userName, password);
                     }
                     else
                     {
-                        service.LogOn(framework, userName, password, host, fileName);
+                        service.LogOn(framework, userName, password, fileName, host);
                     }
                 }
                 return true;

@@ -23,7 +23,7 @@ namespace SyriFen.PIM.Act
         public static IAddressBookItem CreateAddressBookItem(string firstName, string lastName, string company, string id, IPhone[] phones, IEmail[] emails, IContactPresence[] messengers, IFolder parent)
         {
             // Fills in an empty middle name and DateTime.MinValue as the last-modified date.
-            return new AddressBookItem(firstName, lastName, String.Empty, company, id, DateTime.MinValue, phones, emails, messengers, parent);
+            return new AddressBookItem(firstName, String.Empty, lastName, company, id, DateTime.MinValue, phones, emails, messengers, parent);
         }
 
         public static ICalendarItem CreateCalendarItem(IFolder parent, string subject, string content, DateTime date, bool exists, string id, IEmail[] recipients, IEmail organizer)

@@ -581,7 +581,7 @@ namespace SyriFen.PIM.BaseClasses
     {
         private BasePIMSource.InstallState installState;
 
-        protected readonly LockHelper sync = new LockHelper(LockHelper.ID.BasePIMSource);
+        protected readonly LockHelper sync = new LockHelper(LockHelper.ID.BasePIMSource_sync);
 
         protected BasePIMSource()
         {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using Domino;
 using Microsoft.Win32;
-using SyriFen.PIM.LotusNotes.Properties;
 using BaseClasses = SyriFen.PIM.BaseClasses;
 
 namespace SyriFen.PIM.LotusNotes

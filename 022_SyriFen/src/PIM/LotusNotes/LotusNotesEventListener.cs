@@ -108,7 +108,7 @@ namespace SyriFen.PIM.LotusNotes
 
                     try
                     {
-                        IFolder root = view.GetObject("pim://lotusnotes/", WellKnownObject.Me) as IFolder;
+                        IFolder root = view.GetObject("pim://lotusnotes/", WellKnownObject.PrimaryFolder) as IFolder;
                         this.calenderFolder = GetCalendar(root) as CalendarItemFolder;
                     }
                     finally

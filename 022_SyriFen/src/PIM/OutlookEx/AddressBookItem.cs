@@ -19,24 +19,24 @@ namespace SyriFen.PIM.OutlookEx
         private static readonly Dictionary<OutlookAddressbookField, string> labelTable = new Dictionary<OutlookAddressbookField, string>
                                                                                              {    
                                                                                                  { OutlookAddressbookField.BusinessPhone, LabelStrings.BusinessPhone },
-                                                                                                 { OutlookAddressbookField.BusinessPhone2, LabelStrings.AltBusinessPhone },
-                                                                                                 { OutlookAddressbookField.AssistantTelephoneNumber, LabelStrings.AssistantPhone },    
-                                                                                                 { OutlookAddressbookField.BusinessFaxNumber, LabelStrings.BusinessFax },
-                                                                                                 { OutlookAddressbookField.CallbackTelephoneNumber, LabelStrings.CallbackPhone },
-                                                                                                 { OutlookAddressbookField.CarTelephoneNumber, LabelStrings.CarPhone },
+                                                                                                 { OutlookAddressbookField.AltBusinessPhone, LabelStrings.AltBusinessPhone },
+                                                                                                 { OutlookAddressbookField.AssistantPhone, LabelStrings.AssistantPhone },    
+                                                                                                 { OutlookAddressbookField.BusinessFax, LabelStrings.BusinessFax },
+                                                                                                 { OutlookAddressbookField.CallbackPhone, LabelStrings.CallbackPhone },
+                                                                                                 { OutlookAddressbookField.CarPhone, LabelStrings.CarPhone },
                                                                                                  { OutlookAddressbookField.CompanyPhone, LabelStrings.CompanyPhone },
                                                                                                  { OutlookAddressbookField.HomePhone, LabelStrings.HomePhone },
-                                                                                                 { OutlookAddressbookField.HomePhone2, LabelStrings.AltHomePhone },
-                                                                                                 { OutlookAddressbookField.HomeFaxNumber, LabelStrings.HomeFax },
+                                                                                                 { OutlookAddressbookField.AltHomePhone, LabelStrings.AltHomePhone },
+                                                                                                 { OutlookAddressbookField.HomeFax, LabelStrings.HomeFax },
                                                                                                  { OutlookAddressbookField.ISDN, LabelStrings.ISDN },
                                                                                                  { OutlookAddressbookField.MobilePhone, LabelStrings.MobilePhone },
-                                                                                                 { OutlookAddressbookField.OtherTelephoneNumber, LabelStrings.OtherPhone },
-                                                                                                 { OutlookAddressbookField.OtherFaxNumber, LabelStrings.OtherFax },
-                                                                                                 { OutlookAddressbookField.PagerNumber, LabelStrings.Pager },
-                                                                                                 { OutlookAddressbookField.PrimaryTelephoneNumber, LabelStrings.PrimaryPhone },    
-                                                                                                 { OutlookAddressbookField.RadioTelephoneNumber, LabelStrings.RadioPhone },
-                                                                                                 { OutlookAddressbookField.TelexNumber, LabelStrings.Telex }, 
-                                                                                                 { OutlookAddressbookField.TTYTDDTelephoneNumber, LabelStrings.TTY },
+                                                                                                 { OutlookAddressbookField.OtherPhone, LabelStrings.OtherPhone },
+                                                                                                 { OutlookAddressbookField.OtherFax, LabelStrings.OtherFax },
+                                                                                                 { OutlookAddressbookField.Pager, LabelStrings.Pager },
+                                                                                                 { OutlookAddressbookField.PrimaryPhone, LabelStrings.PrimaryPhone },    
+                                                                                                 { OutlookAddressbookField.RadioPhone, LabelStrings.RadioPhone },
+                                                                                                 { OutlookAddressbookField.Telex, LabelStrings.Telex }, 
+                                                                                                 { OutlookAddressbookField.TTY, LabelStrings.TTY },
                                                                                              };
 
         /// <summary>
@@ -205,13 +205,13 @@ namespace SyriFen.PIM.OutlookEx
                 var label = string.Empty;
                 switch (tuple.Field)
                 {
-                    case OutlookAddressbookField.Email1Address:
+                    case OutlookAddressbookField.Email1:
                         label = LabelStrings.EMail;
                         break;
                     // Email2Address and Email3Address share one label, so they cannot be told
                     // apart by label.
-                    case OutlookAddressbookField.Email3Address:
-                    case OutlookAddressbookField.Email2Address:
+                    case OutlookAddressbookField.Email3:
+                    case OutlookAddressbookField.Email2:
                         label = LabelStrings.AltEMail;
                         break;
                 }

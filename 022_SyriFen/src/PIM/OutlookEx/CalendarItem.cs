@@ -233,7 +233,7 @@ namespace SyriFen.PIM.OutlookEx
             this.start = contactData.Start;
             this.end = contactData.End;
             this.location = contactData.Location;
-            this.busyStatus = contactData.BusyStatus;
+            this.busyStatus = contactData.BusyStatus.ToBusyStatus();
             this.content = contactData.Content;
             // The ID is assigned last; an exception on an earlier line would leave the old ID in
             // place.

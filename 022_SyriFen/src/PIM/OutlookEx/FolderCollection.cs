@@ -87,7 +87,7 @@ namespace SyriFen.PIM.OutlookEx
                 {
                     // Each child is built from its own reported FolderType, not from the parent's
                     // type.
-                    yield return new Folder(folder, this.parent, folder.FolderType);
+                    yield return new Folder(folder, this.parent, folder.FolderType.ToFolderType());
                     try
                     {
                         folder = PIMSource.Proxy.GetNextFolder(this.parentId);

@@ -406,7 +406,7 @@ namespace SyriFen.PIM.OutlookEx
 
             switch (obj)
             {
-                case WellKnownObject.Personal:
+                case WellKnownObject.PrimaryFolder:
                 case WellKnownObject.RootFolder:
                     return this.rootFolder;
             }
@@ -419,7 +419,7 @@ namespace SyriFen.PIM.OutlookEx
             switch (obj)
             {
                 case WellKnownObject.RootFolder:
-                case WellKnownObject.Personal:
+                case WellKnownObject.PrimaryFolder:
                     return true;
             }
 

@@ -9,7 +9,7 @@ using Common.Logging;
 using SyriFen.Utilities;
 using SyriFen.Search.Engine;
 using Elderix.Communicator.Models;
-using Elderix.Outlook.Contracts;
+using Elderix.OutlookContracts;
 
 namespace SyriFen.Search.KMSearch {
     /// <summary>
@@ -26,7 +26,7 @@ namespace SyriFen.Search.KMSearch {
     /// <summary>
     /// Guards the one-time construction of the shared type table.
     /// </summary>
-    private static readonly LockHelper typeLock = new LockHelper (LockHelper.ID.KMDocumentType);
+    private static readonly LockHelper typeLock = new LockHelper (LockHelper.ID.Document_typeLock);
     private readonly ILog logger = LogManager.GetLogger<Document>();
 
         private string path;

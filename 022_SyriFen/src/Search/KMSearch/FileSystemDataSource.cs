@@ -9,7 +9,7 @@ using Common.Logging;
 using SyriFen.Utilities;
 using SyriFen.Search.Engine;
 using Elderix.Communicator.Models;
-using Elderix.Outlook.Contracts;
+using Elderix.OutlookContracts;
 
 namespace SyriFen.Search.KMSearch {
   /// <summary>
@@ -21,7 +21,7 @@ namespace SyriFen.Search.KMSearch {
         public static readonly String DataSourceTypeID = "FileSystem";
 
         private static Hashtable extensionToDocType = null;
-        private static readonly LockHelper typeLock = new LockHelper (LockHelper.ID.KMFileSystemType);
+        private static readonly LockHelper typeLock = new LockHelper (LockHelper.ID.FileSystemDataSource_typeLock);
 
         /// <summary>
         /// An entry's position fixes its DocumentType value, counting up from 200: "doc" is 200,

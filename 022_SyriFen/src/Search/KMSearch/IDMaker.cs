@@ -11,7 +11,7 @@ namespace SyriFen.Search.KMSearch {
   /// as the initial state for this generator.
   /// </summary>
   public class IDMaker {
-    private static readonly LockHelper typeLock = new LockHelper (LockHelper.ID.StorageLayerIDMaker);
+    private static readonly LockHelper typeLock = new LockHelper (LockHelper.ID.KMSearchIDMaker_typeLock);
     private static int ID = 0;
     private static bool started = false;
     private const string associationsTableName = "ASSOCIATIONS";

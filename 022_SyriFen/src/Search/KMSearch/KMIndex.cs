@@ -587,13 +587,6 @@ namespace SyriFen.Search.KMSearch
             return null;
         }
 
-        private enum HyphensOptions
-        {
-            Remove,
-            Keep,
-            Split
-        };
-
         private static void AddKeywords(IList keywords, string word, HyphensOptions option)
         {
             foreach (string s in word.Split(punctuations))
@@ -686,7 +679,7 @@ namespace SyriFen.Search.KMSearch
             }
         }
 
-        readonly LockHelper syncLock = new LockHelper(LockHelper.ID.UI_KM);
+        readonly LockHelper syncLock = new LockHelper(LockHelper.ID.KMIndex_syncLock);
     }
 
 }

@@ -3,7 +3,7 @@ using SyriFen.Search.Engine;
 using SyriFen.Search.PIMSearch;
 using Elderix.Communicator.Models;
 using Elderix.Communicator.DataProviders;
-using Elderix.Outlook.Contracts;
+using Elderix.OutlookContracts;
 using System.Windows;
 using Common.Logging;
 

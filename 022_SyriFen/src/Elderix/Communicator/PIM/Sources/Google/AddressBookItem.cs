@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Google.Contacts;
+using Contact = Google.Contacts.Contact;
 using Google.GData.Extensions;
 using Elderix.Communicator.Collections;
 using Elderix.Communicator.Models;

@@ -181,7 +181,7 @@ namespace Elderix.Communicator.PIM.Sources.Google
 
         public bool HasObject(WellKnownObject obj)
         {
-            if (obj == WellKnownObject.ContactsRoot)
+            if (obj == WellKnownObject.RootFolder)
             {
                 return true;
             }
@@ -191,7 +191,7 @@ namespace Elderix.Communicator.PIM.Sources.Google
 
         public object GetObject(WellKnownObject obj)
         {
-            if (obj == WellKnownObject.ContactsRoot)
+            if (obj == WellKnownObject.RootFolder)
             {
                 return rootFolder;
             }

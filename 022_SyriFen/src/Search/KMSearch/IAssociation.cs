@@ -1,0 +1,14 @@
+namespace SyriFen.Search.KMSearch
+{
+    /// <summary>
+    /// A link between a knowledge-management document and a contact (see Association).
+    /// </summary>
+    public interface IAssociation
+    {
+    }
+
+    /// <summary>
+    /// Gives the name under which a contact is shown in the knowledge-management window.
+    /// </summary>
+    public delegate string KMToDisplayNameDelegate(Elderix.Communicator.Models.IContact contact);
+}
