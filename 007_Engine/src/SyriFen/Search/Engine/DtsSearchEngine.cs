@@ -244,7 +244,7 @@ namespace SyriFen.Search.Engine
             using (DirectoryReader reader = DirectoryReader.Open(dir))
             {
               var searcher = new IndexSearcher(reader);
-              Query query = new QueryParser(Version, TextField, new KeywordAnalyzer(null)).Parse(filter.SearchString);
+              Query query = new QueryParser(Version, TextField, new KeywordAnalyzer(null)) { AllowLeadingWildcard = true }.Parse(filter.SearchString);
               TopDocs hits = searcher.Search(query, Math.Max(1, reader.MaxDoc));
               IDataSource source = CreateDataSource(p);
               foreach (ScoreDoc hit in hits.ScoreDocs)
