@@ -44,7 +44,13 @@ namespace Elderix.Communicator.WebServices
         /// <summary>
         /// Indicates failure because of an internal error in BCWS or CDS.
         /// </summary>
-        ErrorUnknown
+        ErrorUnknown,
+
+        // The names the change-password dialog (021) uses, with the values of the members above.
+        ServerError = ErrorUnknown,
+        NotAllowed = ErrorPasswordChangeDisabled,
+        BadPassword = ErrorPasswordDoesNotMeetRequriements,
+        InvalidCredentials = AuthenticationFailure
     }
 
     /// <summary>

@@ -29,6 +29,7 @@ namespace WebServicesServer
         {
             public string Password;
             public AccountInfo Info;
+            public string[] Features;
         }
 
         // Operations by the wrapper element of their request: the request and response contracts of UCSService.
@@ -42,9 +43,9 @@ namespace WebServicesServer
 
         public Uri Address { get; private set; }
 
-        public void AddAccount(string userName, string password, AccountInfo info)
+        public void AddAccount(string userName, string password, AccountInfo info, params string[] features)
         {
-            lock (sync) accounts[userName] = new Account { Password = password, Info = info };
+            lock (sync) accounts[userName] = new Account { Password = password, Info = info, Features = features };
         }
 
         public void AddHotDeskUser(string userDn, string pin)
@@ -134,6 +135,13 @@ namespace WebServicesServer
         private GetAccountInfoResponse GetAccountInfo(Account account, GetAccountInfoRequest request)
         {
             return new GetAccountInfoResponse(account.Info);
+        }
+
+        private GetFeaturesResponse GetFeatures(Account account, GetFeaturesRequest request)
+        {
+            var features = new Features();
+            features.AddRange(account.Features);
+            return new GetFeaturesResponse(features);
         }
 
         private HotdeskLoginRequestResponse HotdeskLoginRequest(Account account, HotdeskLoginRequestRequest request)

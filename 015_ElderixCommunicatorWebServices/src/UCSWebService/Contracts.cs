@@ -67,6 +67,147 @@ namespace Elderix.Communicator.Models
 
         [DataMember]
         public bool mustChangePassword { get; set; }
+
+        [DataMember]
+        public string countryCode { get; set; }
+
+        [DataMember]
+        public string diallingPrefix { get; set; }
+
+        [DataMember]
+        public int extensionLength { get; set; }
+
+        [DataMember]
+        public int accountCodeLength { get; set; }
+
+        [DataMember]
+        public string deskPhoneModel { get; set; }
+
+        [DataMember]
+        public string switchIP { get; set; }
+
+        [DataMember]
+        public int switchType { get; set; }
+
+        [DataMember]
+        public string pbxPublicIP { get; set; }
+
+        [DataMember]
+        public string oaiIP { get; set; }
+
+        [DataMember]
+        public string oaiPublicIP { get; set; }
+
+        [DataMember]
+        public string teleworkerIP { get; set; }
+
+        [DataMember]
+        public string pbxPNI { get; set; }
+
+        [DataMember]
+        public Elderix.Communicator.WebServices.UCSWebService.PbxType pbxType { get; set; }
+
+        [DataMember]
+        public string registrationCode { get; set; }
+
+        [DataMember]
+        public string voiceMailDID { get; set; }
+
+        [DataMember]
+        public int voiceMailType { get; set; }
+
+        [DataMember]
+        public string autoAttendantDID { get; set; }
+
+        [DataMember]
+        public string handOffFeatureCode { get; set; }
+
+        [DataMember]
+        public string sipConferenceFAC { get; set; }
+
+        [DataMember]
+        public int collabServerType { get; set; }
+
+        [DataMember]
+        public string collabUsername { get; set; }
+
+        [DataMember]
+        public int awcAudioIntegrationEnabled { get; set; }
+
+        [DataMember]
+        public bool autoAnswer { get; set; }
+
+        [DataMember]
+        public bool callForward { get; set; }
+
+        [DataMember]
+        public bool doNotDisturb { get; set; }
+
+        [DataMember]
+        public bool monitorUser { get; set; }
+
+        [DataMember]
+        public bool mobileAdministrator { get; set; }
+
+        [DataMember]
+        public bool onDemandPresence { get; set; }
+
+        [DataMember]
+        public bool teamworkMode { get; set; }
+
+        [DataMember]
+        public bool allowSecureConnectionFromLocator { get; set; }
+
+        [DataMember]
+        public bool canUploadDisplayPicture { get; set; }
+
+        [DataMember]
+        public bool canDownloadContactsFile { get; set; }
+
+        [DataMember]
+        public bool canUploadUsbConfiguration { get; set; }
+
+        [DataMember]
+        public bool canConfigureUsbDevice { get; set; }
+
+        [DataMember]
+        public bool enablePreferentialRoutingRules { get; set; }
+
+        [DataMember]
+        public bool e911Warning { get; set; }
+
+        [DataMember]
+        public bool sipTlsValidateCert { get; set; }
+
+        [DataMember]
+        public bool isDefaultProfile { get; set; }
+
+        [DataMember]
+        public bool isShowCompleteCallHistory { get; set; }
+
+        [DataMember]
+        public string webWindowUrl { get; set; }
+
+        [DataMember]
+        public bool webWindowAlwaysOn { get; set; }
+
+        [DataMember]
+        public bool webWindowUserModifiable { get; set; }
+
+        [DataMember]
+        public bool isVidyoServiceEnabled { get; set; }
+
+        [DataMember]
+        public string vidyoPortalUrl { get; set; }
+
+        [DataMember]
+        public string vidyoUserRoomId { get; set; }
+
+        [DataMember]
+        public string vidyoUserMemberId { get; set; }
+
+        [DataMember]
+        public CalendarInfo calendar { get; set; }
     }
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -124,6 +265,63 @@ namespace Elderix.Communicator.Models
 
         [DataMember]
         public int duration { get; set; }
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContract(Name = "CalendarInfo", Namespace = "http://www.elderix.com/ucs/ws/model")]
+    public partial class CalendarInfo
+    {
+        [DataMember]
+        public int calendarType { get; set; }
+
+        [DataMember]
+        public bool statusEnabled { get; set; }
+
+        [DataMember]
+        public bool advisoryEnabled { get; set; }
+
+        [DataMember]
+        public bool impersonated { get; set; }
+
+        [DataMember]
+        public bool credentialsValid { get; set; }
+
+        [DataMember]
+        public long busyStatusId { get; set; }
+
+        [DataMember]
+        public long afterBusyStatusId { get; set; }
+
+        [DataMember]
+        public long outOfOfficeStatusId { get; set; }
+
+        [DataMember]
+        public long afterOutOfOfficeStatusId { get; set; }
+
+        [DataMember]
+        public string primaryEmailAddress { get; set; }
+
+        [DataMember]
+        public string userName { get; set; }
+
+        [DataMember]
+        public string password { get; set; }
+
+        [DataMember]
+        public bool serverCalendarAvailable { get; set; }
+
+        [DataMember]
+        public bool googleAvailable { get; set; }
+
+        [DataMember]
+        public string googleCalendarId { get; set; }
+
+        [DataMember]
+        public bool userActive { get; set; }
+
+        [DataMember]
+        public string inactiveReason { get; set; }
     }
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -549,6 +549,11 @@ namespace Elderix.Communicator.WebServices.UCSWebService
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
         AUTO = 2,
+
+        // The names the softphone (014) uses; not part of the contract, sent as NATIVE and NAT.
+        Intranet = NATIVE,
+
+        PSTeleworker = NAT,
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -609,6 +614,15 @@ namespace Elderix.Communicator.WebServices.UCSWebService
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
         RELEASE = 3,
+
+        // The names the softphone lines (021) use; not part of the contract, sent as the members above.
+        Claim = START,
+
+        ForceClaim = RECLAIM,
+
+        FinishClaim = FINISH,
+
+        ReleaseClaim = RELEASE,
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Name = "TelephonyState", Namespace = "http://www.elderix.com/ucs/ws/model")]

@@ -7,6 +7,15 @@ namespace Elderix.Communicator.WebServices.VidyoPortalGuestService {
     [System.ServiceModel.MessageContractAttribute(WrapperName="logInAsGuest", WrapperNamespace="http://portal.vidyo.com/guest", IsWrapped=true)]
     public partial class logInAsGuestRequest1 {
         
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://portal.vidyo.com/guest", Order=0)]
+        public string roomKey;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://portal.vidyo.com/guest", Order=1)]
+        public string guestName;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://portal.vidyo.com/guest", Order=2)]
+        public ClientType clientType;
+
         public logInAsGuestRequest1() {
         }
     }
@@ -17,6 +26,27 @@ namespace Elderix.Communicator.WebServices.VidyoPortalGuestService {
     [System.ServiceModel.MessageContractAttribute(WrapperName="logInAsGuestResponse", WrapperNamespace="http://portal.vidyo.com/guest", IsWrapped=true)]
     public partial class logInAsGuestResponse1 {
         
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://portal.vidyo.com/guest", Order=0)]
+        public int guestID;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://portal.vidyo.com/guest", Order=1)]
+        public bool isLocked;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://portal.vidyo.com/guest", Order=2)]
+        public bool hasPin;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://portal.vidyo.com/guest", Order=3)]
+        public string pak;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://portal.vidyo.com/guest", Order=4)]
+        public string vmaddress;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://portal.vidyo.com/guest", Order=5)]
+        public string proxyaddress;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://portal.vidyo.com/guest", Order=6)]
+        public string loctag;
+
         public logInAsGuestResponse1() {
         }
     }
@@ -47,6 +77,12 @@ namespace Elderix.Communicator.WebServices.VidyoPortalGuestService {
     [System.ServiceModel.MessageContractAttribute(WrapperName="guestJoinConference", WrapperNamespace="http://portal.vidyo.com/guest", IsWrapped=true)]
     public partial class guestJoinConferenceRequest1 {
         
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://portal.vidyo.com/guest", Order=0)]
+        public int guestID;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://portal.vidyo.com/guest", Order=1)]
+        public string pin;
+
         public guestJoinConferenceRequest1() {
         }
     }
@@ -57,6 +93,9 @@ namespace Elderix.Communicator.WebServices.VidyoPortalGuestService {
     [System.ServiceModel.MessageContractAttribute(WrapperName="guestJoinConferenceResponse", WrapperNamespace="http://portal.vidyo.com/guest", IsWrapped=true)]
     public partial class guestJoinConferenceResponse1 {
         
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://portal.vidyo.com/guest", Order=0)]
+        public OK OK;
+
         public guestJoinConferenceResponse1() {
         }
     }
@@ -87,6 +126,9 @@ namespace Elderix.Communicator.WebServices.VidyoPortalGuestService {
     [System.ServiceModel.MessageContractAttribute(WrapperName="getClientVersion", WrapperNamespace="http://portal.vidyo.com/guest", IsWrapped=true)]
     public partial class getClientVersionRequest {
         
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://portal.vidyo.com/guest", Order=0)]
+        public ClientType clientType;
+
         public getClientVersionRequest() {
         }
     }
@@ -97,6 +139,12 @@ namespace Elderix.Communicator.WebServices.VidyoPortalGuestService {
     [System.ServiceModel.MessageContractAttribute(WrapperName="getClientVersionResponse", WrapperNamespace="http://portal.vidyo.com/guest", IsWrapped=true)]
     public partial class getClientVersionResponse {
         
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://portal.vidyo.com/guest", Order=0)]
+        public string CurrentTag;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://portal.vidyo.com/guest", Order=1)]
+        public string InstallerURI;
+
         public getClientVersionResponse() {
         }
     }

@@ -95,6 +95,11 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class CreateRoomPINRequest {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string roomID { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string PIN { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -103,6 +108,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class CreateRoomPINResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public OK OK { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -207,6 +214,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class DirectCallRequest {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string entityID { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -215,6 +224,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class DirectCallResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public OK OK { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -391,6 +402,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class GetModeratorURLRequest {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string roomID { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -399,6 +412,11 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class GetModeratorURLResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string moderatorURL { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public bool hasModeratorPIN { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -423,6 +441,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class GetParticipantsRequest {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string conferenceID { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -431,6 +451,11 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class GetParticipantsResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public int total { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("Entity", Order=1)]
+        public Entity[] Entity { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -567,6 +592,16 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class InviteToConferenceRequest {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string conferenceID { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("entityID", typeof(string), Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute("invite", typeof(string), Order=1)]
+        [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
+        public string Item { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public ItemChoiceType ItemElementName { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -575,6 +610,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class InviteToConferenceResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public OK OK { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -583,6 +620,16 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class JoinConferenceRequest {
+        [System.Xml.Serialization.XmlElementAttribute("conferenceID", typeof(string), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("extension", typeof(string), Order=0)]
+        [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
+        public string Item { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public ItemChoiceType1 ItemElementName { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string PIN { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -591,6 +638,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class JoinConferenceResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public OK OK { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -615,6 +664,11 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class LeaveConferenceRequest {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string conferenceID { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string participantID { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -623,6 +677,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class LeaveConferenceResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public OK OK { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -631,6 +687,11 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class LinkEndpointRequest {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string EID { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public ClientType clientType { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -639,6 +700,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class LinkEndpointResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public Entity Entity { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -647,6 +710,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class LockRoomRequest {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string roomID { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -655,6 +720,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class LockRoomResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public OK OK { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -663,6 +730,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class LogInRequest {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public ClientType clientType { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -671,6 +740,20 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class LogInResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string pak { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string underlyingPortalVersion { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public string vmaddress { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public string proxyaddress { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public string loctag { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -687,6 +770,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class LogOutResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public OK OK { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -703,6 +788,11 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class MuteAudioRequest {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string conferenceID { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string participantID { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -711,6 +801,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class MuteAudioResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public OK OK { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -727,6 +819,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class MyAccountResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public Entity Entity { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -743,6 +837,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class MyEndpointStatusResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public MemberStatus EndpointStatus { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -879,6 +975,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class RemoveRoomPINRequest {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string roomID { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -887,6 +985,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class RemoveRoomPINResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public OK OK { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -1055,6 +1155,17 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class SearchRequest {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string query { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public int start { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public int limit { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public EntityType EntityType { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -1063,6 +1174,11 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class SearchResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public int total { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("Entity", Order=1)]
+        public Entity[] Entity { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -1239,6 +1355,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class UnlockRoomRequest {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string roomID { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -1247,6 +1365,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class UnlockRoomResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public OK OK { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -1255,6 +1375,11 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class UnmuteAudioRequest {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string conferenceID { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string participantID { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -1263,6 +1388,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class UnmuteAudioResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public OK OK { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -1279,6 +1406,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class UpdateLanguageRequest {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public Language Language { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -1287,6 +1416,8 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class UpdateLanguageResponse {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public OK OK { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
@@ -1455,5 +1586,70 @@ namespace Elderix.Communicator.WebServices.VidyoPortalUserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://portal.vidyo.com/user/v1_1")]
     public partial class Entity {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string entityID { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string participantID { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public EntityType EntityType { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public string displayName { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public string extension { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public string description { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public Language Language { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        public MemberStatus MemberStatus { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        public MemberMode MemberMode { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        public bool canCallDirect { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        public bool canJoinMeeting { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        public RoomStatus RoomStatus { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=12)]
+        public string roomURL { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=13)]
+        public bool isLocked { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=14)]
+        public bool hasPIN { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=15)]
+        public string roomPIN { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=16)]
+        public bool canControl { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=17)]
+        public string ownerID { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=18)]
+        public string emailAddress { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=19)]
+        public string tenant { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=20)]
+        public bool audio { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=21)]
+        public bool video { get; set; }
     }
 }
