@@ -29,6 +29,13 @@ namespace SyriFen.PIM
 
         public static string FindString(string resourceKey)
         {
+            // Without WPF (under Mono) PresentationFramework does not load and there is no application.
+            try { return FindApplicationString(resourceKey); } catch (System.IO.FileNotFoundException) { return string.Empty; }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static string FindApplicationString(string resourceKey)
+        {
             // Returns an empty string when no WPF application exists or the key is missing; a
             // non-string resource yields null.
             if (Application.Current == null)
