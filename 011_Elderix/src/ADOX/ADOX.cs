@@ -24,6 +24,30 @@ namespace ADOX {
     }
 	
 	
+    [Guid("00000512-0000-0010-8000-00AA006D2EA4")]
+    [TypeIdentifier()]
+    [ComImport()]
+    public interface _Collection : System.Collections.IEnumerable {
+        int Count {
+            [DispId(1)]
+            get; }
+    }
+	
+	
+    [Guid("0000061C-0000-0010-8000-00AA006D2EA4")]
+    [TypeIdentifier()]
+    [ComImport()]
+    public interface Column {
+    }
+	
+	
+    [Guid("00000610-0000-0010-8000-00AA006D2EA4")]
+    [TypeIdentifier()]
+    [ComImport()]
+    public interface Table {
+    }
+	
+	
     [Guid("00000503-0000-0010-8000-00AA006D2EA4")]
     [TypeIdentifier()]
     [DefaultMember("Value")]

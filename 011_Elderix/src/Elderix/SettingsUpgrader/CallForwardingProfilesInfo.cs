@@ -1,5 +1,4 @@
 using System;
-using ADODB;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using Common.Logging;

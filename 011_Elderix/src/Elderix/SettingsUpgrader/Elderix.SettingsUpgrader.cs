@@ -13,7 +13,6 @@ using Elderix.Communicator.Models;
 using Elderix.Communicator.PIM;
 using Elderix.Communicator.Services;
 using Elderix.Communicator.Settings;
-using Elderix.Communicator.ThirdPartyIntegration;
 using Elderix.Communicator.Views.ViewModels;
 using Elderix.Communicator.WebServices;
 using Elderix.Communicator.WebServices.UCSWebService;
@@ -277,7 +276,7 @@ namespace Elderix.SettingsUpgrader
       this.customBinder.AddTypeExplicitlyToList("SyriFen.YA3.DestinationDEPRECATED", "DestinationDEPRECATED", "SyriFen.YA3", "Elderix.SettingsUpgrader");
       this.customBinder.AddTypeExplicitlyToList("SyriFen.YA3.Services.PhoneConnectionService.PhoneConfiguration", "PhoneConfiguration", "Elderix.SettingsUpgrader.PhoneService", "Elderix.SettingsUpgrader");
       this.customBinder.AddTypeExplicitlyToList("Elderix.Communicator.Views.ViewModels.ConsoleWindowViewModel+ButtonItems", "ConsoleWindowState+ButtonItems", "Elderix.SettingsUpgrader.ViewStates", "Elderix.SettingsUpgrader");
-      this.customBinder.AddTypeExplicitlyToList("Elderix.Communicator.Models.PresenceProvider", "PresenceProvider", "Elderix.Communicator.Models", "Elderix.SettingsUpgrader");
+      this.customBinder.AddTypeExplicitlyToList("Elderix.Communicator.Models.PresenceProvider", "PresenceProvider", "Elderix.Communicator.Models", "Elderix.Communicator.Models");
       this.customBinder.AddTypeExplicitlyToList("SyriFen.Contacts.PresenceStatus", "PresenceStatus", "Elderix.SettingsUpgrader.Contacts", "Elderix.SettingsUpgrader");
       this.customBinder.AddTypeExplicitlyToList("SyriFen.Contacts.IPresenceContact", "IPresenceContact", "Elderix.SettingsUpgrader.Contacts", "Elderix.SettingsUpgrader");
       this.customBinder.AddTypeExplicitlyToList("SyriFen.Contacts.PresenceContactBase", "PresenceContactBase", "Elderix.SettingsUpgrader.Contacts", "Elderix.SettingsUpgrader");
@@ -324,7 +323,7 @@ namespace Elderix.SettingsUpgrader
       // These entries use AddTypeToList, which takes no separate target type name.
       this.customBinder.AddTypeToList("SyriFen.PIM.PIMConfig", "Elderix.Communicator.Settings", "Elderix.Communicator.Settings");
       this.customBinder.AddTypeExplicitlyToList("SyriFen.PIM.PIMConfig+CipherText", "CipherText", "Elderix.Communicator.Settings", "Elderix.Communicator.Settings");
-      this.customBinder.AddTypeExplicitlyToList("SyriFen.PIM.PIMConfig.Entry", "Entry", "Elderix.Communicator.Settings", "Elderix.Communicator.Settings");
+      this.customBinder.AddTypeExplicitlyToList("SyriFen.PIM.PIMConfig+Entry", "Entry", "Elderix.Communicator.Settings", "Elderix.Communicator.Settings");
       this.customBinder.AddTypeToList("SyriFen.PIM.WellKnownObject", "Elderix.Communicator.Settings", "Elderix.Communicator.Settings");
       this.customBinder.AddTypeExplicitlyToList("SyriFen.Presence.ValroVanService.ValroVanContact", "ValroVanContact", "Elderix.SettingsUpgrader.Contacts", "Elderix.SettingsUpgrader");
       this.customBinder.AddTypeToList("SyriFen.Search.KMSearch.KMIndexSettings", "Elderix.Communicator.Settings", "Elderix.Communicator.Settings");

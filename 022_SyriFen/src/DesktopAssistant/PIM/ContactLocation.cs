@@ -174,13 +174,17 @@ namespace SyriFen.DesktopAssistant.PIM
     /// "locations".
     /// </summary>
     [Serializable]
-    public class ContactIndexingSettings : ISerializable
+    public class ContactIndexingSettings : ISerializable, IDeserializationCallback
     {
         private readonly ObservableCollection<IContactLocation> locations = new ObservableCollection<IContactLocation>();
 
+        [NonSerialized]
+        private IEnumerable storedLocations;
+
         public ContactIndexingSettings(ContactIndexingSettingsData data)
         {
-            this.Interval = TimeSpan.Parse(data.IndexInterval);
+            TimeSpan interval;
+            this.Interval = TimeSpan.TryParse(data.IndexInterval, out interval) ? interval : TimeSpan.Zero;
             this.Time = data.Time;
             foreach (ContactLocationData location in data.Locations)
             {
@@ -190,24 +194,27 @@ namespace SyriFen.DesktopAssistant.PIM
 
         /// <summary>
         /// The stored location list is taken as any collection, so each ContactLocation in it is
-        /// kept whatever list type held it.
+        /// kept whatever list type held it. The list may still be unfilled while this runs, so its
+        /// items are taken in OnDeserialization, once the whole stored graph is read.
         /// </summary>
         protected ContactIndexingSettings(SerializationInfo info, StreamingContext context)
         {
             try { this.Interval = (TimeSpan)info.GetValue("interval", typeof(TimeSpan)); } catch (SerializationException) { }
             try { this.Time = info.GetDateTime("time"); } catch (SerializationException) { }
-            try
+            try { this.storedLocations = info.GetValue("locations", typeof(object)) as IEnumerable; } catch (SerializationException) { }
+        }
+
+        public void OnDeserialization(object sender)
+        {
+            if (this.storedLocations != null)
             {
-                var stored = info.GetValue("locations", typeof(object)) as IEnumerable;
-                if (stored != null)
+                foreach (IContactLocation location in this.storedLocations.OfType<IContactLocation>())
                 {
-                    foreach (IContactLocation location in stored.OfType<IContactLocation>())
-                    {
-                        this.locations.Add(location);
-                    }
+                    this.locations.Add(location);
                 }
+
+                this.storedLocations = null;
             }
-            catch (SerializationException) { }
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)

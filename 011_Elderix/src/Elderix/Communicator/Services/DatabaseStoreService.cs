@@ -7,6 +7,7 @@ using System.Text;
 using System.IO;
 using Common.Logging;
 using SyriFen.Database;
+using SyriFen.Search.Engine;
 using SyriFen.Search.KMSearch;
 using Elderix.Communicator.Models;
 using Elderix.Communicator.Settings;
@@ -398,7 +399,7 @@ namespace Elderix.Communicator.Services
         }
 
         /// <summary>
-        /// Every association is typed as SearchScreen and starts with a score of 0.
+        /// Every association is typed as SearchResult and starts with a score of 0.
         /// </summary>
         private void ReaderToAssociations(OleDbDataReader reader, IList<Association> associations)
         {
@@ -408,7 +409,7 @@ namespace Elderix.Communicator.Services
                 {
                     Association association = new Association();
                     association.Id = (int)reader["ASSOCIATIONID"];
-                    association.AssociationType = AssociationType.SearchScreen;
+                    association.AssociationType = AssociationType.SearchResult;
                     association.DocumentPath = DbTools.DBStringToString(reader["DOCUMENTPATH"]);
                     // A null DOCUMENTID becomes an empty string.
                     association.DocumentId = (reader["DOCUMENTID"] is DBNull) ? string.Empty : DbTools.DBStringToString(reader["DOCUMENTID"]);
