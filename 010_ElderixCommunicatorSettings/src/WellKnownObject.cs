@@ -13,5 +13,7 @@ namespace Elderix.Communicator.Settings
         RootFolder,
         PrimaryFolder,
         DefaultFolder,
+        /// <summary>The contacts of dropped data: the dropped objects themselves.</summary>
+        Contacts = NativeObject,
     };
 }

@@ -373,6 +373,21 @@ namespace Elderix.Communicator.WebServices
         Android = 4,
 
         /// <summary>
+        /// Physical (desk phone) destination
+        /// </summary>
+        PhysicalDestination = 5,
+
+        /// <summary>
+        /// Softphone destination
+        /// </summary>
+        SoftPhone = 6,
+
+        /// <summary>
+        /// Client application destination
+        /// </summary>
+        ClientApplication = 7,
+
+        /// <summary>
         /// Self
         /// </summary>
         Self = 9,

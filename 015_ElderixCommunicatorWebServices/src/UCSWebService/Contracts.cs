@@ -919,6 +919,12 @@ namespace Elderix.Communicator.WebServices.UCSWebService
         [DataMember]
         public presencesType presences { get; set; }
 
+        [DataMember]
+        public ContactPeeringType contactPeeringType { get; set; }
+
+        [DataMember]
+        public List<AccountAdditionalInfo> accountAdditionalInfoList { get; set; }
+
         [CollectionDataContract(Name = "Contact.phonesType", Namespace = "http://www.elderix.com/ucs/ws/model", ItemName = "phone")]
         public class phonesType : List<Phone>
         {
@@ -948,6 +954,24 @@ namespace Elderix.Communicator.WebServices.UCSWebService
 
         [DataMember]
         public string ehduNum { get; set; }
+
+        [DataMember]
+        public List<string> deviceTypes { get; set; }
+
+        [DataMember]
+        public DialType dialType { get; set; }
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContract(Name = "AccountAdditionalInfo", Namespace = "http://www.elderix.com/ucs/ws/model")]
+    public partial class AccountAdditionalInfo
+    {
+        [DataMember]
+        public string AttributeName { get; set; }
+
+        [DataMember]
+        public string AttributeValue { get; set; }
     }
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
