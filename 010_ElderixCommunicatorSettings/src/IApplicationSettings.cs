@@ -15,7 +15,11 @@ namespace Elderix.Communicator.Settings
     {
         Chat = 0,
         Call,
-        ShowInfo
+        ShowInfo,
+        ShowInformation = ShowInfo,
+        DoubleClickToChat = Chat,
+        DoubleClickToCall = Call,
+        DoubleClickToShowInfo = ShowInfo
     }
 
     /// <summary>

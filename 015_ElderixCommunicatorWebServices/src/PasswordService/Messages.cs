@@ -11,6 +11,9 @@ namespace Elderix.Communicator.WebServices.PasswordService
     [GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public class ResetPasswordRequest
     {
+        [MessageBodyMember(Namespace = "http://www.elderix.com/ucs/ws/model", Order = 0)]
+        public string userName;
+
         public ResetPasswordRequest()
         {
         }

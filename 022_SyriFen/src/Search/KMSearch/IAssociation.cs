@@ -5,6 +5,7 @@ namespace SyriFen.Search.KMSearch
     /// </summary>
     public interface IAssociation
     {
+        SyriFen.Search.Engine.IDocument Document { get; }
     }
 
     /// <summary>

@@ -38,7 +38,12 @@ namespace SyriFen.Search.KMSearch {
         /// The result is associated to the contact because the document
         /// links in it the contact.
         /// </summary>
-        Overwrite
+        Overwrite,
+
+        /// <summary>
+        /// The document is a file the user added to the contact's associations.
+        /// </summary>
+        NewFile
     };
 
   /// <summary>
