@@ -10,6 +10,7 @@ namespace Elderix.Communicator.DataProviders
     using System;
     using System.Collections.Generic;
     using System.Configuration;
+    using VoiceMailType = Elderix.Communicator.WebServices.UCSWebService.VoiceMailType;
     using System.Linq;
 
     /// <summary>
@@ -691,7 +692,7 @@ namespace Elderix.Communicator.DataProviders
                     {
                         // Embedded voice mail on a Elderix5000 switch has its own prefix setting.
                         // Every other switch type uses the general embedded prefix.
-                        if (accountInfo.SwitchType == (int)PbxMode.Elderix5000)
+                        if (accountInfo.SwitchType == (int)SwitchType.Elderix5000)
                         {
                             prefix = ApplicationSettings.Default.VoicemailDialingPrefixEmbeddedElderix5000;
                         }

@@ -11,7 +11,6 @@ namespace Elderix.Communicator.Listeners
     using GalaSoft.MvvmLight.Messaging;
     using GalaSoft.MvvmLight.Threading;
 
-    using Elderix.Communicator.API.Contract;
     using Elderix.Communicator.DataProviders;
     using Elderix.Communicator.ExtensionMethods;
     using Elderix.Communicator.Gateways;
@@ -494,7 +493,7 @@ namespace Elderix.Communicator.Listeners
                 if (this.accountProvider.AccountContact.VidyoAccountType != VidyoAccountType.None)
                 {
                     MemberStatus memeberStatus = this.collaborationActions.VidyoMyEndpointStatus();
-                    if (memeberStatus == MemberStatus.Available)
+                    if (memeberStatus == MemberStatus.Online)
                     {
                         if (!this.collaborationActions.HandleVidyoLogout())
                         {
@@ -540,7 +539,7 @@ namespace Elderix.Communicator.Listeners
             // watches only the VidyoAccountType property.
             if (string.IsNullOrEmpty(message.ErroInSync))
             {
-                AccountContact account = this.accountProvider.AccountContact;
+                IContact account = this.accountProvider.AccountContact;
                 PropertyChangedEventManager.AddListener(account, this, "VidyoAccountType");
             }
         }

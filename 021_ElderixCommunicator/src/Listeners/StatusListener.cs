@@ -5,7 +5,6 @@ using Common.Logging;
 using GalaSoft.MvvmLight.Messaging;
 using Elderix.Communicator.Collections;
 using Elderix.Communicator.DataProviders;
-using Elderix.Communicator.Extensions;
 using Elderix.Communicator.ExtensionMethods;
 using Elderix.Communicator.Licensing;
 using Elderix.Communicator.Messaging;
@@ -152,7 +151,7 @@ namespace Elderix.Communicator.Listeners
 
       try
       {
-        this.webServicesService.SetIMStatus(IMStatuses.Offline);
+        this.webServicesService.SetIMStatus(IMStatuses.Offline, string.Empty);
       }
       catch (Exception exception)
       {
@@ -201,7 +200,7 @@ namespace Elderix.Communicator.Listeners
     {
       try
       {
-        var requestStatusChangeSucccess = this.webServicesService.SetCurrentStatusID(message.Status.Id);
+        var requestStatusChangeSucccess = this.webServicesService.SetCurrentStatusID(message.Status.Id, string.Empty);
         // Local state changes only when the server accepted the change and the status is really a
         // different one. Selecting the current status again does nothing.
         if (requestStatusChangeSucccess && message.Status.Id != this.accountProvider.CurrentStatus.Id)

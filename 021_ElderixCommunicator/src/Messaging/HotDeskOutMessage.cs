@@ -1,5 +1,4 @@
 using GalaSoft.MvvmLight.Messaging;
-using Elderix.Communicator.Models.Session;
 
 namespace Elderix.Communicator.Messaging
 {

@@ -13,7 +13,7 @@ namespace Elderix.Communicator.Messaging
         /// </summary>
         /// <param name="chatRoomID">The chat room ID.</param>
         /// <param name="status">The typing status.</param>
-        public SendChatTypingIndicatorMessage(string chatRoomID, ChatTypingIndicator status)
+        public SendChatTypingIndicatorMessage(string chatRoomID, ChatTypingState status)
         {
             this.ChatRoomID = chatRoomID;
             // One message type covers starting and stopping typing; Status says which, and both
@@ -23,6 +23,6 @@ namespace Elderix.Communicator.Messaging
 
         public string ChatRoomID { get; private set; }
 
-        public ChatTypingIndicator Status { get; private set; }  
+        public ChatTypingState Status { get; private set; }  
     }
 }

@@ -9,8 +9,6 @@ namespace Elderix.Communicator.OfficeIntegration
     using Microsoft.Office.Uc;
     using Microsoft.Win32;
 
-    using Elderix.Communicator.Presenters;
-    using Elderix.Communicator.Resources;
 
     /// <summary>
     ///     Manages creation of component instances.

@@ -92,8 +92,22 @@ namespace Elderix.Communicator.Services
             }
         }
 
+        /// <summary>
+        /// Checks the credentials in the settings (remembered, or just entered and not remembered)
+        /// with the server, logs in and enables the licensed features. A server that cannot be
+        /// reached for credentials that are not remembered throws WebServiceException.
+        /// </summary>
         public bool Validate()
         {
+            if(!AreStoredCredentialsValid() && (ApplicationSettings.Default.RememberPassword || !webServicesService.TestCredentials()))
+            {
+                return false;
+            }
+
+            ClientProfile clientProfile = webServicesService.Login(ApplicationSettings.Default.SipSoftPhoneClientGuid);
+            accountProvider.AccountInfo = clientProfile.AccountInfo;
+            SetupEnvironment(clientProfile);
+            accountProvider.AreCredentialsValidated = true;
             return true;
         }
     }

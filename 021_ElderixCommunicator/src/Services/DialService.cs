@@ -6,7 +6,7 @@ using Common.Logging;
 
 using GalaSoft.MvvmLight.Messaging;
 
-using Luthier.ExtensionContracts;
+using Elderix.Communicator.ExtensionContracts;
 
 using Elderix.Communicator.DataProviders;
 using Elderix.Communicator.ExtensionMethods;
@@ -19,6 +19,7 @@ using Elderix.Communicator.WebServices.UCSWebService;
 
 using SyriFen.Library;
 using SyriFen.Utilities;
+using ContactType = Elderix.Communicator.Models.ContactType;
 
 namespace Elderix.Communicator.Services
 {

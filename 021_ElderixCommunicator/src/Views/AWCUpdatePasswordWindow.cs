@@ -3,7 +3,6 @@ namespace Elderix.Communicator.Views
     using System.Windows;
     using Elderix.Communicator.Views.ViewModels;
 
-    using Interfaces = Elderix.Communicator.Views.Interfaces;
 
     /// <summary>
     /// Interaction logic for AWCUpdatePasswordWindow.xaml

@@ -1,6 +1,5 @@
 namespace Elderix.Communicator.Views
 {
-    using CroppingAdorner;
     using GalaSoft.MvvmLight;
     using GalaSoft.MvvmLight.Command;
     using GalaSoft.MvvmLight.Messaging;
@@ -11,15 +10,11 @@ namespace Elderix.Communicator.Views
     using Elderix.Communicator.Licensing;
     using Elderix.Communicator.Messaging;
     using Elderix.Communicator.Models;
-    using Elderix.Communicator.Models.UserStatus;
+    using static Elderix.Communicator.Models.UserStatus;
     using Elderix.Communicator.ResourceService;
     using Elderix.Communicator.Services;
     using Elderix.Communicator.Settings;
-    using Elderix.Communicator.ThirdPartyIntegration.Converter;
-    using Elderix.Communicator.ThirdPartyIntegration.SocialNetWorks;
-    using Elderix.Communicator.ViewModels;
     using Elderix.Communicator.WebServices;
-    using Elderix.Communicator.Win32;
     using Elderix.Communicator.Views.ViewModels;
     using System;
     using System.Collections.Generic;

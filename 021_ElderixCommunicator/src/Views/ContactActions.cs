@@ -24,6 +24,8 @@ using Elderix.Communicator.Settings;
 using Elderix.Communicator.Views.ViewModels;
 using Elderix.Communicator.WebServices;
 using Elderix.Communicator.WebServices.UCSWebService;
+using Contact = Elderix.Communicator.Models.Contact;
+using ContactType = Elderix.Communicator.Models.ContactType;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
@@ -698,7 +700,7 @@ namespace Elderix.Communicator.Views
       IContact partialContact = new Contact();
       partialContact.ContactType = ContactType.Partial;
 
-      IPhone phone = new Phone("Phone", number);
+      IPhone phone = new Models.Phone("Phone", number);
       phone.ContactType = ContactType.Partial;
       phone.IsDefault = true;
       phone.AccountCode = null;

@@ -8,7 +8,6 @@ using GalaSoft.MvvmLight.Threading;
 using Elderix.Communicator.Views.ViewModels;
 using Elderix.Communicator.Settings;
 using Elderix.Communicator.Views.Interfaces;
-using Elderix.Communicator.Settings.VoiceQualitySettings;
 
 namespace Elderix.Communicator.Views
 {

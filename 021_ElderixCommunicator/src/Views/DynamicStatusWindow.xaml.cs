@@ -7,13 +7,10 @@ namespace Elderix.Communicator.Views
     using System.Windows.Controls;
 
     using GalaSoft.MvvmLight.Messaging;
-    using Elderix.Communicator.Views.Helper;
     using Elderix.Communicator.Views.Interfaces;
     using Elderix.Communicator.Views.ViewModels;
     using Elderix.Communicator.Views;
     using System.Windows.Automation.Provider;
-    using Elderix.Communicator.Views.ValueConverters;
-    using Elderix.Communicator.Views.Tracing;
     /// <summary>
     /// Interaction logic for DynamicStatusWindow.xaml
     /// </summary>

@@ -2,7 +2,6 @@ namespace Elderix.Communicator.Views
 {
     using System.Windows;
 
-    using Interfaces = Elderix.Communicator.Views.Interfaces;
     using Elderix.Communicator.Views.ViewModels;
 
     /// <summary>

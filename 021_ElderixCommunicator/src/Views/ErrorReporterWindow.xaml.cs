@@ -5,7 +5,6 @@ namespace Elderix.Communicator.Views
     using System.Windows.Input;
     using Elderix.Communicator.Views.ViewModels;
 
-    using Interfaces = Elderix.Communicator.Views.Interfaces;
 
     /// <summary>
     /// Interaction logic for ErrorReporterWindow.xaml

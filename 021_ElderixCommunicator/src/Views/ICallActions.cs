@@ -1,26 +1,16 @@
 using System.Collections.Generic;
 using System.ServiceModel;
-using Elderix.Communicator.API.Contract;
 using Elderix.Communicator.Models;
 using Microsoft.SqlServer.Server;
 using System.Windows.Input;
 using GalaSoft.MvvmLight.Command;
 using System.Windows.Controls;
 using Common.Logging;
-using Elderix.Communicator.PhoneAndCall;
 using Elderix.Phone.Programming;
-using Elderix.Communicator.MediaProvider;
 using Elderix.Communicator.Views;
-using Elderix.Communicator.Utilities;
-using Elderix.Communicator.SpeechProvider;
-using Elderix.Communicator.BusinessLogic.Login;
-using Elderix.Communicator.Views.Phone;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Elderix.Communicator.ThirdPartyIntegration;
-using Elderix.Communicator.Resources;
 using Elderix.Communicator.ExtensionContracts;
-using Elderix.Communicator.Phone.ControlledElderixVisibilty;
 
 namespace Elderix.Communicator.Views
 {

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using Common.Logging;
-using Elderix.Communicator.ResourceManagers;
 using Elderix.Communicator.Settings;
 using Elderix.Windows.Controls;
 using Newtonsoft.Json;

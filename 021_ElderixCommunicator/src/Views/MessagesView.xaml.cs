@@ -6,7 +6,6 @@ using Elderix.Communicator.Helpers;
 using Elderix.Communicator.Services;
 using Elderix.Communicator.Views.Interfaces;
 using Elderix.Communicator.Views.ViewModels;
-using Elderix.Windows.Support;
 
 namespace Elderix.Communicator.Views
 {

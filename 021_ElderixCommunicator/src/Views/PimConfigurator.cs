@@ -3,6 +3,7 @@ namespace Elderix.Communicator.Views
     using System;
     using Common.Logging;
     using GalaSoft.MvvmLight.Messaging;
+    using Elderix.Communicator.Messaging;
     using Elderix.Communicator.Settings;
     using Elderix.Communicator.Views.Interfaces;
     using Elderix.Communicator.Views.Messaging;

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 namespace Elderix.Communicator.Views
 {
     using Elderix.Communicator.Models;
-    using Elderix.Communicator.Models.Interfaces;
     using Ninject;
     using Elderix.Communicator.Services;
 

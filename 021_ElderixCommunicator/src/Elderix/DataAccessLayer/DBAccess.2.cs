@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 
 namespace Elderix.DataAccessLayer
 {
+    using Phone = Elderix.Communicator.Models.Phone;
     public partial class DBAccess   
     {
         #region "Public Methods"  
@@ -101,7 +102,7 @@ namespace Elderix.DataAccessLayer
                         GetAllParentGroups(contactGroup);
                         // The collected names are reversed and joined with "->", for example a
                         // list of ["B","A"] is stored as "A->B".
-                        string parentGroup = string.Join("->", parentGroups.ToArray().Reverse());
+                        string parentGroup = string.Join("->", parentGroups.ToArray().AsEnumerable().Reverse());
                         SQLiteCmd.Parameters.Add(new SQLiteParameter("ParentGroup", parentGroup));
                         SQLiteCmd.ExecuteNonQuery();
                     }

@@ -16,6 +16,7 @@ using System.IO;
 
 namespace Elderix.DataAccessLayer
 {
+    using Phone = Elderix.Communicator.Models.Phone;
     public partial class DBAccess
     {
         #region Public Methods

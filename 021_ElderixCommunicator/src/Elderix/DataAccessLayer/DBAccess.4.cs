@@ -12,6 +12,7 @@ using System.Text.RegularExpressions;
 
 namespace Elderix.DataAccessLayer
 {
+    using Phone = Elderix.Communicator.Models.Phone;
     /// <summary>
     /// This class provides access to the local database that exists in this machine
     /// </summary>

@@ -4,7 +4,7 @@ using System.Data.SQLite;
 using System.Linq;
 using Elderix.Communicator.Collections;
 using Elderix.Communicator.Models;
-using SyriFen.Text;
+using SyriFen.Library;
 using Common.Logging;
 
 namespace Elderix.DataAccessLayer
@@ -213,7 +213,7 @@ namespace Elderix.DataAccessLayer
                 // form that AssignParentGroup splits. The group's own name is the last segment.
                 // For a chain East, Sales, Corporate Directory the result is "Corporate
                 // Directory->Sales->East".
-                var lParentGroups = string.Join("->", parentGroups.ToArray().Reverse());
+                var lParentGroups = string.Join("->", parentGroups.ToArray().AsEnumerable().Reverse());
                 myCommand.Parameters.Add(new SQLiteParameter("ParentGroup", lParentGroups));
                 this.ExecuteCommand(myCommand);
             }
@@ -248,7 +248,7 @@ namespace Elderix.DataAccessLayer
             myCommand.Parameters.Add(new SQLiteParameter("Name", groupItem.Name));
             parentGroups.Clear();
             GetAllParentGroups(groupItem);
-            var lParentGroups = string.Join("->", parentGroups.ToArray().Reverse());
+            var lParentGroups = string.Join("->", parentGroups.ToArray().AsEnumerable().Reverse());
             myCommand.Parameters.Add(new SQLiteParameter("ParentGroup", lParentGroups));
             myCommand.ExecuteNonQuery();
             

@@ -471,7 +471,7 @@ namespace Elderix.DataAccessLayer
         /// <param name="Connectionstring">Connectionstring</param>
         /// <param name="tableName">Name of the table.</param>
         /// <returns>true or false</returns>
-        public bool UpdateContacts(IList<Contact> lobjContactList, string Connectionstring, string tableName)
+        public bool UpdateContacts(IList<Elderix.Communicator.WebServices.UCSWebService.Contact> lobjContactList, string Connectionstring, string tableName)
         {
             bool flag = false;
             SQLiteConnection lSQLiteConnection = new SQLiteConnection(Connectionstring);

@@ -11,14 +11,12 @@ using Elderix.Communicator;
 using Elderix.Communicator.Helpers;
 using Elderix.Communicator.Messaging;
 using Elderix.Communicator.Models;
-using Elderix.Communicator.PIM.Impl;
-using Elderix.Communicator.Presenter.Modules.Common;
-using Elderix.Communicator.Presenter.Utility;
-using SyriFen.Text;
+using SyriFen.Library;
 using UCS = Elderix.Communicator.WebServices.UCSWebService;
 
 namespace Elderix.DataAccessLayer
 {
+    using Phone = Elderix.Communicator.Models.Phone;
     public partial class DBAccess
     {
         /// <summary>

@@ -8,6 +8,7 @@ using System.Data;
 using System.Diagnostics;
 using Elderix.Communicator.Models;
 using Contact = Elderix.Communicator.WebServices.UCSWebService.Contact;
+using DialType = Elderix.Communicator.Models.DialType;
 
 namespace Elderix.DataAccessLayer
 {

@@ -402,7 +402,7 @@ namespace Elderix.DataAccessLayer
                                 // The collected names are reversed and joined with "->". If the
                                 // list holds X, Y, Z in that order, the stored value is "Z->Y->X".
                                 // An empty list stores "".
-                                string result = string.Join("->",parentGroups.ToArray().Reverse());
+                                string result = string.Join("->",parentGroups.ToArray().AsEnumerable().Reverse());
                                 myCommand.Parameters.Add(new SQLiteParameter("ParentGroup", result));
                                 myCommand.ExecuteNonQuery();
                             }

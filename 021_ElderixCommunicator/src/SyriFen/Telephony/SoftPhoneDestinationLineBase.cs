@@ -14,6 +14,7 @@ using Elderix.Communicator.WebServices;
 using Elderix.NativeMethods;
 using SyriFen.Library;
 using Timer = System.Threading.Timer;
+using UCSWebService = Elderix.Communicator.WebServices.UCSWebService;
 
 namespace SyriFen.Telephony
 {

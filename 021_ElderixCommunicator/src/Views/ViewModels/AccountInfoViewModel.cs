@@ -26,6 +26,8 @@ using Elderix.Communicator.WebServices;
 using SyriFen.Library;
 using SyriFen.YA3.Services.PhoneConnectionService;
 using Elderix.Phone.Programming;
+using IPhone = Elderix.Phone.Programming.IPhone;
+using ConnectionState = Elderix.Phone.Programming.ConnectionState;
 using GalaSoft.MvvmLight.Messaging;
 using Application = System.Windows.Forms.Application;
 

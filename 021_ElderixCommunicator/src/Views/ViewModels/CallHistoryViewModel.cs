@@ -22,7 +22,6 @@ namespace Elderix.Communicator.Views.ViewModels
     using Elderix.Communicator.Models;
     using Elderix.Communicator.Settings;
     using Elderix.Communicator.Services;
-    using Elderix.Communicator.Views.Models;
 
     using Common.Logging;
 

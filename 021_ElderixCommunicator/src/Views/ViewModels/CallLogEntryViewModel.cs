@@ -7,8 +7,7 @@ namespace Elderix.Communicator.Views.ViewModels
 
     using Elderix.Communicator.Models;
     using Elderix.Communicator.Collections;
-    using Elderix.Communicator.PIM.Model;
-    using Elderix.Communicator.Views.Models;
+    using Elderix.Communicator.ExtensionMethods;
 
     using Common.Logging;
 

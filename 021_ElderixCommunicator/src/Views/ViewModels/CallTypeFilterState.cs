@@ -8,6 +8,9 @@ namespace Elderix.Communicator.Views.ViewModels
         Received = 0,
         Dialed = 1,
         Missed = 2,
-        All = 3
+        All = 3,
+
+        // The name the call history filter uses for received calls.
+        Completed = Received
     }
 }

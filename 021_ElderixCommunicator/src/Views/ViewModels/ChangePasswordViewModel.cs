@@ -7,6 +7,7 @@ namespace Elderix.Communicator.Views.ViewModels
     using GalaSoft.MvvmLight.Command;
 
     using Elderix.Communicator.DataProviders;
+    using Elderix.Communicator.Models;
     using Elderix.Communicator.Services;
     using Elderix.Communicator.Settings;
     using Elderix.Communicator.WebServices;

@@ -5,7 +5,6 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using Elderix.Communicator.DataProviders;
 using Elderix.Communicator.Models;
-using Elderix.Communicator.MonitorProviders;
 
 namespace Elderix.Communicator.Views.ViewModels
 {

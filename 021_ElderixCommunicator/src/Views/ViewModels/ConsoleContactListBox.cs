@@ -7,8 +7,6 @@ using System.Windows.Input;
 
 using Elderix.Communicator.Models;
 using Elderix.Communicator.Views.ViewModels;
-using Elderix.Communicator.Views.VisibilityConverters;
-using SyriFen.YA4.Views;
 using SyriFen.Library;
 
 namespace Elderix.Communicator.Views.ViewModels

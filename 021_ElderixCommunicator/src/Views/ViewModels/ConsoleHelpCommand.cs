@@ -4,7 +4,6 @@ using System.Windows.Input;
 using GalaSoft.MvvmLight.Command;
 
 using Elderix.Communicator.Models;
-using Elderix.Communicator.CommunicatorAPI;
 using SyriFen.YA3;
 using SyriFen.Library;
 using System.Windows.Forms;

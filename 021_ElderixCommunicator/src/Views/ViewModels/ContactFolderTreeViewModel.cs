@@ -12,17 +12,14 @@ namespace Elderix.Communicator.Views.ViewModels
     using Elderix.Communicator.ExtensionMethods;
     using Elderix.Communicator.Messaging;
     using Elderix.Communicator.Models;
-    using Elderix.Communicator.Policies;
     using Elderix.Communicator.Services;
     using Elderix.Communicator.Settings;
     using Elderix.Communicator.Views.Messaging;
     using GalaSoft.MvvmLight.Command;
     using GalaSoft.MvvmLight.Messaging;
     using SyriFen.DesktopAssistant.PIM;
-    using SyriFen.Interop;
     using SyriFen.Library;
     using SyriFen.PIM;
-    using PIMHelper = SyriFen.DesktopAssistant.PIM.PIMHelper;
 
     /// <summary>
     /// View model for contact folder tree used in window or control hosted in modal.

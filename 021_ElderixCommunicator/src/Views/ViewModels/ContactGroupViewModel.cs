@@ -1,7 +1,4 @@
 using GalaSoft.MvvmLight;
-using Elderix.Communicator.ConnectionLib;
-using Elderix.Communicator.MVVMLib;
-using SyriFen.Win32;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,7 +13,6 @@ using Elderix.Communicator.DataProviders;
 using Elderix.Communicator.Messaging;
 using Elderix.Communicator.Models;
 using Elderix.Communicator.Settings;
-using Elderix.Communicator.ULCXSOAPServiceLib;
 using Elderix.Communicator.Views.Messaging;
 using Elderix.Communicator.WebServices;
 using Elderix.Windows.Behaviors;

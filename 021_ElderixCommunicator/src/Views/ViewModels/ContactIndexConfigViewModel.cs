@@ -5,6 +5,7 @@ namespace Elderix.Communicator.Views.ViewModels
     using System.Threading.Tasks;
     using System.Windows.Input;
     using Common.Logging;
+    using Elderix.Communicator.ExtensionMethods;
     using Elderix.Communicator.Messaging;
     using Elderix.Communicator.Services;
     using Elderix.Communicator.Settings;
@@ -13,7 +14,6 @@ namespace Elderix.Communicator.Views.ViewModels
     using SyriFen.DesktopAssistant.PIM;
     using SyriFen.Library;
     using SyriFen.PIM;
-    using State = SyriFen.Library.State;
 
     /// <summary>
     /// Window model for configuring Contact Indexing.

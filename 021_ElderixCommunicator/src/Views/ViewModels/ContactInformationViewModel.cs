@@ -20,7 +20,6 @@ using Elderix.Communicator.Models;
 using Elderix.Communicator.PIM.Sources.Google;
 using Elderix.Communicator.Services;
 using Elderix.Communicator.Settings;
-using SyriFen.DesktopAssistant.Common;
 using SyriFen.DesktopAssistant.PIM;
 using SyriFen.Library;
 using SyriFen.PIM;
@@ -1092,7 +1091,7 @@ namespace Elderix.Communicator.Views.ViewModels
 
         private IPhone CreatePhoneDestination()
         {
-            IPhone phone = new Phone(this.Description, this.Value);
+            IPhone phone = new Models.Phone(this.Description, this.Value);
             phone.ContactType = ContactType.Personal;
             phone.IsDefault = this.DefaultDestination;
 

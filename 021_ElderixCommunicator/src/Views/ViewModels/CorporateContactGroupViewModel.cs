@@ -12,7 +12,6 @@ namespace Elderix.Communicator.Views.ViewModels
     using Elderix.Communicator.DataProviders;
     using Elderix.Communicator.Models;
     using Elderix.Communicator.Settings;
-    using Elderix.Communicator.Views.Comparers;
     using Elderix.Communicator.WebServices;
     using SyriFen.DesktopAssistant.PIM;
 

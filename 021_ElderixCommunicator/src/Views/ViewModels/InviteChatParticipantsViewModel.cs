@@ -1,15 +1,11 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
-using Elderix.Communicator.Audio.Interop;
 using Elderix.Communicator.Collections;
 using Elderix.Communicator.DataProviders;
 using Elderix.Communicator.ExtensionMethods;
-using Elderix.Communicator.Localisation;
 using Elderix.Communicator.Messaging;
 using Elderix.Communicator.Models;
-using Elderix.Communicator.ThirdPartyIntegration.ViewModels;
-using Elderix.Communicator.Views.Behaviors;
 using Elderix.Windows.Behaviors;
 using System;
 using System.Collections.Generic;

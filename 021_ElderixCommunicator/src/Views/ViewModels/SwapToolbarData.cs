@@ -2,7 +2,6 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 
 using Elderix.Communicator.Models;
-using Elderix.Communicator.CommunicatorAPI;
 using SyriFen.YA3;
 using SyriFen.Library;
 using Elderix.Communicator.Views;

@@ -11,6 +11,7 @@ using Elderix.Communicator;
 using SyriFen.HidService;
 using SyriFen.YA3.Services;
 using Elderix.Communicator.WebServices.UCSWebService;
+using Elderix.Communicator.Models;
 using Elderix.Communicator.Helpers;
 
 namespace Elderix.Communicator.Views.ViewModels

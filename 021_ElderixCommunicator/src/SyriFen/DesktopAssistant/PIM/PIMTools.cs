@@ -73,7 +73,7 @@ namespace SyriFen.DesktopAssistant.PIM
                 return true;
             }
 
-            var outlookFolder = folder as OutlookEx.IOutlookExFolder;
+            var outlookFolder = folder as SyriFen.PIM.OutlookEx.IOutlookExFolder;
 
             if (outlookFolder != null)
             {

@@ -4,7 +4,6 @@ using System.Linq;
 using Common.Logging;
 using GalaSoft.MvvmLight.Messaging;
 using Elderix.Communicator.DataProviders;
-using Elderix.Communicator.Logging;
 using Elderix.Communicator.Messaging;
 using Elderix.Communicator.PIM;
 using Elderix.Communicator.Services;

@@ -1,5 +1,4 @@
 using System;
-using SyriFen.YA3.ExtensionHost;
 using SyriFen.HidService;
 
 namespace SyriFen.YA3.Services

@@ -1,0 +1,221 @@
+using System;
+using GalaSoft.MvvmLight.Messaging;
+using Elderix.Communicator.DataProviders;
+using Elderix.Communicator.ExtensionMethods;
+using Elderix.Communicator.Messaging;
+using Elderix.Communicator.Models;
+using Elderix.Communicator.Services;
+using Elderix.Communicator.Settings;
+using Elderix.Communicator.WebServices;
+
+namespace SyriFen.Telephony
+{
+    /// <summary>
+    /// The line of a softphone destination of this client. Connecting registers the process's
+    /// softphone (SoftPhone, one per process, created on the first connect) for this line's
+    /// extension; disconnecting stops it. Call control stays with the CSTA service of the base
+    /// line; the local sound device serves the line while its softphone is registered here.
+    /// </summary>
+    public class SipSoftPhoneDestinationLine : SoftPhoneDestinationLineBase
+    {
+        private static readonly object EngineLock = new object();
+        private static SoftPhone engine;
+        private static string engineExtension;
+
+        private readonly Common.Logging.ILog logger = Common.Logging.LogManager.GetLogger<SipSoftPhoneDestinationLine>();
+        private SoftPhone softPhone;
+
+        protected internal SipSoftPhoneDestinationLine(IAccountProvider accountProvider, ICstaWebService cstaProxy, Destination destination, LineCreateParams lineCreateParams, IWebServicesService webServicesService)
+            : base(accountProvider, cstaProxy, destination, lineCreateParams, webServicesService)
+        {
+            // The saved SIP credentials; the password is stored encrypted (SipSoftPhoneCredentialsViewModel).
+            var settings = ApplicationSettings.Default;
+            this.Username = settings.UseTeleworkerForSoftPhone ? settings.SipSoftPhoneTeleworkerUsername : settings.SipSoftPhoneUsername;
+            this.Password = new EncryptionService().Decrypt(settings.UseTeleworkerForSoftPhone ? settings.SipSoftPhoneTeleworkerPassword : settings.SipSoftPhonePassword);
+
+            // The main window answers with the handle of its video control.
+            Messenger.Default.ThreadSafeSend(new SipSoftPhoneDestinationLineInitializedMessage(this));
+        }
+
+        public string Username { get; set; }
+
+        public string Password { get; set; }
+
+        /// <summary>
+        /// The window the softphone's video is shown in.
+        /// </summary>
+        public IntPtr VideoWindowHandle { get; private set; }
+
+        public override bool CanConnect
+        {
+            get { return this.AccountProvider.AccountInfo != null && this.RegTimer == null; }
+        }
+
+        public override bool IsConnected
+        {
+            get
+            {
+                var phone = this.softPhone;
+                return phone != null && !phone.Stopped && phone.SoftphoneStatus == SoftphoneStatus.Connected;
+            }
+        }
+
+        /// <summary>
+        /// Reachable until the running softphone reports a link failure.
+        /// </summary>
+        public override bool IsPBXReachable
+        {
+            get
+            {
+                var phone = this.softPhone;
+                return phone == null || phone.Stopped || phone.SoftphoneStatus != SoftphoneStatus.CxFailure;
+            }
+        }
+
+        // Nothing in the client opens a web socket for softphone registration claims.
+        public override bool IsWebSocketConnected
+        {
+            get { return false; }
+        }
+
+        public override bool IsLocalSoftPhone
+        {
+            get { return this.IsConnected; }
+        }
+
+        public override ISound Sound
+        {
+            get { return this.IsLocalSoftPhone ? SoundFactory.SoundInstance : null; }
+        }
+
+        public void SetWindowHandle(IntPtr handle)
+        {
+            this.VideoWindowHandle = handle;
+        }
+
+        /// <summary>
+        /// Transfers the call without consultation, as on the set: transfer key, dial the
+        /// number, hang up.
+        /// </summary>
+        public bool BlindTransferCall(IDeviceCall call, string number)
+        {
+            var phone = this.softPhone;
+            if (call == null || string.IsNullOrEmpty(number) || phone == null)
+            {
+                return false;
+            }
+
+            try
+            {
+                phone.MiAudioTransferCall();
+                phone.MiAudioMakeCall(number);
+                phone.OnHook();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                this.logger.Error("Blind transfer through the softphone failed", ex);
+                return false;
+            }
+        }
+
+        protected override bool ConnectImpl()
+        {
+            try
+            {
+                lock (EngineLock)
+                {
+                    if (engine == null)
+                    {
+                        engine = SoftPhone.CreateSoftPhone(this.CreateTspParams(), this.WebServicesService);
+                        if (engine == null)
+                        {
+                            throw new InvalidOperationException("The softphone was already created outside this line.");
+                        }
+
+                        engineExtension = this.Extension;
+                    }
+                    else if (engineExtension != this.Extension)
+                    {
+                        throw new InvalidOperationException("An instance of softphone already exists.");
+                    }
+                    else if (!engine.ReRegister())
+                    {
+                        return false;
+                    }
+
+                    this.softPhone = engine;
+                    this.softPhone.SoftphoneStatusChanged -= this.HandleSoftphoneStatusChanged;
+                    this.softPhone.SoftphoneStatusChanged += this.HandleSoftphoneStatusChanged;
+                }
+
+                return true;
+            }
+            catch (Exception ex)
+            {
+                this.logger.Error("Softphone registration failed", ex);
+                // Lets the next Connect try again.
+                this.ActiveRegistration = false;
+                return false;
+            }
+        }
+
+        protected override bool DisconnectImpl(bool claimStolen)
+        {
+            var phone = this.softPhone;
+            if (phone == null)
+            {
+                return false;
+            }
+
+            this.softPhone = null;
+            phone.SoftphoneStatusChanged -= this.HandleSoftphoneStatusChanged;
+            this.RaiseStatusProperties();
+
+            try
+            {
+                phone.Stop();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                this.logger.Error("Softphone stop failed", ex);
+                return false;
+            }
+        }
+
+        private TspParams CreateTspParams()
+        {
+            var accountInfo = this.AccountProvider.AccountInfo;
+            var settings = ApplicationSettings.Default;
+            bool teleworker = settings.UseTeleworkerForSoftPhone || settings.TeleWorkerEnabled;
+            string switchIP = string.IsNullOrEmpty(this.SwitchIP) ? accountInfo.SwitchIP : this.SwitchIP;
+
+            return new TspParams(switchIP, accountInfo.DeskPhone, this.Extension, accountInfo.RegistrationCode,
+                Environment.MachineName, Environment.UserName, switchIP, accountInfo.PbxPublicIP,
+                accountInfo.SwitchType, this.Destination.IsEhdu ? PhoneModel.EhduPhone : PhoneModel.YASoftPhone,
+                teleworker ? settings.TeleWorkerMAC : this.Destination.MacAddress,
+                teleworker ? settings.TeleWorkerGatewayIP : null,
+                teleworker ? settings.TeleWorkerDN : null);
+        }
+
+        private void HandleSoftphoneStatusChanged(object sender, SoftphoneStatusChangedEventArgs args)
+        {
+            this.RaiseStatusProperties();
+
+            // A shared destination's claim is completed once the softphone is registered.
+            if (this.ActiveRegistration && args.SoftphoneStatus == SoftphoneStatus.Connected
+                && this.Destination.InUseByMultipleClients && this.IsWebSocketConnected)
+            {
+                this.ConnectFinishClaim();
+            }
+        }
+
+        private void RaiseStatusProperties()
+        {
+            this.RaisePropertyChanged("IsConnected");
+            this.RaisePropertyChanged("IsPBXReachable");
+            this.RaisePropertyChanged("IsLocalSoftPhone");
+        }
+    }
+}

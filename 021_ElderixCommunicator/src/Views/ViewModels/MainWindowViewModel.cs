@@ -1,0 +1,240 @@
+namespace Elderix.Communicator.Views.ViewModels
+{
+    using System;
+    using System.Linq;
+    using System.Windows;
+    using System.Windows.Input;
+    using Common.Logging;
+    using GalaSoft.MvvmLight.Command;
+    using GalaSoft.MvvmLight.Messaging;
+    using Elderix.Communicator.Collections;
+    using Elderix.Communicator.DataProviders;
+    using Elderix.Communicator.ExtensionContracts;
+    using Elderix.Communicator.ExtensionMethods;
+    using Elderix.Communicator.Messaging;
+    using Elderix.Communicator.Settings;
+    using Elderix.Communicator.Views.Messaging;
+
+    /// <summary>
+    /// Drives the main window: the log-in form until the credentials are validated, then the content
+    /// panels (in the order the user dragged them into, kept in StackPanelOrderList), the upgrade
+    /// prompts and the change of password the server may ask for.
+    /// </summary>
+    public class MainWindowViewModel : WindowViewModel
+    {
+        private readonly ILog logger = LogManager.GetLogger<MainWindowViewModel>();
+        private readonly IAccountProvider accountProvider;
+        private readonly IApplicationSettings applicationSettings;
+        private readonly IDialogFactory dialogFactory;
+        private readonly IExtensionsProvider extensionsProvider;
+        private readonly IMainMenuActions mainMenuActions;
+        private readonly IStateProvider stateProvider;
+        private readonly IViewModelFactory viewModelFactory;
+        private readonly LoginViewModel loginViewModel;
+        private ICommand terminateApplicationCommand;
+
+        public MainWindowViewModel(IAccountProvider accountProvider, IApplicationSettings applicationSettings, IDialogFactory dialogFactory, IExtensionsProvider extensionsProvider, IMainMenuActions mainMenuActions, IStateProvider stateProvider, IViewModelFactory viewModelFactory, LoginViewModel loginViewModel)
+        {
+            this.accountProvider = accountProvider;
+            this.applicationSettings = applicationSettings;
+            this.dialogFactory = dialogFactory;
+            this.extensionsProvider = extensionsProvider;
+            this.mainMenuActions = mainMenuActions;
+            this.stateProvider = stateProvider;
+            this.viewModelFactory = viewModelFactory;
+            this.loginViewModel = loginViewModel;
+
+            this.SortContentProviders();
+            Messenger.Default.ThreadSafeRegister<CredentialsValidatedMessage>(this, this.HandleCredentialsValidated);
+            Messenger.Default.ThreadSafeRegister<ShowUpgradeWindowMessage>(this, this.HandleShowUpgradeWindow);
+            Messenger.Default.ThreadSafeRegister<CompactModeChangedMessage>(this, this.HandleCompactModeChanged);
+        }
+
+        public IAccountProvider AccountProvider
+        {
+            get { return this.accountProvider; }
+        }
+
+        public IApplicationSettings ApplicationSettings
+        {
+            get { return this.applicationSettings; }
+        }
+
+        public IStateProvider StateProvider
+        {
+            get { return this.stateProvider; }
+        }
+
+        public IMainMenuActions MainMenuActions
+        {
+            get { return this.mainMenuActions; }
+        }
+
+        public LoginViewModel LoginViewModel
+        {
+            get { return this.loginViewModel; }
+        }
+
+        /// <summary>
+        /// False while the log-in form is shown.
+        /// </summary>
+        public bool IsLoggedIn
+        {
+            get { return this.accountProvider.AreCredentialsValidated; }
+        }
+
+        public bool IsLyncMode
+        {
+            get { return this.accountProvider.IsLyncMode; }
+        }
+
+        /// <summary>
+        /// Closing the window from its title bar ends the application while nobody is logged in;
+        /// afterwards it only hides the window.
+        /// </summary>
+        public bool IsTerminatingOnViewClose
+        {
+            get { return !this.IsLoggedIn; }
+        }
+
+        public ThreadSafeObservableCollection<IMainContentProvider> ContentProviders
+        {
+            get { return this.extensionsProvider.ContentProviders; }
+        }
+
+        /// <summary>
+        /// The panel shown first; its ID is kept in DefaultContentProviderID.
+        /// </summary>
+        public IMainContentProvider SelectedContentProvider
+        {
+            get { return this.extensionsProvider.DefaultContentProvider; }
+            set
+            {
+                if (this.extensionsProvider.DefaultContentProvider != value)
+                {
+                    this.extensionsProvider.DefaultContentProvider = value;
+                    this.applicationSettings.DefaultContentProviderID = value != null ? value.ID : null;
+                    this.RaisePropertyChanged(() => this.SelectedContentProvider);
+                }
+            }
+        }
+
+        public ICommand TerminateApplicationCommand
+        {
+            get { return this.terminateApplicationCommand ?? (this.terminateApplicationCommand = new RelayCommand(() => this.mainMenuActions.TerminateApplication())); }
+        }
+
+        public void ShowChangePasswordWindow()
+        {
+            this.mainMenuActions.ShowChangePasswordWindow();
+        }
+
+        /// <summary>
+        /// Moves a panel in front of another one (dropped on it).
+        /// </summary>
+        public void InsertContentProviderBefore(IMainContentProvider contentProvider, IMainContentProvider before)
+        {
+            int oldIndex = this.ContentProviders.IndexOf(contentProvider);
+            int newIndex = this.ContentProviders.IndexOf(before);
+            if (oldIndex < 0 || newIndex < 0 || oldIndex == newIndex)
+            {
+                return;
+            }
+
+            this.ContentProviders.Move(oldIndex, oldIndex < newIndex ? newIndex - 1 : newIndex);
+            this.SaveContentProviderOrder();
+        }
+
+        /// <summary>
+        /// Moves a panel to the end (dropped below the last one).
+        /// </summary>
+        public void AppendContentProvider(IMainContentProvider contentProvider)
+        {
+            int oldIndex = this.ContentProviders.IndexOf(contentProvider);
+            if (oldIndex < 0 || oldIndex == this.ContentProviders.Count - 1)
+            {
+                return;
+            }
+
+            this.ContentProviders.Move(oldIndex, this.ContentProviders.Count - 1);
+            this.SaveContentProviderOrder();
+        }
+
+        private void SaveContentProviderOrder()
+        {
+            this.applicationSettings.StackPanelOrderList = string.Join(",", this.ContentProviders.Select(p => p.ID));
+            this.applicationSettings.Save();
+        }
+
+        /// <summary>
+        /// Puts the panels in the saved order (panels the order does not name stay at the end) and
+        /// selects the saved default.
+        /// </summary>
+        private void SortContentProviders()
+        {
+            var order = (this.applicationSettings.StackPanelOrderList ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            var sorted = this.ContentProviders.OrderBy(p => order.Contains(p.ID) ? order.IndexOf(p.ID) : int.MaxValue).ToList();
+            for (int i = 0; i < sorted.Count; i++)
+            {
+                int index = this.ContentProviders.IndexOf(sorted[i]);
+                if (index != i)
+                {
+                    this.ContentProviders.Move(index, i);
+                }
+            }
+
+            var selected = this.ContentProviders.FirstOrDefault(p => p.ID == this.applicationSettings.DefaultContentProviderID);
+            if (selected != null)
+            {
+                this.extensionsProvider.DefaultContentProvider = selected;
+            }
+        }
+
+        private void HandleCredentialsValidated(CredentialsValidatedMessage message)
+        {
+            this.RaisePropertyChanged(() => this.IsLoggedIn);
+            this.RaisePropertyChanged(() => this.IsTerminatingOnViewClose);
+            this.ShowChangePasswordWindow();
+            this.CheckForUpgrade();
+        }
+
+        /// <summary>
+        /// The upgrade check after log-in: a newer client (ClientVersion above this one, not skipped)
+        /// is offered with the upgrade prompt; otherwise the collaboration client's version is
+        /// checked (ShowMcaUpgradeWindowMessage), as the prompt does when put off.
+        /// </summary>
+        private void CheckForUpgrade()
+        {
+            if (this.applicationSettings.IsUpgradeAvailable && !this.applicationSettings.SkipUpgrade && this.applicationSettings.ClientInstallationUri != null)
+            {
+                this.logger.InfoFormat("Client version {0} is available.", this.applicationSettings.ClientVersion);
+                this.dialogFactory.Show(DialogWindows.UpgradePopup, this.viewModelFactory.CreateUpgradeNotificationViewModel(), true);
+            }
+            else
+            {
+                Messenger.Default.ThreadSafeSend(new ShowMcaUpgradeWindowMessage());
+            }
+        }
+
+        private void HandleShowUpgradeWindow(ShowUpgradeWindowMessage message)
+        {
+            var viewModel = this.viewModelFactory.CreateUpgradeVersionWindowViewModel(false, message.Version, message.UpgradeUrl);
+            this.dialogFactory.Show(DialogWindows.UpgradeVersionWindow, viewModel, true);
+        }
+
+        /// <summary>
+        /// The main window gives way to the compact window and comes back with the normal mode;
+        /// in Lync mode it stays hidden.
+        /// </summary>
+        private void HandleCompactModeChanged(CompactModeChangedMessage message)
+        {
+            if (this.accountProvider.IsLyncMode)
+            {
+                return;
+            }
+
+            bool useCompactMode = message.UseCompactMode ?? this.applicationSettings.UseCompactMode;
+            this.RaiseVisibilityRequest(useCompactMode ? Visibility.Hidden : Visibility.Visible);
+        }
+    }
+}

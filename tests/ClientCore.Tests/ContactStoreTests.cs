@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.ComponentModel;
+using Elderix.Communicator.Collections;
+using Elderix.Communicator.Models;
+using Elderix.DataAccessLayer;
+using Xunit;
+
+namespace ClientCore.Tests
+{
+    public class ContactStoreTests : IDisposable
+    {
+        private readonly string file = Path.Combine(Path.GetTempPath(), "contacts-" + Guid.NewGuid().ToString("N") + ".db");
+
+        [Fact]
+        public void ContactIsSavedFoundByNameAndNumberGroupedAndDeleted()
+        {
+            string connection = "Data Source=" + this.file;
+            var db = new DBAccess();
+            Assert.True(db.CreateDBAndTable(connection, "Contacts"));
+
+            // As the client creates local contacts: ID and UUID are the same new GUID.
+            string annId = Guid.NewGuid().ToString(), bobId = Guid.NewGuid().ToString();
+            var ann = new Contact("Ann", "Lee") { ID = annId, UUID = annId, CompanyName = "Acme", ContactType = ContactType.Personal };
+            ann.Phones.Add(new Phone("Work", "5551234"));
+            db.SaveContact(ann, connection, "Contacts");
+            db.SaveContact(new Contact("Bob", "Ray") { ID = bobId, UUID = bobId, ContactType = ContactType.Personal }, connection, "Contacts");
+            db.InsertConatctGroup(new Group { ID = "friends", Name = "Friends" }, ann.UUID, connection);
+
+            double time;
+            Assert.Equal(new[] { ann.UUID }, db.GetTableData("Contacts", "Ann", out time, 10, connection).Select(c => c.UUID));
+            var byNumber = db.GetTableData("Contacts", "5551234", out time, 10, connection).Single();
+            Assert.Equal("Lee", byNumber.LastName);
+            Assert.Equal("5551234", byNumber.Phones.Single().Number);
+            Assert.Equal(new[] { ann.UUID }, db.GetContactsByGroupID("friends", "Contacts", connection).Select(c => c.UUID));
+
+            Assert.True(db.DeleteContact(ann.UUID, connection, "Contacts"));
+            Assert.Empty(db.GetTableData("Contacts", "Ann", out time, 10, connection));
+            Assert.Empty(db.GetContactsByGroupID("friends", "Contacts", connection));
+        }
+
+        private class Group : IContactGroup
+        {
+            public event PropertyChangedEventHandler PropertyChanged;
+
+            public string ID { get; set; }
+
+            public string Name { get; set; }
+
+            public GroupType GroupType { get; set; }
+
+            public bool HasMembers => false;
+
+            public bool IsExpanded { get; set; }
+
+            public bool IsExpandedTearOffWindow { get; set; }
+
+            public bool IsRecyclingGroup => false;
+
+            public ThreadSafeObservableCollection<IContactGroupMember> Members => null;
+
+            public int Order { get; set; }
+
+            public IContactGroup ParentGroup { get; set; }
+
+            public object Clone() => this;
+        }
+
+        public void Dispose()
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            try
+            {
+                File.Delete(this.file);
+            }
+            catch (IOException)
+            {
+            }
+        }
+    }
+}
