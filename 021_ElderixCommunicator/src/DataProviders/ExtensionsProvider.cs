@@ -1,7 +1,11 @@
 namespace Elderix.Communicator.DataProviders
 {
+    using GalaSoft.MvvmLight.Messaging;
     using Elderix.Communicator.Collections;
     using Elderix.Communicator.ExtensionContracts;
+    using Elderix.Communicator.ExtensionMethods;
+    using Elderix.Communicator.Messaging;
+    using Elderix.Communicator.Views;
 
     /// <summary>
     /// Implementation of the ExtensionsProvider component
@@ -18,11 +22,15 @@ namespace Elderix.Communicator.DataProviders
         /// </summary>
         private ThreadSafeObservableCollection<IMainContentProvider> contentProviders = new ThreadSafeObservableCollection<IMainContentProvider>();
 
+        private readonly IViewModelFactory viewModelFactory;
+
         /// <summary>
         /// Initializes a new instance of the <see cref="ExtensionsProvider"/> class.
         /// </summary>
-        public ExtensionsProvider()
+        public ExtensionsProvider(IViewModelFactory viewModelFactory)
         {
+            this.viewModelFactory = viewModelFactory;
+            Messenger.Default.ThreadSafeRegister<CredentialsValidatedMessage>(this, this.HandleCredentialsValidated);
         }
 
         /// <summary>
@@ -59,6 +67,24 @@ namespace Elderix.Communicator.DataProviders
                     this.RaisePropertyChanged("DefaultContentProvider");
                 }
             }
+        }
+
+        /// <summary>
+        /// The client's own panels are built once the account is known (their view models read it);
+        /// then the main window restores the panels torn off at the last exit.
+        /// </summary>
+        private void HandleCredentialsValidated(CredentialsValidatedMessage message)
+        {
+            if (this.contentProviders.Count > 0)
+            {
+                return;
+            }
+
+            this.contentProviders.Add(new MainContentProvider("ActiveCalls", new ActiveCallsView { DataContext = this.viewModelFactory.CreateActiveCallsViewModel(false) }, this.viewModelFactory));
+            this.contentProviders.Add(new MainContentProvider("CallHistory", new CallHistoryView { DataContext = this.viewModelFactory.CreateCallHistoryViewModel(false) }, this.viewModelFactory));
+            this.contentProviders.Add(new MainContentProvider("Messages", new MessagesView { DataContext = this.viewModelFactory.CreateMessagesViewModel(false) }, this.viewModelFactory));
+            this.contentProviders.Add(new MainContentProvider("ACD", new ACDView { DataContext = this.viewModelFactory.CreateACDViewModel(false) }, this.viewModelFactory));
+            Messenger.Default.ThreadSafeSend(new NavigationListLoadedMessage());
         }
     }
 }

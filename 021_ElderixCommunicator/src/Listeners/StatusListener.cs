@@ -72,6 +72,9 @@ namespace Elderix.Communicator.Listeners
       Messenger.Default.ThreadSafeRegister<StatusesChangedMessage>(this, HandleStatusesChanged);
       Messenger.Default.ThreadSafeRegister<StatusDetailsChangedMessage>(this, HandleStatusChanged);
       Messenger.Default.ThreadSafeRegister<IEnumerable<UpdateDestinationPresenceMessage>>(this, HandleUpdateDestinationPresence);
+      Messenger.Default.ThreadSafeRegister<SubscribeForPresenceMessage>(this, HandleSubscribeForPresence);
+      Messenger.Default.ThreadSafeRegister<UnsubscribeForPresenceMessage>(this, HandleUnsubscribeForPresence);
+      Messenger.Default.ThreadSafeRegister<RequestContactMessengerStatusUpdateMessage>(this, message => Task.Factory.StartNew(() => this.RetrieveContactPresenceFromServer(message.Contact)));
     }
 
     #region MessageHandling
@@ -347,6 +350,41 @@ namespace Elderix.Communicator.Listeners
       }
     }
 
+    /// <summary>
+    /// Presence is counted per contact: the first subscription fetches the contact's status from
+    /// the server, the last release ends the subscription.
+    /// </summary>
+    void HandleSubscribeForPresence(SubscribeForPresenceMessage message)
+    {
+      var contact = message.Contact;
+      if (contact == null)
+      {
+        return;
+      }
+
+      contact.AddSubscriptionReference();
+      if (!contact.IsSubscribedForPresence)
+      {
+        contact.IsSubscribedForPresence = true;
+        Task.Factory.StartNew(() => this.RetrieveContactPresenceFromServer(contact));
+      }
+    }
+
+    void HandleUnsubscribeForPresence(UnsubscribeForPresenceMessage message)
+    {
+      var contact = message.Contact;
+      if (contact == null || contact.AreAllSubscriptionReferencesReleased)
+      {
+        return;
+      }
+
+      contact.ReleaseSubscriptionReference();
+      if (contact.AreAllSubscriptionReferencesReleased)
+      {
+        contact.IsSubscribedForPresence = false;
+      }
+    }
+
     void HandleApplicationTerminatingMessage(ApplicationTerminatingMessage message)
     {
       // The device lines are dropped when the application shuts down.
@@ -466,6 +504,32 @@ namespace Elderix.Communicator.Listeners
       catch (Exception exception)
       {
         logger.Fatal("Failed to retrieve the current status from the server.", exception);
+      }
+    }
+
+    /// <summary>
+    /// A contact's current status (the user status of its communicator presence) from the server.
+    /// </summary>
+    void RetrieveContactPresenceFromServer(IContact contact)
+    {
+      var presence = contact != null ? contact.CommunicatorPresence : null;
+      if (presence == null || string.IsNullOrEmpty(contact.UUID))
+      {
+        return;
+      }
+
+      try
+      {
+        var status = this.webServicesService.GetCurrentStatus(contact.UUID);
+        if (status != null)
+        {
+          presence.UserStatus = status;
+          contact.HasRequestedPresence = true;
+        }
+      }
+      catch (Exception exception)
+      {
+        logger.Error((formatter) => formatter("Failed to retrieve the presence of contact '{0}'", contact.UUID), exception);
       }
     }
 

@@ -47,6 +47,7 @@ namespace Elderix.Communicator.Views
         private IWebServicesService webServicesService;
         private ICollaborationActions collaborationActions;
         private IFeatureListProvider featureListProvider;
+        private readonly Dictionary<IDeviceCall, Tuple<CompletionOperation, string>> pendingCompletions = new Dictionary<IDeviceCall, Tuple<CompletionOperation, string>>();
         private System.Windows.Input.ICommand answerCommand;
         private System.Windows.Input.ICommand completeConferenceCommand;
         private System.Windows.Input.ICommand completeTransferCommand;
@@ -99,6 +100,11 @@ namespace Elderix.Communicator.Views
             this.collaborationActions = collaborationActions;
             this.featureListProvider = featureListProvider;
             this.stateProvider = stateProvider;
+
+            Messenger.Default.ThreadSafeRegister<RequestConsultationCallCompletionMessage>(this, m => m.InProcess = !this.AddPendingCompletion(m.Call, m.CompletionOperation, m.PulseDigits));
+            Messenger.Default.ThreadSafeRegister<RequestMakeCallCompletionMessage>(this, m => m.InProcess = !this.AddPendingCompletion(m.Call, m.CompletionOperation, m.PulseDigits));
+            Messenger.Default.ThreadSafeRegister<CancelConsultationCallMessage>(this, m => this.RemovePendingCompletion(m.Call));
+            Messenger.Default.ThreadSafeRegister<DefaultTransferCallToContactMessage>(this, this.HandleDefaultTransferCallToContact);
         }
 
         #region Commands
@@ -2793,6 +2799,125 @@ namespace Elderix.Communicator.Views
                 }
             }
         }
+        #endregion
+
+        #region Completions
+
+        /// <summary>
+        /// Keeps what is to be done with a call once it connects: the digits to outpulse on a
+        /// dialled call, or the transfer or conference of a call once its consultation call is
+        /// answered. False when the call has one pending already.
+        /// </summary>
+        private bool AddPendingCompletion(IDeviceCall call, CompletionOperation operation, string pulseDigits)
+        {
+            if (call == null)
+            {
+                return false;
+            }
+
+            lock (this.pendingCompletions)
+            {
+                if (this.pendingCompletions.ContainsKey(call))
+                {
+                    return false;
+                }
+
+                this.pendingCompletions.Add(call, Tuple.Create(operation, pulseDigits));
+            }
+
+            call.PropertyChanged += this.HandlePendingCompletionCallPropertyChanged;
+            return true;
+        }
+
+        private Tuple<CompletionOperation, string> RemovePendingCompletion(IDeviceCall call)
+        {
+            Tuple<CompletionOperation, string> completion;
+            lock (this.pendingCompletions)
+            {
+                if (call == null || !this.pendingCompletions.TryGetValue(call, out completion))
+                {
+                    return null;
+                }
+
+                this.pendingCompletions.Remove(call);
+            }
+
+            call.PropertyChanged -= this.HandlePendingCompletionCallPropertyChanged;
+            return completion;
+        }
+
+        private void HandlePendingCompletionCallPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            var call = sender as IDeviceCall;
+            if (call == null || e.PropertyName != "Status")
+            {
+                return;
+            }
+
+            Tuple<CompletionOperation, string> completion;
+            lock (this.pendingCompletions)
+            {
+                if (!this.pendingCompletions.TryGetValue(call, out completion))
+                {
+                    return;
+                }
+            }
+
+            bool isDialledCall = completion.Item1 == CompletionOperation.OutpulseDigits;
+            if (call.Status == DeviceCallStatus.Cleared || call.Status == DeviceCallStatus.Failed || call.Status == DeviceCallStatus.FailedConsulting)
+            {
+                this.RemovePendingCompletion(call);
+            }
+            else if (call.Status == (isDialledCall ? DeviceCallStatus.Connected : DeviceCallStatus.ConnectedConsulting) && this.RemovePendingCompletion(call) != null)
+            {
+                this.logger.InfoFormat("Completing {0} of call {1}.", completion.Item1, call.FullyQualifiedGlobalCallID);
+                switch (completion.Item1)
+                {
+                    case CompletionOperation.OutpulseDigits:
+                        call.Line.SendDTMF(call, completion.Item2);
+                        break;
+                    case CompletionOperation.Conference:
+                    case CompletionOperation.ConferenceRecordingDevice:
+                        this.CompleteConference(call);
+                        break;
+                    case CompletionOperation.TransferToHold:
+                        this.CompleteTransferToHold(call);
+                        break;
+                    case CompletionOperation.TransferToVoiceMail:
+                        call.Line.SendDTMF(this.accountProvider.Calls.FirstOrDefault(c => c != call && c.Line == call.Line) ?? call, completion.Item2);
+                        this.CompleteTransfer(call);
+                        break;
+                    default:
+                        this.CompleteTransfer(call);
+                        break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// A call dropped on a quick transfer entry goes to its number the entry's way.
+        /// </summary>
+        private void HandleDefaultTransferCallToContact(DefaultTransferCallToContactMessage message)
+        {
+            string contactUUID = message.Contact != null ? message.Contact.UUID : string.Empty;
+            switch (message.TransferType)
+            {
+                case ButtonItems.ConsultTransfer:
+                    this.MakeConsultationCall(message.Call, message.Number, contactUUID);
+                    break;
+                case ButtonItems.VoiceMessageDeposit:
+                    if (message.Contact != null)
+                    {
+                        this.TransferToVoiceMail(message.Call, contactUUID, message.Contact.VoiceMailNumber, message.Contact.VoiceMailBox, message.Number);
+                    }
+
+                    break;
+                default:
+                    this.UnsupervisedTransfer(message.Call, message.Number, contactUUID);
+                    break;
+            }
+        }
+
         #endregion
     }
 }

@@ -203,7 +203,7 @@ namespace Elderix.Communicator.Views
             Type type;
             if (!this.windowTypes.TryGetValue(viewName, out type))
             {
-                var candidates = new[] { viewName, viewName + "Window", "Elderix" + viewName, "Elderix" + viewName + "Window" };
+                var candidates = new[] { viewName, viewName + "Window", "Elderix" + viewName, "Elderix" + viewName + "Window", viewName.Replace("Window", string.Empty) };
                 type = typeof(DialogWindows).Assembly.GetTypes()
                     .Where(t => typeof(Window).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null)
                     .OrderBy(t => Array.IndexOf(candidates, t.Name))

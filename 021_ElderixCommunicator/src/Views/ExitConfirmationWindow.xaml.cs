@@ -19,5 +19,13 @@ namespace Elderix.Communicator.Views
             // must run first.
             InitializeComponent();
         }
+
+        /// <summary>
+        /// Confirms the exit: ShowDialog returns true. Cancel (IsCancel) returns false.
+        /// </summary>
+        private void HandleAcceptClick(object sender, RoutedEventArgs e)
+        {
+            this.DialogResult = true;
+        }
     }
 }

@@ -14,6 +14,21 @@ namespace Elderix.Communicator.Views
         public HotDeskInPromptWindow()
         {
             this.InitializeComponent();
+            // The dialog service joins close requests only; visibility requests are joined here.
+            this.DataContextChanged += (sender, e) =>
+            {
+                var oldViewModel = e.OldValue as IWindowViewModel;
+                if (oldViewModel != null)
+                {
+                    oldViewModel.VisibilityRequest -= this.HandleVisibilityRequest;
+                }
+
+                var newViewModel = e.NewValue as IWindowViewModel;
+                if (newViewModel != null)
+                {
+                    newViewModel.VisibilityRequest += this.HandleVisibilityRequest;
+                }
+            };
         }
 
         public void HandleCloseRequest(object sender, CloseRequestEventArgs args)

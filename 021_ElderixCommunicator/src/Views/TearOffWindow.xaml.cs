@@ -23,8 +23,9 @@ namespace Elderix.Communicator.Views
             this.ContentProvider = contentProvider;
             if (contentProvider != null)
             {
+                // The panel's view is its View (MainContentProvider); the window shows it.
                 this.Title = contentProvider.ID;
-                this.ContentHost.Content = contentProvider;
+                this.DataContext = contentProvider;
             }
 
             this.LocationChanged += this.HandleGeometryChanged;

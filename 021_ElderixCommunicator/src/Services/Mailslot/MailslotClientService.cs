@@ -15,6 +15,14 @@ namespace Elderix.Communicator.Services.Mailslot
         }
 
         /// <summary>
+        /// Keeps the handlers (each listening on its mailslot) until the application terminates.
+        /// </summary>
+        public MailslotClientService(IEnumerable<IMailslotMessageHandler> handlers) : this()
+        {
+            this.handlers.AddRange(handlers);
+        }
+
+        /// <summary>
         /// Shuts down every handler's dispatcher on application exit, then clears the list so a
         /// repeated terminating message does nothing.
         /// </summary>

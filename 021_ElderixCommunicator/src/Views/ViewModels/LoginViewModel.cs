@@ -165,7 +165,7 @@ namespace Elderix.Communicator.Views.ViewModels
             get
             {
                 return this.forgotPasswordCommand ?? (this.forgotPasswordCommand = new RelayCommand(
-                    () => this.dialogFactory.Show(DialogWindows.ResetPasswordWindow, this.viewModelFactory.CreateResetPasswordViewModel(), true)));
+                    () => this.dialogFactory.ShowDialog(DialogWindows.ResetPasswordWindow, this.viewModelFactory.CreateResetPasswordViewModel())));
             }
         }
 

@@ -32,6 +32,14 @@ namespace Elderix.Communicator.Views.ViewModels
         private readonly IViewModelFactory viewModelFactory;
         private readonly LoginViewModel loginViewModel;
         private ICommand terminateApplicationCommand;
+        private ICommand importContactsCommand;
+        private ICommand resyncCorporateDirectoryCommand;
+        private ICommand sendErrorReportCommand;
+        private ICommand showAboutWindowCommand;
+        private ICommand showAccountInfornationWindowCommand;
+        private ICommand showConfigurationCommand;
+        private ICommand showConsoleCommand;
+        private ICommand showDynamicStatusWindowCommand;
 
         public MainWindowViewModel(IAccountProvider accountProvider, IApplicationSettings applicationSettings, IDialogFactory dialogFactory, IExtensionsProvider extensionsProvider, IMainMenuActions mainMenuActions, IStateProvider stateProvider, IViewModelFactory viewModelFactory, LoginViewModel loginViewModel)
         {
@@ -122,6 +130,46 @@ namespace Elderix.Communicator.Views.ViewModels
         public ICommand TerminateApplicationCommand
         {
             get { return this.terminateApplicationCommand ?? (this.terminateApplicationCommand = new RelayCommand(() => this.mainMenuActions.TerminateApplication())); }
+        }
+
+        public ICommand ImportContactsCommand
+        {
+            get { return this.importContactsCommand ?? (this.importContactsCommand = new RelayCommand(() => this.mainMenuActions.ImportContacts(), () => this.mainMenuActions.CanImport())); }
+        }
+
+        public ICommand ResyncCorporateDirectoryCommand
+        {
+            get { return this.resyncCorporateDirectoryCommand ?? (this.resyncCorporateDirectoryCommand = new RelayCommand(() => this.mainMenuActions.ResyncCorporateDirectory(), () => this.mainMenuActions.CanResyncCorporateDirectory)); }
+        }
+
+        public ICommand SendErrorReportCommand
+        {
+            get { return this.sendErrorReportCommand ?? (this.sendErrorReportCommand = new RelayCommand(() => this.mainMenuActions.SendErrorReport(), () => this.mainMenuActions.CanSendErrorReport)); }
+        }
+
+        public ICommand ShowAboutWindowCommand
+        {
+            get { return this.showAboutWindowCommand ?? (this.showAboutWindowCommand = new RelayCommand(() => this.mainMenuActions.ShowAboutWindow())); }
+        }
+
+        public ICommand ShowAccountInfornationWindowCommand
+        {
+            get { return this.showAccountInfornationWindowCommand ?? (this.showAccountInfornationWindowCommand = new RelayCommand(() => this.mainMenuActions.ShowAccountInfo())); }
+        }
+
+        public ICommand ShowConfigurationCommand
+        {
+            get { return this.showConfigurationCommand ?? (this.showConfigurationCommand = new RelayCommand(() => this.mainMenuActions.ShowConfiguration())); }
+        }
+
+        public ICommand ShowConsoleCommand
+        {
+            get { return this.showConsoleCommand ?? (this.showConsoleCommand = new RelayCommand(() => this.mainMenuActions.ShowConsole(), () => this.mainMenuActions.CanShowConsole)); }
+        }
+
+        public ICommand ShowDynamicStatusWindowCommand
+        {
+            get { return this.showDynamicStatusWindowCommand ?? (this.showDynamicStatusWindowCommand = new RelayCommand(() => this.mainMenuActions.ShowDynamicStatus(), () => this.mainMenuActions.CanShowDynamicStatus)); }
         }
 
         public void ShowChangePasswordWindow()

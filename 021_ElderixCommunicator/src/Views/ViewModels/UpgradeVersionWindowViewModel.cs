@@ -247,9 +247,11 @@ namespace Elderix.Communicator.Views.ViewModels
                 case HttpDownloader.HttpDownloadState.Finished:
                     System.Diagnostics.ProcessStartInfo psi;
                     string installPath = System.Windows.Forms.Application.StartupPath;
-                    string applicationEXEName = System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].Name;
+                    // The launcher looks the client up by process name, which has no ".exe" (and this
+                    // assembly is ClientCore.dll, not the client's exe).
+                    string applicationEXEName = Process.GetCurrentProcess().ProcessName;
                     psi = new ProcessStartInfo(Path.Combine(installPath, "UpgradeLauncher.exe"),
-                                               "\"" + localFilePath + "\" " + applicationEXEName);
+                                               "\"" + localFilePath + "\" \"" + applicationEXEName + "\"");
                     psi.WindowStyle = ProcessWindowStyle.Minimized;
                     psi.UseShellExecute = false;
 

@@ -1,0 +1,310 @@
+namespace Elderix.Communicator
+{
+    using System;
+    using System.IO;
+    using System.Threading.Tasks;
+    using System.Windows;
+    using Common.Logging;
+    using GalaSoft.MvvmLight.Ioc;
+    using GalaSoft.MvvmLight.Messaging;
+    using Elderix.Communicator.DataProviders;
+    using Elderix.Communicator.ExtensionMethods;
+    using Elderix.Communicator.Gateways;
+    using Elderix.Communicator.Helpers;
+    using Elderix.Communicator.Licensing;
+    using Elderix.Communicator.Listeners;
+    using Elderix.Communicator.Messaging;
+    using Elderix.Communicator.Services;
+    using Elderix.Communicator.Services.Mailslot;
+    using Elderix.Communicator.Settings;
+    using Elderix.Communicator.Views;
+    using Elderix.Communicator.Views.HelperClasses;
+    using Elderix.Communicator.Views.Interfaces;
+    using Elderix.Communicator.Views.ViewModels;
+    using Elderix.Communicator.WebServices;
+    using Elderix.NativeMethods;
+    using Elderix.SettingsUpgrader;
+    using SyriFen.BrataLio;
+    using SyriFen.DesktopAssistant.PIM;
+    using SyriFen.HidService;
+    using SyriFen.KMCore;
+    using SyriFen.Telephony;
+    using SyriFen.YA3.Services;
+    using SyriFen.YA3.Services.PhoneConnectionService;
+
+    /// <summary>
+    /// The composition root: registers the providers, services, actions, listeners and view models
+    /// with the container behind ServiceLocator, starts what runs for the whole session (listeners,
+    /// sound, HID, PIM, the mailslots and the windows of the COM proxies), shows the main window and
+    /// starts the log-in. After the log-in it upgrades a legacy settings store and starts the
+    /// softphone.
+    /// </summary>
+    public class Bootstrapper
+    {
+        /// <summary>
+        /// The legacy settings store, looked for in the user's data folder beside the legacy
+        /// database (uc.mdb) that the upgrader reads from there.
+        /// </summary>
+        private const string LegacyStoreFileName = "uc.dat";
+
+        private readonly ILog logger = LogManager.GetLogger<Bootstrapper>();
+        private MailslotClientService mailslotClientService;
+        private ComProxyChannels comProxyChannels;
+        private SoftPhone softPhone;
+        private TrayIcon trayIcon;
+
+        public void Run()
+        {
+            Register();
+            this.StartServices();
+
+            var mainWindowViewModel = ServiceLocator.Get<MainWindowViewModel>();
+            var loginViewModel = mainWindowViewModel.LoginViewModel;
+            loginViewModel.UserFolderSelected += (sender, e) => this.UpgradeLegacySettings();
+            Messenger.Default.ThreadSafeRegister<CredentialsValidatedMessage>(this, this.HandleCredentialsValidated);
+
+            var mainWindow = new MainWindow();
+            Application.Current.MainWindow = mainWindow;
+            // The compact window waits hidden for compact mode (CompactModeChangedMessage).
+            this.Start("compact window", () => new CompactMainWindow());
+            this.Start("tray icon", () => this.trayIcon = new TrayIcon(ServiceLocator.Get<TrayIconViewModel>()));
+            // In Lync mode the main window stays hidden (MainWindow hides it), unless the user has to
+            // log in by hand.
+            if (!mainWindowViewModel.IsLyncMode || !loginViewModel.CanLogin())
+            {
+                mainWindow.Show();
+            }
+
+            loginViewModel.AutoLogin();
+        }
+
+        public void Shutdown()
+        {
+            if (this.trayIcon != null)
+            {
+                this.trayIcon.Dispose();
+            }
+
+            if (this.comProxyChannels != null)
+            {
+                this.comProxyChannels.Close();
+            }
+
+            if (this.softPhone != null)
+            {
+                this.softPhone.StopWithoutRestart();
+            }
+
+            SoundFactory.SoundInstance.Shutdown();
+        }
+
+        private static void Register()
+        {
+            var ioc = SimpleIoc.Default;
+
+            // Settings and plain helpers.
+            ioc.Register<IApplicationSettings>(() => ApplicationSettings.Default);
+            ioc.Register<IEncryptionService, EncryptionService>();
+            ioc.Register<IJsonSerializationGateway, JsonSerializationGateway>();
+            ioc.Register<ILocalizedStringHelper, LocalizedStringHelper>();
+
+            // Providers.
+            ioc.Register<IFeatureListProvider, FeatureListProvider>();
+            ioc.Register<IAccountProvider, AccountProvider>();
+            ioc.Register<ICallHistoryProvider, CallHistoryProvider>();
+            ioc.Register<IContactsProvider, ContactsProvider>();
+            ioc.Register<IExtensionsProvider, ExtensionsProvider>();
+            ioc.Register<IIndexingStateProvider, IndexingStateProvider>();
+            ioc.Register<ILaunchPadProvider, LaunchPadProvider>();
+            ioc.Register<IMessagesProvider, MessagesProvider>();
+            ioc.Register<IQuickTransferProvider, QuickTransferProvider>();
+            ioc.Register<IStateProvider, StateProvider>();
+            ioc.Register<IWindowsProvider, WindowsProvider>();
+
+            // The server's web services (015): host and credentials come from the settings.
+            ioc.Register<IWebServicesService>(() => new WebServicesService(ServiceLocator.Get<IAccountProvider>(), ServiceLocator.Get<IEncryptionService>()));
+            ioc.Register<ICstaWebService, CstaWebService>();
+
+            // Windows, view models and the actions behind the views.
+            ioc.Register<IModalDialogService, ModalDialogService>();
+            ioc.Register<IViewModelFactory, ViewModelFactory>();
+            ioc.Register<IDialogFactory, DialogFactory>();
+            ioc.Register<IMessageBoxHelper, MessageBoxHelper>();
+            ioc.Register<ICollaborationActions, CollaborationActions>();
+            ioc.Register<IDialService, DialService>();
+            ioc.Register<ICallActions, CallActions>();
+            ioc.Register<IContactActions, ContactActions>();
+            ioc.Register<IMainMenuActions, MainMenuActions>();
+
+            // Services.
+            ioc.Register<ICredentialsService, CredentialsService>();
+            ioc.Register<IPIMService, PIMService>();
+            ioc.Register<IKMService, KMService>();
+            ioc.Register<ICalendarService, CalendarService>();
+            ioc.Register<ISslTunnelService, SslTunnelService>();
+            ioc.Register<IPhoneConnectionService, PhoneConnectionService>();
+            ioc.Register<IHidService>(() =>
+            {
+                var hidService = new HidService();
+                hidService.Initialize();
+                return hidService;
+            });
+            ioc.Register<IHidActionService, HidActionService>();
+            ioc.Register<ACTPluginHelper>();
+
+            // Listeners.
+            ioc.Register<StatusListener>();
+            ioc.Register<CollaborationListener>();
+            ioc.Register<LaunchPadListener>();
+            ioc.Register<QuickTransferListener>();
+            ioc.Register<MessagesListener>();
+            ioc.Register<ErrorReportListener>();
+            ioc.Register<GroupsListener>();
+
+            // View models the code takes from the container.
+            RegisterViewModel<MainWindowViewModel>();
+            RegisterViewModel<TrayIconViewModel>();
+            RegisterViewModel<CompactMainWindowViewModel>();
+            RegisterViewModel<RssWindowViewModel>();
+            RegisterViewModel<UpgradeNotificationViewModel>();
+            RegisterViewModel<NumberPromptViewModel>();
+            RegisterViewModel<GroupEditorViewModel>();
+        }
+
+        private static void RegisterViewModel<TViewModel>() where TViewModel : class
+        {
+            SimpleIoc.Default.Register(() => ServiceLocator.Get<IViewModelFactory>().CreateViewModel<TViewModel>());
+        }
+
+        private void StartServices()
+        {
+            // The listeners and services that wait for CredentialsValidatedMessage or other messages.
+            this.Start("status listener", () => ServiceLocator.Get<StatusListener>());
+            this.Start("collaboration listener", () => ServiceLocator.Get<CollaborationListener>());
+            this.Start("launch pad listener", () => ServiceLocator.Get<LaunchPadListener>());
+            this.Start("quick transfer listener", () => ServiceLocator.Get<QuickTransferListener>());
+            this.Start("messages listener", () => ServiceLocator.Get<MessagesListener>());
+            this.Start("error report listener", () => ServiceLocator.Get<ErrorReportListener>());
+            this.Start("groups listener", () => ServiceLocator.Get<GroupsListener>());
+            this.Start("dial service", () => ServiceLocator.Get<IDialService>());
+            this.Start("calendar service", () => ServiceLocator.Get<ICalendarService>());
+
+            // PIM sources and the contact indexes open once the credentials are validated.
+            ServiceLocator.Get<IPIMService>();
+            ServiceLocator.Get<ACTPluginHelper>().StartListening();
+            Messenger.Default.ThreadSafeRegister<PIMServiceReadyMessage>(this, m => this.Start("knowledge management index", () => ServiceLocator.Get<IKMService>()));
+
+            // USB headsets: device scan and hot-plug (013) and their buttons.
+            this.Start("HID service", () => ServiceLocator.Get<IHidActionService>());
+
+            // Sound devices through the softphone manager, which Sound starts beside the client.
+            Task.Factory.StartNew(() => this.Start("sound", () => SoundFactory.Configure(typeof(Sound))));
+
+            // Dialling and call events for other programs: the mailslots and the COM proxies' windows.
+            this.Start("mailslots", () => this.mailslotClientService = new MailslotClientService(
+                new IMailslotMessageHandler[]
+                {
+                    new ThirdPartyDialHandler(ServiceLocator.Get<IDialogFactory>(), ServiceLocator.Get<IContactActions>(), ServiceLocator.Get<IContactsProvider>(), ServiceLocator.Get<IDialService>()),
+                    new TSPHandler(ServiceLocator.Get<IContactActions>(), ServiceLocator.Get<ICallActions>(), ServiceLocator.Get<IDialService>()),
+                    new ApiMailslotHandler(() => this.comProxyChannels, ServiceLocator.Get<IContactActions>())
+                }));
+            this.Start("COM proxy windows", () =>
+            {
+                this.comProxyChannels = new ComProxyChannels(ServiceLocator.Get<IAccountProvider>(), ServiceLocator.Get<ICollaborationActions>(), ServiceLocator.Get<IContactActions>(), ServiceLocator.Get<IContactsProvider>());
+                this.comProxyChannels.Open();
+            });
+        }
+
+        /// <summary>
+        /// A part that cannot start (no device, no manager, no window) leaves the rest running.
+        /// </summary>
+        private void Start(string part, Action start)
+        {
+            try
+            {
+                start();
+                this.logger.InfoFormat("Started the {0}.", part);
+            }
+            catch (Exception e)
+            {
+                this.logger.Error("Failed to start the " + part + ".", e);
+            }
+        }
+
+        /// <summary>
+        /// Carries a legacy settings store of this user into the current settings, once (the store
+        /// and database are renamed afterwards). The log-in just made is kept.
+        /// </summary>
+        private void UpgradeLegacySettings()
+        {
+            var settings = ApplicationSettings.Default;
+            string legacyStore = Path.Combine(settings.UserDataDirectory, LegacyStoreFileName);
+            string userName = settings.UserName;
+            string password = settings.Password;
+            bool rememberUserName = settings.RememberUserName;
+            bool rememberPassword = settings.RememberPassword;
+            this.Start("settings upgrade", () =>
+            {
+                var upgrader = new Upgrader(settings, legacyStore);
+                upgrader.MigrateConfigurationSettings();
+                upgrader.MigrateConfigurationData(
+                    ServiceLocator.Get<IAccountProvider>(),
+                    ServiceLocator.Get<ILaunchPadProvider>(),
+                    ServiceLocator.Get<IQuickTransferProvider>(),
+                    ServiceLocator.Get<IJsonSerializationGateway>(),
+                    ServiceLocator.Get<IWebServicesService>());
+                upgrader.MigrateDatabaseData();
+            });
+
+            settings.RememberUserName = rememberUserName;
+            settings.RememberPassword = rememberPassword;
+            settings.UserName = userName;
+            settings.Password = password;
+        }
+
+        private void HandleCredentialsValidated(CredentialsValidatedMessage message)
+        {
+            // A user who left in compact mode comes back to the compact window.
+            if (ApplicationSettings.Default.UseCompactMode)
+            {
+                Messenger.Default.ThreadSafeSend(new CompactModeChangedMessage());
+            }
+
+            Task.Factory.StartNew(() => this.Start("softphone", this.StartSoftPhone));
+        }
+
+        /// <summary>
+        /// Registers the user's softphone (014) with the switch the account names, when the account
+        /// has one and is licensed for it.
+        /// </summary>
+        private void StartSoftPhone()
+        {
+            var accountInfo = ServiceLocator.Get<IAccountProvider>().AccountInfo;
+            var features = ServiceLocator.Get<IFeatureListProvider>().Features;
+            if (accountInfo == null || string.IsNullOrEmpty(accountInfo.SoftPhone) || string.IsNullOrEmpty(accountInfo.SwitchIP) || !features[ElderixFeature.Softphone].Enabled)
+            {
+                return;
+            }
+
+            var settings = ApplicationSettings.Default;
+            bool teleworker = settings.UseTeleworkerForSoftPhone;
+            var tspParams = new TspParams(
+                accountInfo.SwitchIP,
+                accountInfo.DeskPhone,
+                accountInfo.SoftPhone,
+                accountInfo.RegistrationCode,
+                Environment.MachineName,
+                settings.UserName,
+                accountInfo.SwitchIP,
+                accountInfo.PbxPublicIP,
+                accountInfo.SwitchType,
+                PhoneModel.YASoftPhone,
+                NetworkInterop.GetMacAddress(),
+                teleworker ? accountInfo.TeleworkerIP : null,
+                teleworker ? settings.TeleWorkerDN : null);
+
+            // Null means this softphone is registered already.
+            this.softPhone = SoftPhone.CreateSoftPhone(tspParams, ServiceLocator.Get<IWebServicesService>()) ?? this.softPhone;
+        }
+    }
+}
