@@ -143,6 +143,7 @@ namespace Elderix.Communicator
             ioc.Register<ICalendarService, CalendarService>();
             ioc.Register<ISslTunnelService, SslTunnelService>();
             ioc.Register<IPhoneConnectionService, PhoneConnectionService>();
+            ioc.Register<IMessagesService, MessagesService>();
             ioc.Register<IHidService>(() =>
             {
                 var hidService = new HidService();

@@ -7,6 +7,12 @@ namespace Elderix.Communicator.WebServices.NuPoint.NpViewService {
     [System.ServiceModel.MessageContractAttribute(WrapperName="StartSession", WrapperNamespace="urn:NpViewService", IsWrapped=true)]
     public partial class StartSessionRequest1 {
         
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:NpViewService", Order=0)]
+        public string mailbox;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:NpViewService", Order=1)]
+        public string passcode;
+
         public StartSessionRequest1() {
         }
     }
@@ -17,6 +23,12 @@ namespace Elderix.Communicator.WebServices.NuPoint.NpViewService {
     [System.ServiceModel.MessageContractAttribute(WrapperName="StartSessionResponse", WrapperNamespace="urn:NpViewService", IsWrapped=true)]
     public partial class StartSessionResponse1 {
         
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:NpViewService", Order=0)]
+        public string sessionId;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:NpViewService", Order=1)]
+        public ResultCode result;
+
         public StartSessionResponse1() {
         }
     }
@@ -27,6 +39,9 @@ namespace Elderix.Communicator.WebServices.NuPoint.NpViewService {
     [System.ServiceModel.MessageContractAttribute(WrapperName="EndSession", WrapperNamespace="urn:NpViewService", IsWrapped=true)]
     public partial class EndSessionRequest1 {
         
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:NpViewService", Order=0)]
+        public string sessionId;
+
         public EndSessionRequest1() {
         }
     }
@@ -247,6 +262,12 @@ namespace Elderix.Communicator.WebServices.NuPoint.NpViewService {
     [System.ServiceModel.MessageContractAttribute(WrapperName="SetMailboxPasscode", WrapperNamespace="urn:NpViewService", IsWrapped=true)]
     public partial class SetMailboxPasscodeRequest1 {
         
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:NpViewService", Order=0)]
+        public string sessionId;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:NpViewService", Order=1)]
+        public string newPasscode;
+
         public SetMailboxPasscodeRequest1() {
         }
     }
@@ -257,6 +278,9 @@ namespace Elderix.Communicator.WebServices.NuPoint.NpViewService {
     [System.ServiceModel.MessageContractAttribute(WrapperName="SetMailboxPasscodeResponse", WrapperNamespace="urn:NpViewService", IsWrapped=true)]
     public partial class SetMailboxPasscodeResponse {
         
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:NpViewService", Order=0)]
+        public ResultCode result;
+
         public SetMailboxPasscodeResponse() {
         }
     }
@@ -267,6 +291,9 @@ namespace Elderix.Communicator.WebServices.NuPoint.NpViewService {
     [System.ServiceModel.MessageContractAttribute(WrapperName="GetMessages", WrapperNamespace="urn:NpViewService", IsWrapped=true)]
     public partial class GetMessagesRequest1 {
         
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:NpViewService", Order=0)]
+        public string sessionId;
+
         public GetMessagesRequest1() {
         }
     }
@@ -277,6 +304,10 @@ namespace Elderix.Communicator.WebServices.NuPoint.NpViewService {
     [System.ServiceModel.MessageContractAttribute(WrapperName="GetMessagesResponse", WrapperNamespace="urn:NpViewService", IsWrapped=true)]
     public partial class GetMessagesResponse {
         
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:NpViewService", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("message")]
+        public MessageInfo[] message;
+
         public GetMessagesResponse() {
         }
     }
@@ -387,6 +418,12 @@ namespace Elderix.Communicator.WebServices.NuPoint.NpViewService {
     [System.ServiceModel.MessageContractAttribute(WrapperName="GetMessageUrl", WrapperNamespace="urn:NpViewService", IsWrapped=true)]
     public partial class GetMessageUrlRequest1 {
         
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:NpViewService", Order=0)]
+        public string sessionId;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:NpViewService", Order=1)]
+        public int messageId;
+
         public GetMessageUrlRequest1() {
         }
     }
@@ -397,6 +434,9 @@ namespace Elderix.Communicator.WebServices.NuPoint.NpViewService {
     [System.ServiceModel.MessageContractAttribute(WrapperName="GetMessageUrlResponse", WrapperNamespace="urn:NpViewService", IsWrapped=true)]
     public partial class GetMessageUrlResponse1 {
         
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:NpViewService", Order=0)]
+        public string url;
+
         public GetMessageUrlResponse1() {
         }
     }

@@ -95,6 +95,83 @@ namespace Elderix.Communicator.WebServices.NuPoint.NpViewService {
         networkMailbox,
     }
 
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18060")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:NpViewService")]
+    public enum ResultCode {
+        
+        success,
+        
+        invalidMailbox,
+        
+        invalidPasscode,
+        
+        passcodeExpired,
+        
+        mailboxLocked,
+        
+        mailboxInUse,
+        
+        invalidSession,
+        
+        passcodeRejected,
+        
+        failure,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18060")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:NpViewService")]
+    public enum MessageKind {
+        
+        voice,
+        
+        fax,
+        
+        missedCall,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18060")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:NpViewService")]
+    public partial class MessageInfo {
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public int messageId { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public MessageKind kind { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public string callerNumber { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public string callerName { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public string senderMailbox { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public System.DateTime received { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public int lengthSeconds { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        public bool read { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        public bool urgent { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        public bool confidential { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute("forwarded", Order=10)]
+        public MessageInfo[] forwarded { get; set; }
+    }
+
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://vendor.example/NpView.wsdl", ConfigurationName="NuPoint.NpViewService.NpViewPortType")]
     public interface NpViewPortType {
