@@ -3,6 +3,10 @@ namespace Elderix.Communicator.DataProviders
     using Common.Logging;
     using Elderix.Collaboration.Models;
     using Elderix.Communicator.Collections;
+    using Elderix.Communicator.ExtensionMethods;
+    using Elderix.Communicator.Gateways;
+    using Elderix.Communicator.Messaging;
+    using GalaSoft.MvvmLight.Messaging;
     using Elderix.Communicator.Licensing;
     using Elderix.Communicator.Models;
     using Elderix.Communicator.Settings;
@@ -170,9 +174,20 @@ namespace Elderix.Communicator.DataProviders
         /// Initializes a new instance of the <see cref="AccountProvider"/> class.
         /// </summary>
         /// <param name="featureListProvider">Feature list provider instance</param>
-        public AccountProvider(IFeatureListProvider featureListProvider)
+        /// <param name="jsonGateway">Keeps the mapped numbers in MappedNumbersDataFilePath.</param>
+        public AccountProvider(IFeatureListProvider featureListProvider, IJsonSerializationGateway jsonGateway)
         {
             this.featureListProvider = featureListProvider;
+
+            // The user's mapped numbers are read once the user is known, and written when changed.
+            Messenger.Default.ThreadSafeRegister<CredentialsValidatedMessage>(this, m =>
+            {
+                if (this.mappedNumbers.Count == 0)
+                {
+                    this.mappedNumbers.AddRange(jsonGateway.DeserializeObjectFromFile<List<MappedNumber>>(ApplicationSettings.Default.MappedNumbersDataFilePath) ?? new List<MappedNumber>());
+                }
+            });
+            Messenger.Default.ThreadSafeRegister<SaveMappedNumbersMessage>(this, m => jsonGateway.SerializeObjectToFile(ApplicationSettings.Default.MappedNumbersDataFilePath, this.mappedNumbers.ToList()));
 
             // Lync mode is read once, from the "YASettings" section of the application
             // configuration. If the section is missing, or is not a name/value section, the cast

@@ -139,7 +139,7 @@ namespace Elderix.Communicator.DataProviders
                         var saved = this.jsonGateway.DeserializeObjectFromFile<List<ICallLogEntry>>(settings.CallHistoryDataFilePath);
                         if (saved != null)
                         {
-                            this.callHistory.AddRange(saved.Where(e => e != null && !this.callHistory.Contains(e)));
+                            this.callHistory.AddRange(saved.Where(e => e != null && !this.callHistory.Contains(e)).ToList());
                         }
                     }
 

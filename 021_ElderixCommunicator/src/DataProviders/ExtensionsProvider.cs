@@ -80,6 +80,8 @@ namespace Elderix.Communicator.DataProviders
                 return;
             }
 
+            this.contentProviders.Add(new MainContentProvider("Contacts", new ContactsView { DataContext = this.viewModelFactory.CreateContactsViewViewModel(false) }, this.viewModelFactory));
+            this.contentProviders.Add(new MainContentProvider("LaunchPad", new LaunchPadView { DataContext = this.viewModelFactory.CreateLaunchPadViewModel(false) }, this.viewModelFactory));
             this.contentProviders.Add(new MainContentProvider("ActiveCalls", new ActiveCallsView { DataContext = this.viewModelFactory.CreateActiveCallsViewModel(false) }, this.viewModelFactory));
             this.contentProviders.Add(new MainContentProvider("CallHistory", new CallHistoryView { DataContext = this.viewModelFactory.CreateCallHistoryViewModel(false) }, this.viewModelFactory));
             this.contentProviders.Add(new MainContentProvider("Messages", new MessagesView { DataContext = this.viewModelFactory.CreateMessagesViewModel(false) }, this.viewModelFactory));

@@ -297,6 +297,11 @@ namespace Elderix.Communicator.Listeners
                     && this.accountProvider.CollaborationServerInfo.ExternalPort == message.Contract.ExternalPort)
                 {
                     personalIDSuffix = "0";
+                    if (this.accountProvider.CollaborationUserConfiguration == null)
+                    {
+                        Messenger.Default.ThreadSafeSendSync(new RetrieveCollaborationUserConfigurationMessage());
+                    }
+
                     if (this.accountProvider.CollaborationUserConfiguration != null)
                     {
                         personalIDSuffix += this.accountProvider.CollaborationUserConfiguration.PersonalID;

@@ -8,9 +8,12 @@ namespace Elderix.Communicator.Listeners
     using GalaSoft.MvvmLight.Messaging;
     using Elderix.Communicator.DataProviders;
     using Elderix.Communicator.ExtensionMethods;
+    using Elderix.Communicator.Gateways;
     using Elderix.Communicator.Messaging;
     using Elderix.Communicator.Models;
+    using Elderix.Communicator.Settings;
     using Elderix.Communicator.WebServices;
+    using SyriFen.YA3.DataProviders;
 
     /// <summary>
     /// Starts a thread for synchronizing groups.
@@ -19,23 +22,105 @@ namespace Elderix.Communicator.Listeners
     {
         private readonly ILog logger = LogManager.GetLogger<GroupsListener>();
         private readonly IContactsProvider contactsProvider;
+        private readonly IJsonSerializationGateway jsonGateway;
         private IWebServicesService webServicesService;
 
+        private readonly object synchronizationLock = new object();
+
         /// <summary>
-        /// The groups are read from the server after the log-in, and again once the corporate
-        /// contacts are synchronized, so that their members can be found among the contacts.
+        /// After the log-in, and when a resynchronization is asked for, the corporate directory
+        /// and then the contact groups (whose members are found among the contacts) are read from
+        /// the server. Without the contact database the user's own contacts and their groups are
+        /// kept in files (SaveContactsMessage).
         /// </summary>
-        public GroupsListener(IContactsProvider contactsProvider, IWebServicesService webServicesService)
+        public GroupsListener(IContactsProvider contactsProvider, IJsonSerializationGateway jsonGateway, IWebServicesService webServicesService)
         {
             this.contactsProvider = contactsProvider;
+            this.jsonGateway = jsonGateway;
             this.webServicesService = webServicesService;
-            Messenger.Default.ThreadSafeRegister<CredentialsValidatedMessage>(this, m => Task.Factory.StartNew(this.SynchronizeGroups));
-            Messenger.Default.ThreadSafeRegister<CorporateContactsSyncFinishedMessage>(this, m => Task.Factory.StartNew(this.SynchronizeGroups));
+            Messenger.Default.ThreadSafeRegister<CredentialsValidatedMessage>(this, m => Task.Factory.StartNew(this.Synchronize));
+            Messenger.Default.ThreadSafeRegister<SynchronizeContactsMessage>(this, m => Task.Factory.StartNew(this.Synchronize));
+            Messenger.Default.ThreadSafeRegister<SaveContactsMessage>(this, m => Task.Factory.StartNew(this.SaveLocalContacts));
         }
 
         ~GroupsListener()
         {
 
+        }
+
+        private void Synchronize()
+        {
+            lock (this.synchronizationLock)
+            {
+                string error = this.SynchronizeCorporateContacts();
+                var savedGroupMembers = this.LoadLocalContacts();
+                this.SynchronizeGroups();
+                foreach (var group in this.contactsProvider.ContactHierarchy.ToList().OfType<IContactGroup>())
+                {
+                    List<string> memberIDs;
+                    if (savedGroupMembers.TryGetValue(group.ID, out memberIDs))
+                    {
+                        group.Members.AddRange(memberIDs.Select(id => this.contactsProvider.Contacts.GetByUUID(id)).Where(c => c != null && !group.Members.Contains(c)).ToList());
+                    }
+                }
+
+                this.contactsProvider.InitialCorporateContactsSyncComplete = true;
+                Messenger.Default.ThreadSafeSend(new CorporateContactsSyncFinishedMessage(error));
+            }
+        }
+
+        /// <summary>
+        /// The corporate directory's changes since the last synchronization with this server (all
+        /// of it after a change of server or a large change) go into the contact store; the
+        /// contacts are then read from the store. Returns the error, if any.
+        /// </summary>
+        private string SynchronizeCorporateContacts()
+        {
+            try
+            {
+                var settings = ApplicationSettings.Default;
+                using (var store = new SQLContactProvider(settings.ContactDBPath, settings.ContactDBName, settings.ContactTable))
+                {
+                    store.IsDataPopulated(settings.ContactTable);
+                    bool sameServer = settings.LastContactSyncServer == this.webServicesService.ServiceHostname;
+                    bool isDeltaBig;
+                    var sync = this.webServicesService.DownloadContactsZip(sameServer ? settings.LastContactSyncPerformed : DateTime.MinValue, out isDeltaBig);
+                    if (sync != null)
+                    {
+                        if (!sameServer || isDeltaBig)
+                        {
+                            store.DeleteCorporateContacts();
+                        }
+
+                        if (sync.deletedContactIds != null && sync.deletedContactIds.Count > 0)
+                        {
+                            store.DeleteContactsFromUUIDs(string.Join(",", sync.deletedContactIds.Select(id => "'" + id.Replace("'", "''") + "'")));
+                        }
+
+                        if (sync.contacts != null && sync.contacts.Count > 0)
+                        {
+                            store.InsertServerContactsInformation(sync.contacts);
+                        }
+
+                        settings.LastContactSyncPerformed = sync.timeStamp;
+                        settings.LastContactSyncServer = this.webServicesService.ServiceHostname;
+                        settings.Save();
+                    }
+
+                    var contacts = store.GetAllContacts(false).Concat(store.GetAllLoaclContacts()).Where(c => c != null).ToList();
+                    var storedIDs = new HashSet<string>(contacts.Select(c => c.UUID));
+                    this.contactsProvider.Contacts.RemoveAll(c => c.ContactType == ContactType.Corporate && !storedIDs.Contains(c.UUID));
+                    var knownIDs = new HashSet<string>(this.contactsProvider.Contacts.ToList().Select(c => c.UUID), StringComparer.OrdinalIgnoreCase);
+                    this.contactsProvider.Contacts.AddRange(contacts.Where(n => !knownIDs.Contains(n.UUID)).ToList());
+                }
+
+                return string.Empty;
+            }
+            catch (Exception e)
+            {
+                this.logger.Error("Failed to synchronize the corporate contacts.", e);
+                return e.Message;
+            }
         }
 
         /// <summary>
@@ -72,7 +157,7 @@ namespace Elderix.Communicator.Listeners
                         group.GroupType = serverGroup.GroupType;
                     }
 
-                    group.Members.RemoveAll(m => m is IContact && !memberIDs.Contains(((IContact)m).UUID));
+                    group.Members.RemoveAll(m => m is IContact && !IsLocalContact((IContact)m) && !memberIDs.Contains(((IContact)m).UUID));
                     foreach (string memberID in memberIDs)
                     {
                         IContact contact = this.contactsProvider.Contacts.GetByUUID(memberID);
@@ -88,6 +173,56 @@ namespace Elderix.Communicator.Listeners
             catch (Exception e)
             {
                 this.logger.Error("Failed to synchronize the contact groups.", e);
+            }
+        }
+
+        private static bool IsLocalContact(IContact contact)
+        {
+            return contact.ContactType != ContactType.Corporate && contact.ContactType != ContactType.PIM;
+        }
+
+        /// <summary>
+        /// Adds the saved own contacts (without the contact database) and returns the saved
+        /// members of each group by group ID.
+        /// </summary>
+        private Dictionary<string, List<string>> LoadLocalContacts()
+        {
+            var settings = ApplicationSettings.Default;
+            if (!settings.SaveContactInDB)
+            {
+                try
+                {
+                    var saved = this.jsonGateway.DeserializeObjectFromFile<List<IContact>>(settings.ContactDataFilePath);
+                    if (saved != null)
+                    {
+                        this.contactsProvider.Contacts.AddRange(saved.Where(c => c != null && this.contactsProvider.Contacts.GetByUUID(c.UUID) == null).ToList());
+                    }
+
+                    return this.jsonGateway.DeserializeObjectFromFile<Dictionary<string, List<string>>>(settings.ContactGroupDataFilePath) ?? new Dictionary<string, List<string>>();
+                }
+                catch (Exception e)
+                {
+                    this.logger.Error("Failed to load the saved contacts.", e);
+                }
+            }
+
+            return new Dictionary<string, List<string>>();
+        }
+
+        private void SaveLocalContacts()
+        {
+            var settings = ApplicationSettings.Default;
+            try
+            {
+                this.jsonGateway.SerializeObjectToFile(settings.ContactDataFilePath, this.contactsProvider.Contacts.ToList().Where(IsLocalContact).ToList());
+                this.jsonGateway.SerializeObjectToFile(
+                    settings.ContactGroupDataFilePath,
+                    this.contactsProvider.ContactHierarchy.ToList().OfType<IContactGroup>().GroupBy(g => g.ID)
+                        .ToDictionary(g => g.Key, g => g.SelectMany(group => group.Members.ToList()).OfType<IContact>().Where(IsLocalContact).Select(c => c.UUID).ToList()));
+            }
+            catch (Exception e)
+            {
+                this.logger.Error("Failed to save the contacts.", e);
             }
         }
 

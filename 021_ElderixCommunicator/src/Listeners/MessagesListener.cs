@@ -48,6 +48,7 @@ namespace Elderix.Communicator.Listeners
             this.stateProvider = stateProvider;
 
             Messenger.Default.ThreadSafeRegister<ApplicationTerminatingMessage>(this, this.HandleApplicationTerminating);
+            Messenger.Default.ThreadSafeRegister<CorporateContactsSyncFinishedMessage>(this, this.HandleCorporateContactsSyncFinished);
             Messenger.Default.ThreadSafeRegister<CredentialsValidatedMessage>(this, this.HandleCredentialsValidated);
             Messenger.Default.ThreadSafeRegister<OfflineStateChangedMessage>(this, this.HandleOfflineStateChanged);
             Messenger.Default.ThreadSafeRegister<SetMessageWaitingIndicatorMessage>(this, this.HandleSetMessageWaitingIndicator);

@@ -151,6 +151,7 @@ namespace Elderix.Communicator.Listeners
       ThreadPool.QueueUserWorkItem(this.RetrieveStatusesFromServer);
       ThreadPool.QueueUserWorkItem(this.RetrievePreferentialRoutingRulesFromServer);
       ThreadPool.QueueUserWorkItem(this.RetrieveCollaborationUserConfigurationFromServer);
+      Messenger.Default.ThreadSafeSend(new RssWindowMessage());
 
       try
       {
@@ -445,6 +446,8 @@ namespace Elderix.Communicator.Listeners
 
       this.accountProvider.AccountInfo = accountInfo;
       this.accountProvider.SetIsUsingNuPoint(this.featureListProvider);
+      // The news window's URL and visibility come from the account info.
+      Messenger.Default.ThreadSafeSend(new RssWindowMessage());
 
       // This changes the object already stored in the account provider.
       if (featureListProvider.Features[ElderixFeature.IndependentProfilesPerDestination].Enabled)

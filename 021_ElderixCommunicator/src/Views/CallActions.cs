@@ -105,6 +105,7 @@ namespace Elderix.Communicator.Views
             Messenger.Default.ThreadSafeRegister<RequestMakeCallCompletionMessage>(this, m => m.InProcess = !this.AddPendingCompletion(m.Call, m.CompletionOperation, m.PulseDigits));
             Messenger.Default.ThreadSafeRegister<CancelConsultationCallMessage>(this, m => this.RemovePendingCompletion(m.Call));
             Messenger.Default.ThreadSafeRegister<DefaultTransferCallToContactMessage>(this, this.HandleDefaultTransferCallToContact);
+            Messenger.Default.ThreadSafeRegister<ShowCallWindowMessage>(this, m => this.dialogFactory.Show<CallDetailsViewModel>(DialogWindows.CallWindow, m.Call.FullyQualifiedGlobalCallID, true, m.ForceShow, new Ninject.Parameters.ConstructorArgument("call", m.Call)));
         }
 
         #region Commands

@@ -128,6 +128,11 @@ namespace Elderix.Communicator.Views
       this.viewModelFactory = viewModelFactory;
       this.webServicesService = webServicesService;
       this.applicationSettings = applicationSettings;
+
+      // Sent from the dial mailslot's thread; the contact window is made on the UI thread.
+      Messenger.Default.ThreadSafeRegister<Messaging.AddContactMessage>(this, message => GalaSoft.MvvmLight.Threading.DispatcherHelper.CheckBeginInvokeOnUI(() => this.ShowContactInformation(message.Contact)));
+      Messenger.Default.ThreadSafeRegister<InstantMessageUCContactMessage>(this, this.HandleInstantMessageUCContact);
+      Messenger.Default.ThreadSafeRegister<ShowKnowledgeManagementWindowMessage>(this, message => this.dialogFactory.Show(DialogWindows.KMWindow, new KMWindowViewModel(message.Contact, ServiceLocator.Get<SyriFen.KMCore.IKMService>()), false));
     }
 
     /// <summary>
@@ -2132,6 +2137,40 @@ namespace Elderix.Communicator.Views
 
       var viewModel = new ChatLogViewModel(this.contactsProvider, this.viewModelFactory, contact);
       this.dialogFactory.Show("ChatHistoryWindow", viewModel, true);
+    }
+
+    /// <summary>
+    /// Opens the chat window of the chat room (or of the open room with exactly these contacts,
+    /// else of a new outgoing room with them).
+    /// </summary>
+    private void HandleInstantMessageUCContact(InstantMessageUCContactMessage message)
+    {
+      var chatRoom = message.ChatRoom;
+      if (chatRoom == null && message.Contacts != null)
+      {
+        var contacts = message.Contacts.Where(c => c != null).ToList();
+        chatRoom = this.accountProvider.ChatRooms.FindFirst(r => r.Participants.Count == contacts.Count && contacts.All(c => r.Participants.Contains(c)));
+        if (chatRoom == null)
+        {
+          chatRoom = new ChatRoom(Guid.NewGuid().ToString(), ChatRoomDirection.Outgoing);
+          chatRoom.Participants.AddRange(contacts);
+          this.accountProvider.ChatRooms.Add(chatRoom);
+        }
+      }
+
+      if (chatRoom == null)
+      {
+        return;
+      }
+
+      if (chatRoom.ChatWindow != null)
+      {
+        chatRoom.ChatWindow.Activate();
+      }
+      else
+      {
+        this.dialogFactory.Show(DialogWindows.ChatWindow, this.viewModelFactory.CreateChatWindowViewModel(chatRoom), false);
+      }
     }
 
     /// <summary>

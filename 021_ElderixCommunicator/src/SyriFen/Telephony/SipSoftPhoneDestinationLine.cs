@@ -203,6 +203,12 @@ namespace SyriFen.Telephony
         {
             this.RaiseStatusProperties();
 
+            // The softphone's destination is online while the softphone is registered.
+            Messenger.Default.ThreadSafeSend<System.Collections.Generic.IEnumerable<UpdateDestinationPresenceMessage>>(new[]
+            {
+                new UpdateDestinationPresenceMessage(this.Destination.Number, this.Destination.IsDndEnabled, this.IsConnected, this.Destination.IsAutoAnswerEnabled)
+            });
+
             // A shared destination's claim is completed once the softphone is registered.
             if (this.ActiveRegistration && args.SoftphoneStatus == SoftphoneStatus.Connected
                 && this.Destination.InUseByMultipleClients && this.IsWebSocketConnected)

@@ -840,6 +840,8 @@ namespace Elderix.Communicator.Views.ViewModels
                 webServicesService.AddDestination(ref destination);
                 accountProvider.Destinations.Add(destination);
                 destinationList.MoveCurrentTo(destination);
+                // The status listener gives the new destination its device lines.
+                Messenger.Default.ThreadSafeSend(new AccountConfigurationChangedMessage(OperationChangedMessage.Operation.Add, AccountConfigurationChangedMessage.ChangeType.Destination, destination.Id));
             }
             catch (Exception e)
             {
@@ -1557,6 +1559,7 @@ namespace Elderix.Communicator.Views.ViewModels
                     }
 
                     webServicesService.EditDestination(ref destination);
+                    Messenger.Default.ThreadSafeSend(new AccountConfigurationChangedMessage(OperationChangedMessage.Operation.Modify, AccountConfigurationChangedMessage.ChangeType.Destination, destination.Id));
                 }
             }
             catch (Exception e)

@@ -83,6 +83,7 @@ namespace Elderix.Communicator.Views.ViewModels
 
             Messenger.Default.ThreadSafeRegister<CallPartiesUpdatedMessage>(this, this.HandleCallPartiesUpdatedMessage);
             Messenger.Default.ThreadSafeRegister<ContactMatchSelectionChangedMessage>(this, this.HandleContactMatchSelectionChanged);
+            Messenger.Default.ThreadSafeRegister<ClearCallMessage>(this, this.HandleClearCall);
         }
 
         /// <summary>
@@ -447,6 +448,30 @@ namespace Elderix.Communicator.Views.ViewModels
             if (this.call.Parties.Count > 0)
             {
                 this.RelinkContact(this.call.Parties[0].Contact);
+            }
+        }
+
+        /// <summary>
+        /// A ringing call declined before it was set up leaves the alert; the alert closes when no
+        /// ringing call is left.
+        /// </summary>
+        private void HandleClearCall(ClearCallMessage message)
+        {
+            if (message.Call == null || this.ringingDevices.Remove(message.Call) == false)
+            {
+                return;
+            }
+
+            this.RaisePropertyChanged("IsRingMoreThanOneDevice");
+            this.RaisePropertyChanged("RingingDevices");
+            this.RaisePropertyChanged("DefaultCall");
+            if (this.ringingDevices.Count > 0)
+            {
+                this.Call = this.ringingDevices[0];
+            }
+            else
+            {
+                this.RaiseCloseRequest();
             }
         }
 

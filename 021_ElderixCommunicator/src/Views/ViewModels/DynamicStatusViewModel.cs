@@ -2729,6 +2729,8 @@ namespace Elderix.Communicator.Views.ViewModels
                 ElderixMessageBoxResult response = messageBoxHelper.ShowYesNoMessage("DynamicStatusCaption", "DynamicStatusSaveHasError");
                 if (response == ElderixMessageBoxResult.No)
                 {
+                    // Some statuses may not be as the server has them: all are read again.
+                    Messenger.Default.ThreadSafeSend(new StatusesChangedMessage());
                     Messenger.Default.ThreadSafeSend(new RetrievePreferentialRoutingRulesMessage());
                     RefreshSettings();
                     return;

@@ -279,6 +279,7 @@ namespace Elderix.Communicator.Views.ViewModels
             this.MediaPlayer.Ctlcontrols.play();
             this.positionTimer.Start();
             message.Read = true;
+            Messenger.Default.ThreadSafeSend(new UpdateMissedMessagesCountMessage());
             Messenger.Default.ThreadSafeSend(new PlayMessageMessage(message.Id, this.IsTearOffWindow));
         }
 
