@@ -14,6 +14,7 @@ namespace Elderix.Communicator
     using Elderix.Communicator.Licensing;
     using Elderix.Communicator.Listeners;
     using Elderix.Communicator.Messaging;
+    using Elderix.Communicator.OfficeIntegration;
     using Elderix.Communicator.Services;
     using Elderix.Communicator.Services.Mailslot;
     using Elderix.Communicator.Settings;
@@ -62,6 +63,7 @@ namespace Elderix.Communicator
             var loginViewModel = mainWindowViewModel.LoginViewModel;
             loginViewModel.UserFolderSelected += (sender, e) => this.UpgradeLegacySettings();
             Messenger.Default.ThreadSafeRegister<CredentialsValidatedMessage>(this, this.HandleCredentialsValidated);
+            Messenger.Default.ThreadSafeRegister<SoftPhoneSettingsChangedMessage>(this, this.HandleSoftPhoneSettingsChanged);
 
             var mainWindow = new MainWindow();
             Application.Current.MainWindow = mainWindow;
@@ -73,6 +75,12 @@ namespace Elderix.Communicator
             if (!mainWindowViewModel.IsLyncMode || !loginViewModel.CanLogin())
             {
                 mainWindow.Show();
+            }
+
+            // In Lync mode the client serves Office as its IM provider (a COM local server).
+            if (mainWindowViewModel.IsLyncMode)
+            {
+                ClassFactoryInitRoutines.StartClassFactory();
             }
 
             loginViewModel.AutoLogin();
@@ -96,6 +104,11 @@ namespace Elderix.Communicator
             }
 
             SoundFactory.SoundInstance.Shutdown();
+
+            if (ServiceLocator.Get<IAccountProvider>().IsLyncMode)
+            {
+                ClassFactoryInitRoutines.StopClassFactory();
+            }
         }
 
         private static void Register()
@@ -187,6 +200,9 @@ namespace Elderix.Communicator
             this.Start("messages listener", () => ServiceLocator.Get<MessagesListener>());
             this.Start("error report listener", () => ServiceLocator.Get<ErrorReportListener>());
             this.Start("groups listener", () => ServiceLocator.Get<GroupsListener>());
+            this.Start("call history provider", () => ServiceLocator.Get<ICallHistoryProvider>());
+            this.Start("call actions", () => ServiceLocator.Get<ICallActions>());
+            this.Start("contact actions", () => ServiceLocator.Get<IContactActions>());
             this.Start("dial service", () => ServiceLocator.Get<IDialService>());
             this.Start("calendar service", () => ServiceLocator.Get<ICalendarService>());
 
@@ -272,6 +288,24 @@ namespace Elderix.Communicator
             }
 
             Task.Factory.StartNew(() => this.Start("softphone", this.StartSoftPhone));
+        }
+
+        /// <summary>
+        /// The softphone's MAC address changed on the server: the running softphone registers
+        /// again as it did at log-in.
+        /// </summary>
+        private void HandleSoftPhoneSettingsChanged(SoftPhoneSettingsChangedMessage message)
+        {
+            if (!message.IsMACChanged || this.softPhone == null)
+            {
+                return;
+            }
+
+            Task.Factory.StartNew(() => this.Start("softphone", () =>
+            {
+                this.softPhone.StopWithoutRestart();
+                this.StartSoftPhone();
+            }));
         }
 
         /// <summary>

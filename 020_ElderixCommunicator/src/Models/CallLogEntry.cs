@@ -79,6 +79,11 @@ namespace Elderix.Communicator.Models
 
         public string Subject { get { return this.subject; } set { this.Set(ref this.subject, value); } }
 
+        /// <summary>
+        /// Written even when Incoming (the enum's default, which the gateway would skip), or the
+        /// field's Unspecified would come back on load.
+        /// </summary>
+        [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         public CallType Type { get { return this.type; } set { this.Set(ref this.type, value); } }
 
         public string SessionId { get { return this.sessionId; } set { this.Set(ref this.sessionId, value); } }

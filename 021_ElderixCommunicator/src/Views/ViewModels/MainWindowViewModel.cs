@@ -12,6 +12,7 @@ namespace Elderix.Communicator.Views.ViewModels
     using Elderix.Communicator.ExtensionContracts;
     using Elderix.Communicator.ExtensionMethods;
     using Elderix.Communicator.Messaging;
+    using Elderix.Communicator.Models;
     using Elderix.Communicator.Settings;
     using Elderix.Communicator.Views.Messaging;
 
@@ -28,6 +29,7 @@ namespace Elderix.Communicator.Views.ViewModels
         private readonly IDialogFactory dialogFactory;
         private readonly IExtensionsProvider extensionsProvider;
         private readonly IMainMenuActions mainMenuActions;
+        private readonly IMessageBoxHelper messageBoxHelper;
         private readonly IStateProvider stateProvider;
         private readonly IViewModelFactory viewModelFactory;
         private readonly LoginViewModel loginViewModel;
@@ -40,14 +42,16 @@ namespace Elderix.Communicator.Views.ViewModels
         private ICommand showConfigurationCommand;
         private ICommand showConsoleCommand;
         private ICommand showDynamicStatusWindowCommand;
+        private ICommand setCurrentStatusCommand;
 
-        public MainWindowViewModel(IAccountProvider accountProvider, IApplicationSettings applicationSettings, IDialogFactory dialogFactory, IExtensionsProvider extensionsProvider, IMainMenuActions mainMenuActions, IStateProvider stateProvider, IViewModelFactory viewModelFactory, LoginViewModel loginViewModel)
+        public MainWindowViewModel(IAccountProvider accountProvider, IApplicationSettings applicationSettings, IDialogFactory dialogFactory, IExtensionsProvider extensionsProvider, IMainMenuActions mainMenuActions, IMessageBoxHelper messageBoxHelper, IStateProvider stateProvider, IViewModelFactory viewModelFactory, LoginViewModel loginViewModel)
         {
             this.accountProvider = accountProvider;
             this.applicationSettings = applicationSettings;
             this.dialogFactory = dialogFactory;
             this.extensionsProvider = extensionsProvider;
             this.mainMenuActions = mainMenuActions;
+            this.messageBoxHelper = messageBoxHelper;
             this.stateProvider = stateProvider;
             this.viewModelFactory = viewModelFactory;
             this.loginViewModel = loginViewModel;
@@ -56,6 +60,9 @@ namespace Elderix.Communicator.Views.ViewModels
             Messenger.Default.ThreadSafeRegister<CredentialsValidatedMessage>(this, this.HandleCredentialsValidated);
             Messenger.Default.ThreadSafeRegister<ShowUpgradeWindowMessage>(this, this.HandleShowUpgradeWindow);
             Messenger.Default.ThreadSafeRegister<CompactModeChangedMessage>(this, this.HandleCompactModeChanged);
+            Messenger.Default.ThreadSafeRegister<CurrentStatusChangedMessage>(this, m => this.RaisePropertyChanged(() => this.CurrentStatus));
+            Messenger.Default.ThreadSafeRegister<NotificationEventMessage>(this, this.HandleNotificationEvent);
+            Messenger.Default.ThreadSafeRegister<SoftPhoneRegisteredOnADeviceMessage>(this, this.HandleSoftPhoneRegisteredOnADevice);
         }
 
         public IAccountProvider AccountProvider
@@ -94,6 +101,14 @@ namespace Elderix.Communicator.Views.ViewModels
         public bool IsLyncMode
         {
             get { return this.accountProvider.IsLyncMode; }
+        }
+
+        /// <summary>
+        /// The user's status, shown and chosen in the status panel.
+        /// </summary>
+        public Status CurrentStatus
+        {
+            get { return this.accountProvider.CurrentStatus; }
         }
 
         /// <summary>
@@ -172,6 +187,14 @@ namespace Elderix.Communicator.Views.ViewModels
             get { return this.showDynamicStatusWindowCommand ?? (this.showDynamicStatusWindowCommand = new RelayCommand(() => this.mainMenuActions.ShowDynamicStatus(), () => this.mainMenuActions.CanShowDynamicStatus)); }
         }
 
+        /// <summary>
+        /// The parameter is the status chosen; choosing the current one again sends nothing.
+        /// </summary>
+        public ICommand SetCurrentStatusCommand
+        {
+            get { return this.setCurrentStatusCommand ?? (this.setCurrentStatusCommand = new RelayCommand<Status>(this.SetCurrentStatus, status => this.stateProvider.IsOnline)); }
+        }
+
         public void ShowChangePasswordWindow()
         {
             this.mainMenuActions.ShowChangePasswordWindow();
@@ -231,15 +254,26 @@ namespace Elderix.Communicator.Views.ViewModels
                 }
             }
 
-            var selected = this.ContentProviders.FirstOrDefault(p => p.ID == this.applicationSettings.DefaultContentProviderID);
+            var selected = this.ContentProviders.FirstOrDefault(p => p.ID == this.applicationSettings.DefaultContentProviderID) ?? this.ContentProviders.FirstOrDefault();
             if (selected != null)
             {
                 this.extensionsProvider.DefaultContentProvider = selected;
             }
         }
 
+        private void SetCurrentStatus(Status status)
+        {
+            if (status != null && (this.accountProvider.CurrentStatus == null || this.accountProvider.CurrentStatus.Id != status.Id))
+            {
+                Messenger.Default.ThreadSafeSend(new RequestStatusChangeMessage(status, true));
+            }
+        }
+
         private void HandleCredentialsValidated(CredentialsValidatedMessage message)
         {
+            // ExtensionsProvider has just filled the panels (it registered for this message first).
+            this.SortContentProviders();
+            this.RaisePropertyChanged(() => this.SelectedContentProvider);
             this.RaisePropertyChanged(() => this.IsLoggedIn);
             this.RaisePropertyChanged(() => this.IsTerminatingOnViewClose);
             this.ShowChangePasswordWindow();
@@ -261,6 +295,30 @@ namespace Elderix.Communicator.Views.ViewModels
             else
             {
                 Messenger.Default.ThreadSafeSend(new ShowMcaUpgradeWindowMessage());
+            }
+        }
+
+        /// <summary>
+        /// The Google address book's authorization was refused or has expired. The untyped event
+        /// (a device or softphone registration changed) carries nothing to show.
+        /// </summary>
+        private void HandleNotificationEvent(NotificationEventMessage message)
+        {
+            if (message.NotificationType == NotificationType.GoogleToken || message.NotificationType == NotificationType.GoogleAuthenticationFailure)
+            {
+                this.messageBoxHelper.ShowMessage("GoogleConfigurationCaption", "GoogleAuthorizationFailed");
+            }
+        }
+
+        /// <summary>
+        /// The user's softphone is now registered on another device; "SoftPhone" is this client's
+        /// own registration.
+        /// </summary>
+        private void HandleSoftPhoneRegisteredOnADevice(SoftPhoneRegisteredOnADeviceMessage message)
+        {
+            if (message.NewOwnerDescription != WebServices.DestinationTypeShortCode.SoftPhone.ToString())
+            {
+                this.messageBoxHelper.ShowMessage("SoftPhoneRegisteredOnADeviceCaption", "SoftPhoneRegisteredOnADevice", message.SoftPhoneDn, message.NewOwnerDescription);
             }
         }
 
