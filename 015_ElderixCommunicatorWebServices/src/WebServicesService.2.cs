@@ -420,28 +420,7 @@ namespace Elderix.Communicator.WebServices
         #region Private Methods
         private T Collab<T>(string operation, Func<CollabClientServiceClient, T> call)
         {
-            CollabClientServiceClient client;
-            lock (clientLock)
-            {
-                client = collab;
-            }
-            if (client == null)
-            {
-                throw new WebServiceException(WebServiceExceptionType.ServerNotReachable, operation + ": no collaboration client.", null);
-            }
-            try
-            {
-                return call(client);
-            }
-            catch (Exception ex)
-            {
-                var wse = ToWebServiceException(operation, ex, client);
-                if (wse == null)
-                {
-                    throw;
-                }
-                throw wse;
-            }
+            return Call<CollabClientService, CollabClientServiceClient, T>(operation, () => collab, "collaboration client", call);
         }
 
         private bool HasCollaborationFeature(string feature)

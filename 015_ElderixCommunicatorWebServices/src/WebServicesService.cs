@@ -759,14 +759,25 @@ namespace Elderix.Communicator.WebServices
         /// </summary>
         private T Ucs<T>(string operation, Func<UCSServiceClient, T> call)
         {
-            UCSServiceClient client;
+            return Call<UCSService, UCSServiceClient, T>(operation, () => ucs, "web service client", call);
+        }
+
+        /// <summary>
+        /// Calls through the current client of one service (read under the client lock); a failure
+        /// of the call comes out as <see cref="WebServiceException"/>.
+        /// </summary>
+        private T Call<TChannel, TClient, T>(string operation, Func<TClient> currentClient, string clientName, Func<TClient, T> call)
+            where TChannel : class
+            where TClient : ClientBase<TChannel>
+        {
+            TClient client;
             lock (clientLock)
             {
-                client = ucs;
+                client = currentClient();
             }
             if (client == null)
             {
-                throw new WebServiceException(WebServiceExceptionType.ServerNotReachable, operation + ": no web service client.", null);
+                throw new WebServiceException(WebServiceExceptionType.ServerNotReachable, operation + ": no " + clientName + ".", null);
             }
             try
             {
