@@ -1,7 +1,10 @@
 namespace Elderix.Communicator
 {
     using System;
+    using System.Diagnostics;
+    using System.Collections.Generic;
     using System.IO;
+    using System.Linq;
     using System.Threading.Tasks;
     using System.Windows;
     using Common.Logging;
@@ -14,6 +17,7 @@ namespace Elderix.Communicator
     using Elderix.Communicator.Licensing;
     using Elderix.Communicator.Listeners;
     using Elderix.Communicator.Messaging;
+    using Elderix.Communicator.Models;
     using Elderix.Communicator.OfficeIntegration;
     using Elderix.Communicator.Services;
     using Elderix.Communicator.Services.Mailslot;
@@ -30,6 +34,7 @@ namespace Elderix.Communicator
     using SyriFen.HidService;
     using SyriFen.KMCore;
     using SyriFen.Telephony;
+    using SyriFen.YA3.DataProviders;
     using SyriFen.YA3.Services;
     using SyriFen.YA3.Services.PhoneConnectionService;
 
@@ -103,6 +108,16 @@ namespace Elderix.Communicator
                 this.softPhone.StopWithoutRestart();
             }
 
+            // The browser dial helper removes its menu entry and ends on WM_CLOSE to its window.
+            this.Start("browser dial helper close", () =>
+            {
+                IntPtr dialHelper = Win32Interop.FindWindow(null, "DialIEHelper");
+                if (dialHelper != IntPtr.Zero)
+                {
+                    Win32Interop.PostMessage(dialHelper, 0x0010, 0, 0); // WM_CLOSE
+                }
+            });
+
             SoundFactory.SoundInstance.Shutdown();
 
             if (ServiceLocator.Get<IAccountProvider>().IsLyncMode)
@@ -164,7 +179,6 @@ namespace Elderix.Communicator
                 return hidService;
             });
             ioc.Register<IHidActionService, HidActionService>();
-            ioc.Register<ACTPluginHelper>();
 
             // Listeners.
             ioc.Register<StatusListener>();
@@ -174,6 +188,9 @@ namespace Elderix.Communicator
             ioc.Register<MessagesListener>();
             ioc.Register<ErrorReportListener>();
             ioc.Register<GroupsListener>();
+            ioc.Register<CallStateListener>();
+            ioc.Register<ChatListener>();
+            ioc.Register(() => new WebSocketListener(ServiceLocator.Get<IAccountProvider>(), ServiceLocator.Get<IStateProvider>(), ServiceLocator.Get<IWebServicesService>(), ServiceLocator.Get<IEncryptionService>()));
 
             // View models the code takes from the container.
             RegisterViewModel<MainWindowViewModel>();
@@ -200,6 +217,9 @@ namespace Elderix.Communicator
             this.Start("messages listener", () => ServiceLocator.Get<MessagesListener>());
             this.Start("error report listener", () => ServiceLocator.Get<ErrorReportListener>());
             this.Start("groups listener", () => ServiceLocator.Get<GroupsListener>());
+            this.Start("call state listener", () => ServiceLocator.Get<CallStateListener>());
+            this.Start("chat listener", () => ServiceLocator.Get<ChatListener>());
+            this.Start("event channel", () => ServiceLocator.Get<WebSocketListener>());
             this.Start("call history provider", () => ServiceLocator.Get<ICallHistoryProvider>());
             this.Start("call actions", () => ServiceLocator.Get<ICallActions>());
             this.Start("contact actions", () => ServiceLocator.Get<IContactActions>());
@@ -208,7 +228,6 @@ namespace Elderix.Communicator
 
             // PIM sources and the contact indexes open once the credentials are validated.
             ServiceLocator.Get<IPIMService>();
-            ServiceLocator.Get<ACTPluginHelper>().StartListening();
             Messenger.Default.ThreadSafeRegister<PIMServiceReadyMessage>(this, m => this.Start("knowledge management index", () => ServiceLocator.Get<IKMService>()));
 
             // USB headsets: device scan and hot-plug (013) and their buttons.
@@ -230,6 +249,11 @@ namespace Elderix.Communicator
                 this.comProxyChannels = new ComProxyChannels(ServiceLocator.Get<IAccountProvider>(), ServiceLocator.Get<ICollaborationActions>(), ServiceLocator.Get<IContactActions>(), ServiceLocator.Get<IContactsProvider>());
                 this.comProxyChannels.Open();
             });
+
+            // The browser's "Dial with" menu entry (001): the helper adds it while it runs and removes it
+            // when its window gets WM_CLOSE; its page (DialIE.dll) dials through TelephonyProxy (029),
+            // which the API mailslot answers.
+            this.Start("browser dial helper", () => Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DialIEHelper.exe")));
         }
 
         /// <summary>
@@ -271,12 +295,52 @@ namespace Elderix.Communicator
                     ServiceLocator.Get<IJsonSerializationGateway>(),
                     ServiceLocator.Get<IWebServicesService>());
                 upgrader.MigrateDatabaseData();
+                HandOnLegacyData(upgrader);
             });
 
             settings.RememberUserName = rememberUserName;
             settings.RememberPassword = rememberPassword;
             settings.UserName = userName;
             settings.Password = password;
+        }
+
+        /// <summary>
+        /// The legacy database's call history goes to the call history (saved with it), its contact
+        /// groups to the contact tree and their contacts to the user's own contacts (saved in the
+        /// contact store, or in the contact files by SaveContactsMessage).
+        /// </summary>
+        private static void HandOnLegacyData(Upgrader upgrader)
+        {
+            if (upgrader.LegacyCallHistory != null)
+            {
+                var callHistory = ServiceLocator.Get<ICallHistoryProvider>().CallHistory;
+                callHistory.AddRange(upgrader.LegacyCallHistory.Where(e => !callHistory.Contains(e)).ToList());
+            }
+
+            if (upgrader.LegacyContacts == null)
+            {
+                return;
+            }
+
+            var contactsProvider = ServiceLocator.Get<IContactsProvider>();
+            contactsProvider.ContactHierarchy.AddRange(upgrader.LegacyContacts.Where(m => contactsProvider.ContactHierarchy.FindFirst(known => known.ID == m.ID) == null).ToList());
+            var contacts = ContactsOf(upgrader.LegacyContacts).Distinct().Where(c => contactsProvider.Contacts.GetByUUID(c.UUID) == null).ToList();
+            contactsProvider.Contacts.AddRange(contacts);
+            var settings = ApplicationSettings.Default;
+            if (settings.SaveContactInDB)
+            {
+                using (var store = new SQLContactProvider(settings.ContactDBPath, settings.ContactDBName, settings.ContactTable))
+                {
+                    store.InsertContactsInformation(contacts);
+                }
+            }
+
+            Messenger.Default.ThreadSafeSend(new SaveContactsMessage());
+        }
+
+        private static IEnumerable<IContact> ContactsOf(IEnumerable<IContactGroupMember> members)
+        {
+            return members.OfType<IContact>().Concat(members.OfType<IContactGroup>().SelectMany(g => ContactsOf(g.Members.ToList())));
         }
 
         private void HandleCredentialsValidated(CredentialsValidatedMessage message)
@@ -288,6 +352,16 @@ namespace Elderix.Communicator
             }
 
             Task.Factory.StartNew(() => this.Start("softphone", this.StartSoftPhone));
+
+            // The USB devices' button mappings (the server's and the user's) and the saved desk
+            // phones, whose primary phone connects.
+            Task.Factory.StartNew(() => this.Start("USB device configurations", () => ServiceLocator.Get<IHidActionService>().UpdateAdminConfiguration()));
+            this.Start("desk phone connection", () =>
+            {
+                var phoneConnectionService = ServiceLocator.Get<IPhoneConnectionService>();
+                phoneConnectionService.Initialize();
+                phoneConnectionService.ConnectPrimaryPhoneIfAppropriate();
+            });
         }
 
         /// <summary>
@@ -338,8 +412,8 @@ namespace Elderix.Communicator
                 teleworker ? accountInfo.TeleworkerIP : null,
                 teleworker ? settings.TeleWorkerDN : null);
 
-            // Null means this softphone is registered already.
-            this.softPhone = SoftPhone.CreateSoftPhone(tspParams, ServiceLocator.Get<IWebServicesService>()) ?? this.softPhone;
+            // Null means this softphone is registered already (by its line): that one is kept.
+            this.softPhone = SoftPhone.CreateSoftPhone(tspParams, ServiceLocator.Get<IWebServicesService>()) ?? SoftPhone.Instance;
         }
     }
 }

@@ -505,7 +505,9 @@ namespace Elderix.Communicator.WebServices
 
         public bool SetCurrentStatusID(long statusID, string accountID)
         {
-            return TryUcs("SetCurrentStatusID", c => c.SetCurrentStatusId(statusID, accountID));
+            // A refused change reaches the callers as WebServiceException: their message boxes tell the user.
+            Ucs("SetCurrentStatusID", c => c.SetCurrentStatusId(statusID, accountID));
+            return true;
         }
 
         public bool SetIMStatus(IMStatuses imstatus, string accountID)

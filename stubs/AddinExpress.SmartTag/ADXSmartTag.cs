@@ -1,9 +1,10 @@
 // Stand-in for the Add-in Express Smart Tag library (AddinExpress.SmartTag): the smart-tag module,
-// tag, action, localized list, event args and delegates that 024 calls. Office's smart-tag host,
-// which raises Recognize and Click, is not part of it.
+// tag, action, localized list, event args and delegates that 024 calls, and the recognizer and
+// action classes through which Office reaches the module (ADXSmartTagImpl.cs).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using Microsoft.Win32;
 
 namespace AddinExpress.SmartTag
@@ -35,6 +36,12 @@ namespace AddinExpress.SmartTag
         {
             get { return items.TryGetValue(lcid, out var text) ? text : null; }
             set { items[lcid] = value; }
+        }
+
+        /// <summary>The text for a locale, else the neutral one.</summary>
+        internal string For(int lcid)
+        {
+            return this[lcid] ?? this[0];
         }
     }
 
@@ -74,6 +81,11 @@ namespace AddinExpress.SmartTag
         public ADXLocalizedList Caption { get; set; } = new ADXLocalizedList();
 
         public event ADXSmartTagAction_EventHandler Click;
+
+        internal void RaiseClick(string text)
+        {
+            Click?.Invoke(this, new ADXSmartTagActionEventArgs(text));
+        }
     }
 
     public class ADXSmartTag : Component
@@ -92,6 +104,11 @@ namespace AddinExpress.SmartTag
         public ADXLocalizedList Caption { get; set; } = new ADXLocalizedList();
 
         public event ADXSmartTagRecognize_EventHandler Recognize;
+
+        internal void RaiseRecognize(string text, ADXSmartTagCommitProc_EventHandler commitProc)
+        {
+            Recognize?.Invoke(this, new ADXSmartTagRecognizeEventArgs(text, commitProc));
+        }
     }
 
     public class ADXSmartTagModule : Component
@@ -108,6 +125,18 @@ namespace AddinExpress.SmartTag
         public virtual IContainer GetContainer()
         {
             return null;
+        }
+
+        /// <summary>The module's smart tags, the components of its container.</summary>
+        internal List<ADXSmartTag> Tags
+        {
+            get { return GetContainer()?.Components.OfType<ADXSmartTag>().ToList() ?? new List<ADXSmartTag>(); }
+        }
+
+        /// <summary>The name that Office knows a tag by: the namespace, '#' and the tag.</summary>
+        internal string TagName(ADXSmartTag tag)
+        {
+            return NamespaceURI + "#" + tag.ADXTag;
         }
 
         protected static void ADXSmartTagRegister(Type moduleType, Type recognizerType, Type actionType)

@@ -1,8 +1,10 @@
 // Stand-in for the Office/Lync UC API interop assembly (Microsoft.Office.Uc): the coclass
 // interfaces, their I-interfaces, source (event) interfaces, event delegates and enums that the
 // client's Office integration implements to act as Office's IM provider. Declarations only:
-// Office (the caller) is a host that does not run here.
+// Office (the caller) is a host that does not run here. The interfaces whose id the client's
+// OfficeIntegration names carry it, as COM interfaces; the others have no id here (see README).
 using System;
+using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Uc
 {
@@ -47,6 +49,7 @@ namespace Microsoft.Office.Uc
     public delegate void _IContactManagerEvents_OnGroupRemovedEventHandler(ContactManager _source, object _eventData);
     public delegate void _IContactManagerEvents_OnSearchProviderStateChangedEventHandler(ContactManager _source, object _eventData);
 
+    [ComImport, Guid("6A222195-F65E-467F-8F77-EB180BD85288"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
     public interface IUCOfficeIntegration
     {
         string GetAuthenticationInfo(string pversion);
@@ -64,6 +67,7 @@ namespace Microsoft.Office.Uc
         event _IUCOfficeIntegrationEvents_OnShuttingDownEventHandler OnShuttingDown;
     }
 
+    [ComImport, Guid("6A222195-F65E-467F-8F77-EB180BD85288")]
     public interface UCOfficeIntegration : IUCOfficeIntegration, _IUCOfficeIntegrationEvents_Event
     {
     }

@@ -1,9 +1,12 @@
 // Stand-in for the communications server's UCS web service (the server behind UCSServiceClient):
-// a WCF host on this machine that keeps accounts in memory and answers the operations it knows.
+// a WCF host on this machine that keeps accounts in memory (destinations, statuses and the current
+// status, routing rules, call logs, contact groups, launch pads, password) and answers the operations
+// that the client's jobs call from that state; the corporate directory is the accounts themselves.
 namespace WebServicesServer
 {
     using System;
     using System.Collections.Generic;
+    using System.IO;
     using System.Linq;
     using System.Reflection;
     using System.Runtime.Serialization;
@@ -13,6 +16,8 @@ namespace WebServicesServer
     using System.Text;
     using Elderix.Communicator.Models;
     using Elderix.Communicator.WebServices.UCSWebService;
+    using Contact = Elderix.Communicator.WebServices.UCSWebService.Contact;
+    using Phone = Elderix.Communicator.WebServices.UCSWebService.Phone;
 
     /// <summary>The service sends every operation with SOAPAction "", so one handler takes them all.</summary>
     [ServiceContract(Namespace = "http://www.elderix.com/ucs/ws/service")]
@@ -25,11 +30,25 @@ namespace WebServicesServer
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public class UcsServer : IUcsDispatcher, IDisposable
     {
-        private class Account
+        internal class Account
         {
+            public string UserName;
             public string Password;
             public AccountInfo Info;
             public string[] Features;
+            public DateTime Changed = DateTime.UtcNow;
+            public readonly List<string> OldPasswords = new List<string>();
+            public readonly List<Destination> Destinations = new List<Destination>();
+            public readonly List<Status> Statuses = new List<Status>();
+            public readonly List<PreferentialRoutingRule> Rules = new List<PreferentialRoutingRule>();
+            public readonly List<CallLog> CallLogs = new List<CallLog>();
+            public readonly LaunchPads LaunchPads = new LaunchPads();
+            public readonly Dictionary<long, CorpContactGroup> Groups = new Dictionary<long, CorpContactGroup>();
+            public readonly Dictionary<long, List<string>> GroupMembers = new Dictionary<long, List<string>>();
+            // The current status: one of the statuses (0: none chosen yet), with the IM state and inline text.
+            public long CurrentStatusId;
+            public IMStatuses IMStatus = IMStatuses.Offline;
+            public string InlineText;
         }
 
         // Operations by the wrapper element of their request: the request and response contracts of UCSService.
@@ -38,19 +57,114 @@ namespace WebServicesServer
 
         private readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, string> hotDeskPins = new Dictionary<string, string>();
+        private readonly Dictionary<string, Account> hotDeskLogins = new Dictionary<string, Account>();
         private readonly object sync = new object();
+        private readonly DateTime started = DateTime.UtcNow;
+        private readonly List<Action> pendingEvents = new List<Action>();
+        private long nextId = 1;
         private ServiceHost host;
+        private FileServer files;
 
         public Uri Address { get; private set; }
 
+        /// <summary>Raised with the account's user name and its new current status when a client changes it.</summary>
+        public event Action<string, UserStatus> StatusChanged;
+
+        /// <summary>The server's password rules: GetPasswordStrengthDetails names them and a password change is held to them.</summary>
+        public PasswordStrengthDescriptor PasswordPolicy { get; } = new PasswordStrengthDescriptor { Restriction = true, MinimumLength = 4, MaximumLength = 64, PwdInHistory = 3, MustNotContainOldPasswordOrLogin = true };
+
         public void AddAccount(string userName, string password, AccountInfo info, params string[] features)
         {
-            lock (sync) accounts[userName] = new Account { Password = password, Info = info, Features = features };
+            lock (sync) accounts[userName] = new Account { UserName = userName, Password = password, Info = info, Features = features };
+        }
+
+        /// <summary>Gives the account a destination (desk phone, voice mail …) as an administrator would.</summary>
+        public void AddDestination(string userName, Destination destination)
+        {
+            lock (sync)
+            {
+                destination.Id = nextId++;
+                accounts[userName].Destinations.Add(destination);
+            }
+        }
+
+        /// <summary>Gives the account a launch pad as an administrator would.</summary>
+        public void AddLaunchPad(string userName, string name)
+        {
+            lock (sync)
+            {
+                var account = accounts[userName];
+                account.LaunchPads.Add(new LaunchPad { id = nextId++, tenantUuid = account.Info.tenantName, name = name });
+            }
         }
 
         public void AddHotDeskUser(string userDn, string pin)
         {
             lock (sync) hotDeskPins[userDn] = pin;
+        }
+
+        /// <summary>
+        /// Enters a finished call in the call logs of the accounts whose numbers took part: outgoing for the
+        /// caller, incoming (missed when not answered) for the called party.
+        /// </summary>
+        public void LogCall(string callingNumber, string calledNumber, DateTime startTime, TimeSpan duration, bool answered)
+        {
+            lock (sync)
+            {
+                var caller = AccountByNumber(callingNumber);
+                var called = AccountByNumber(calledNumber);
+                if (caller != null)
+                    caller.CallLogs.Add(new CallLog { id = (int)nextId++, type = CallLogType.OUTGOING, number = calledNumber, name = called?.Info.displayName, startTime = startTime.ToUniversalTime(), duration = (int)duration.TotalSeconds });
+                if (called != null)
+                    called.CallLogs.Add(new CallLog { id = (int)nextId++, type = answered ? CallLogType.INCOMING : CallLogType.MISSED, number = callingNumber, name = caller?.Info.displayName, startTime = startTime.ToUniversalTime(), duration = answered ? (int)duration.TotalSeconds : 0 });
+            }
+        }
+
+        /// <summary>The account that logs in with these credentials; false when the request carries none.</summary>
+        internal bool TryAuthenticate(Message request, out Account account)
+        {
+            account = null;
+            var userName = ReadBasicUser(request, out var password);
+            if (userName == null) return false;
+            if (LogsIn(userName, password))
+                lock (sync) account = accounts[userName];
+            return true;
+        }
+
+        /// <summary>The user name of the account with this contact (directory) ID, as the client names users.</summary>
+        public string UserNameOf(string contactId)
+        {
+            lock (sync) return accounts.Values.FirstOrDefault(a => (a.Info.contactId ?? a.Info.accountId) == contactId)?.UserName;
+        }
+
+        internal bool LogsIn(string userName, string password)
+        {
+            lock (sync) return accounts.TryGetValue(userName, out var account) && account.Password == password;
+        }
+
+        /// <summary>The HTTP 401 answer to a request without credentials, as a real server gives.</summary>
+        internal static Message Challenge(MessageVersion version)
+        {
+            var challenge = Message.CreateMessage(version, (string)null);
+            var property = new HttpResponseMessageProperty { StatusCode = System.Net.HttpStatusCode.Unauthorized, SuppressEntityBody = true };
+            property.Headers["WWW-Authenticate"] = "Basic realm=\"UCS\"";
+            challenge.Properties[HttpResponseMessageProperty.Name] = property;
+            return challenge;
+        }
+
+        /// <summary>The mailbox's account and its voice mail destination, whose PIN is the mailbox passcode.</summary>
+        internal Destination VoiceMailDestination(string mailbox, out Account account)
+        {
+            lock (sync)
+            {
+                account = accounts.Values.FirstOrDefault(a => !string.IsNullOrEmpty(mailbox) && a.Info.voiceMailbox == mailbox);
+                return account?.Destinations.FirstOrDefault(d => d.DestType == DestinationType.Voicemail);
+            }
+        }
+
+        internal void SetPin(Destination destination, string pin)
+        {
+            lock (sync) destination.Pin = pin;
         }
 
         public void Start(Uri address)
@@ -59,26 +173,21 @@ namespace WebServicesServer
             host = new ServiceHost(this);
             host.AddServiceEndpoint(typeof(IUcsDispatcher), new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, address);
             host.Open();
+            files = new FileServer(new Uri(address, "/ucs/ws/files/"), LogsIn);
         }
 
         public void Dispose()
         {
             if (host != null) host.Close();
+            if (files != null) files.Dispose();
         }
 
         public Message Dispatch(Message request)
         {
             var version = request.Version;
             // Credentials come as HTTP Basic; a request without them is challenged, as a real server does.
-            var userName = ReadBasicUser(request, out var password);
-            if (userName == null)
-            {
-                var challenge = Message.CreateMessage(version, (string)null);
-                var property = new HttpResponseMessageProperty { StatusCode = System.Net.HttpStatusCode.Unauthorized, SuppressEntityBody = true };
-                property.Headers["WWW-Authenticate"] = "Basic realm=\"UCS\"";
-                challenge.Properties[HttpResponseMessageProperty.Name] = property;
-                return challenge;
-            }
+            if (!TryAuthenticate(request, out var account))
+                return Challenge(version);
 
             var buffer = request.CreateBufferedCopy(int.MaxValue);
             string wrapper;
@@ -89,9 +198,7 @@ namespace WebServicesServer
             }
             try
             {
-                Account account;
-                lock (sync) accounts.TryGetValue(userName, out account);
-                if (account == null || account.Password != password)
+                if (account == null)
                     throw Fault(ErrorCode.AUTHENTICATION_FAILED, "Authentication Failed");
                 if (!operations.TryGetValue(wrapper, out var operation))
                     throw Fault(ErrorCode.generic, "Unsupported operation " + wrapper);
@@ -100,8 +207,19 @@ namespace WebServicesServer
                     throw Fault(ErrorCode.generic, "Unsupported operation " + operation.Name);
                 var input = TypedMessageConverter.Create(operation.GetParameters()[0].ParameterType, "").FromMessage(buffer.CreateMessage());
                 object output;
-                try { output = handler.Invoke(this, new[] { account, input }); }
-                catch (TargetInvocationException e) { throw e.InnerException; }
+                var raise = new List<Action>();
+                lock (sync)
+                {
+                    try { output = handler.Invoke(this, new[] { account, input }); }
+                    catch (TargetInvocationException e) { throw e.InnerException; }
+                    finally
+                    {
+                        raise.AddRange(pendingEvents);
+                        pendingEvents.Clear();
+                    }
+                }
+                // The events go out after the state is left, so that their handlers may call the server.
+                raise.ForEach(e => e());
                 return TypedMessageConverter.Create(operation.ReturnType, "").ToMessage(output, version);
             }
             catch (FaultException<ErrorValue> e)
@@ -153,8 +271,405 @@ namespace WebServicesServer
                     throw Fault(ErrorCode.OBJECT_NOT_FOUND, "Unknown User");
                 if (pin != login.pin)
                     throw Fault(ErrorCode.INVALID_PARAM, "Bad Pin");
+                hotDeskLogins[login.userDn] = account;
             }
             return new HotdeskLoginRequestResponse(new ResponseInfo());
+        }
+
+        private HotdeskLogoutRequestResponse HotdeskLogoutRequest(Account account, HotdeskLogoutRequestRequest request)
+        {
+            var userDn = request.logoutDetails?.userDn ?? "";
+            if (!hotDeskLogins.TryGetValue(userDn, out var loggedIn) || loggedIn != account)
+                throw Fault(ErrorCode.OBJECT_NOT_FOUND, "Not Logged In");
+            hotDeskLogins.Remove(userDn);
+            return new HotdeskLogoutRequestResponse(new ResponseInfo());
+        }
+
+        // Password and voice mail PIN.
+
+        private GetPasswordStrengthDetailsResponse GetPasswordStrengthDetails(Account account, GetPasswordStrengthDetailsRequest request)
+        {
+            return new GetPasswordStrengthDetailsResponse(PasswordPolicy);
+        }
+
+        private EditAccountCredentialResponse EditAccountCredential(Account account, EditAccountCredentialRequest request)
+        {
+            var credential = request.accountCredential;
+            if (credential == null || !string.Equals(credential.userName, account.UserName, StringComparison.OrdinalIgnoreCase) || credential.oldPassword != account.Password)
+                throw Fault(ErrorCode.AUTHENTICATION_FAILED, "Authentication Failed");
+            var password = credential.password ?? "";
+            var policy = PasswordPolicy;
+            if (password.Length < policy.MinimumLength)
+                throw Fault(ErrorCode.PASSWORD_TOO_SHORT, "Password Too Short");
+            if (password.Length > policy.MaximumLength)
+                throw Fault(ErrorCode.PASSWORD_TOO_LONG, "Password Too Long");
+            if (password == account.Password || account.OldPasswords.Contains(password))
+                throw Fault(ErrorCode.INVALID_PASSWORD_IN_HISTORY, "Password In History");
+            if (policy.MustNotContainOldPasswordOrLogin && (password.IndexOf(account.UserName, StringComparison.OrdinalIgnoreCase) >= 0 || password.Contains(account.Password)))
+                throw Fault(ErrorCode.INVALID_PARAM, "Password Contains Old Password Or Login");
+            if (policy.MustContainUpperLowerDigitSymbol && !(password.Any(char.IsUpper) && password.Any(char.IsLower) && password.Any(char.IsDigit) && password.Any(c => !char.IsLetterOrDigit(c))))
+                throw Fault(ErrorCode.INVALID_PARAM, "Password Too Simple");
+            account.OldPasswords.Insert(0, account.Password);
+            if (account.OldPasswords.Count > policy.PwdInHistory)
+                account.OldPasswords.RemoveAt(account.OldPasswords.Count - 1);
+            account.Password = password;
+            account.Info.mustChangePassword = false;
+            return new EditAccountCredentialResponse(new AccountCredential { userName = account.UserName });
+        }
+
+        private UpdatePinResponse UpdatePin(Account account, UpdatePinRequest request)
+        {
+            var destination = FindDestination(account, request.destid);
+            if (destination.DestType != DestinationType.Voicemail)
+                throw Fault(ErrorCode.INVALID_PARAM, "Not A Voice Mail Destination");
+            if (string.IsNullOrEmpty(request.pin) || !request.pin.All(char.IsDigit))
+                throw Fault(ErrorCode.INVALID_PARAM, "Bad Pin");
+            destination.Pin = request.pin;
+            return new UpdatePinResponse(new changePinResponse());
+        }
+
+        // Destinations.
+
+        private Destination FindDestination(Account account, long id)
+        {
+            return account.Destinations.FirstOrDefault(d => d.Id == id) ?? throw Fault(ErrorCode.OBJECT_NOT_FOUND, "Destination Not Found");
+        }
+
+        private GetDestinationsResponse GetDestinations(Account account, GetDestinationsRequest request)
+        {
+            var destinations = new Destinations();
+            destinations.AddRange(account.Destinations);
+            return new GetDestinationsResponse(destinations);
+        }
+
+        private GetDestinationResponse GetDestination(Account account, GetDestinationRequest request)
+        {
+            return new GetDestinationResponse(FindDestination(account, request.destinationId));
+        }
+
+        private AddDestinationResponse AddDestination(Account account, AddDestinationRequest request)
+        {
+            var destination = request.destination ?? throw Fault(ErrorCode.INVALID_PARAM, "No Destination");
+            destination.Id = nextId++;
+            account.Destinations.Add(destination);
+            account.Changed = DateTime.UtcNow;
+            return new AddDestinationResponse(destination);
+        }
+
+        private EditDestinationResponse EditDestination(Account account, EditDestinationRequest request)
+        {
+            var edited = request.destination ?? throw Fault(ErrorCode.INVALID_PARAM, "No Destination");
+            account.Destinations[account.Destinations.IndexOf(FindDestination(account, edited.Id))] = edited;
+            account.Changed = DateTime.UtcNow;
+            return new EditDestinationResponse(edited);
+        }
+
+        private RemoveDestinationResponse RemoveDestination(Account account, RemoveDestinationRequest request)
+        {
+            var destination = FindDestination(account, request.destinationId);
+            account.Destinations.Remove(destination);
+            // Statuses that took their calls on it no longer name an active device; its routing rules go with it.
+            foreach (var status in account.Statuses.Where(s => s.CallSourceId == destination.Id))
+                status.CallSourceId = 0;
+            account.Rules.RemoveAll(r => r.DestinationID == destination.Id);
+            account.Changed = DateTime.UtcNow;
+            return new RemoveDestinationResponse();
+        }
+
+        // Statuses and the current status.
+
+        private Account AccountById(Account caller, string accountId)
+        {
+            if (string.IsNullOrEmpty(accountId)) return caller;
+            return accounts.Values.FirstOrDefault(a => a.Info.contactId == accountId || a.Info.accountId == accountId || string.Equals(a.UserName, accountId, StringComparison.OrdinalIgnoreCase))
+                ?? throw Fault(ErrorCode.OBJECT_NOT_FOUND, "Account Not Found");
+        }
+
+        private Status FindStatus(Account account, long id)
+        {
+            return account.Statuses.FirstOrDefault(s => s.Id == id) ?? throw Fault(ErrorCode.OBJECT_NOT_FOUND, "Status Not Found");
+        }
+
+        private static UserStatus CurrentStatus(Account account)
+        {
+            // Until a status is chosen the account is in its first one. The user status is read from the
+            // status's data, and its own fields set directly: the model's setters and copy need the client's UI dispatcher.
+            var status = account.Statuses.FirstOrDefault(s => s.Id == account.CurrentStatusId) ?? account.Statuses.FirstOrDefault() ?? new Status { Name = string.Empty };
+            using (var data = new MemoryStream())
+            {
+                new DataContractSerializer(typeof(Status)).WriteObject(data, status);
+                data.Position = 0;
+                var current = (UserStatus)new DataContractSerializer(typeof(UserStatus), "Status", "http://www.elderix.com/ucs/ws/model").ReadObject(data);
+                typeof(UserStatus).GetField("imStatus", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(current, account.IMStatus);
+                typeof(UserStatus).GetField("inlineText", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(current, account.InlineText);
+                return current;
+            }
+        }
+
+        private void CurrentStatusChanged(Account account)
+        {
+            var status = CurrentStatus(account);
+            pendingEvents.Add(() => StatusChanged?.Invoke(account.UserName, status));
+        }
+
+        private GetStatusesResponse GetStatuses(Account account, GetStatusesRequest request)
+        {
+            var statuses = new Statuses();
+            statuses.AddRange(AccountById(account, request.accountId).Statuses);
+            return new GetStatusesResponse(statuses);
+        }
+
+        private GetStatusResponse GetStatus(Account account, GetStatusRequest request)
+        {
+            return new GetStatusResponse(FindStatus(account, request.statusId));
+        }
+
+        private CreateDefaultAccountStatusesForUCAMobileUserResponse CreateDefaultAccountStatusesForUCAMobileUser(Account account, CreateDefaultAccountStatusesForUCAMobileUserRequest request)
+        {
+            // Only an account without statuses gets the defaults, named in the client's language.
+            if (account.Statuses.Count == 0)
+            {
+                foreach (var pair in request.nameTranslation ?? new nameValuePairsList())
+                    account.Statuses.Add(new Status { Id = nextId++, Name = string.IsNullOrEmpty(pair.value) ? pair.name : pair.value });
+            }
+            return new CreateDefaultAccountStatusesForUCAMobileUserResponse();
+        }
+
+        private AddStatusResponse AddStatus(Account account, AddStatusRequest request)
+        {
+            var status = request.status ?? throw Fault(ErrorCode.INVALID_PARAM, "No Status");
+            status.Id = nextId++;
+            account.Statuses.Add(status);
+            return new AddStatusResponse(status);
+        }
+
+        private EditStatusResponse EditStatus(Account account, EditStatusRequest request)
+        {
+            var edited = request.status ?? throw Fault(ErrorCode.INVALID_PARAM, "No Status");
+            account.Statuses[account.Statuses.IndexOf(FindStatus(account, edited.Id))] = edited;
+            if (edited.Id == CurrentStatus(account).Id)
+                CurrentStatusChanged(account);
+            return new EditStatusResponse(edited);
+        }
+
+        private RemoveStatusResponse RemoveStatus(Account account, RemoveStatusRequest request)
+        {
+            var status = FindStatus(account, request.statusId);
+            var wasCurrent = status.Id == CurrentStatus(account).Id;
+            account.Statuses.Remove(status);
+            account.Rules.RemoveAll(r => r.StatusID == status.Id);
+            if (wasCurrent)
+            {
+                account.CurrentStatusId = 0;
+                CurrentStatusChanged(account);
+            }
+            return new RemoveStatusResponse();
+        }
+
+        private GetCurrentStatusResponse GetCurrentStatus(Account account, GetCurrentStatusRequest request)
+        {
+            return new GetCurrentStatusResponse(CurrentStatus(AccountById(account, request.accountId)));
+        }
+
+        private SetCurrentStatusIdResponse SetCurrentStatusId(Account account, SetCurrentStatusIdRequest request)
+        {
+            var target = AccountById(account, request.accountId);
+            target.CurrentStatusId = FindStatus(target, request.statusId).Id;
+            CurrentStatusChanged(target);
+            return new SetCurrentStatusIdResponse();
+        }
+
+        private SetCurrentStatusIMStatusResponse SetCurrentStatusIMStatus(Account account, SetCurrentStatusIMStatusRequest request)
+        {
+            var target = AccountById(account, request.accountId);
+            target.IMStatus = request.imStatus;
+            CurrentStatusChanged(target);
+            return new SetCurrentStatusIMStatusResponse();
+        }
+
+        private SetCurrentStatusIMInlineTextResponse SetCurrentStatusIMInlineText(Account account, SetCurrentStatusIMInlineTextRequest request)
+        {
+            var target = AccountById(account, request.accountId);
+            target.InlineText = request.imInlineText;
+            CurrentStatusChanged(target);
+            return new SetCurrentStatusIMInlineTextResponse();
+        }
+
+        // Preferential routing rules, kept per status.
+
+        private PreferentialRoutingRule FindRule(Account account, long id)
+        {
+            return account.Rules.FirstOrDefault(r => r.ID == id) ?? throw Fault(ErrorCode.OBJECT_NOT_FOUND, "Rule Not Found");
+        }
+
+        private GetRuleActionsResponse GetRuleActions(Account account, GetRuleActionsRequest request)
+        {
+            var rules = new RuleActions();
+            rules.AddRange(account.Rules.Where(r => r.StatusID == request.statusId).OrderBy(r => r.Order));
+            return new GetRuleActionsResponse(rules);
+        }
+
+        private AddRuleActionResponse AddRuleAction(Account account, AddRuleActionRequest request)
+        {
+            var rule = request.ruleAction ?? throw Fault(ErrorCode.INVALID_PARAM, "No Rule");
+            FindStatus(account, rule.StatusID);
+            rule.ID = nextId++;
+            account.Rules.Add(rule);
+            return new AddRuleActionResponse(rule);
+        }
+
+        private EditRuleActionResponse EditRuleAction(Account account, EditRuleActionRequest request)
+        {
+            var edited = request.ruleAction ?? throw Fault(ErrorCode.INVALID_PARAM, "No Rule");
+            FindStatus(account, edited.StatusID);
+            account.Rules[account.Rules.IndexOf(FindRule(account, edited.ID))] = edited;
+            return new EditRuleActionResponse(edited);
+        }
+
+        private RemoveRuleActionResponse RemoveRuleAction(Account account, RemoveRuleActionRequest request)
+        {
+            var rule = FindRule(account, request.ruleAction?.ID ?? 0);
+            account.Rules.Remove(rule);
+            return new RemoveRuleActionResponse(rule);
+        }
+
+        // Call logs.
+
+        private Account AccountByNumber(string number)
+        {
+            return string.IsNullOrEmpty(number) ? null : accounts.Values.FirstOrDefault(a => a.Info.deskPhone == number || a.Info.softPhone == number || a.Destinations.Any(d => d.Number == number));
+        }
+
+        private GetCallLogsByDateResponse GetCallLogsByDate(Account account, GetCallLogsByDateRequest request)
+        {
+            var since = request.dateTime.ToUniversalTime();
+            var until = request.currentTime.ToUniversalTime();
+            var logs = new CallLogs();
+            logs.AddRange(account.CallLogs.Where(l => l.type == request.type && l.startTime >= since && l.startTime <= until));
+            return new GetCallLogsByDateResponse(logs);
+        }
+
+        // The corporate directory (the accounts) and the account's contact groups.
+
+        private ContactSync DirectoryChanges(DateTime since)
+        {
+            since = since.ToUniversalTime();
+            var contacts = new Contacts();
+            foreach (var account in accounts.Values.Where(a => a.Changed > since))
+            {
+                var info = account.Info;
+                var phones = new Contact.phonesType();
+                phones.AddRange(account.Destinations.Where(d => d.Publish && d.DestType != DestinationType.Voicemail).Select(d => new Phone { name = d.Label, number = d.Number }));
+                if (!string.IsNullOrEmpty(info.deskPhone) && !phones.Any(p => p.number == info.deskPhone))
+                    phones.Insert(0, new Phone { name = "Desk phone", number = info.deskPhone });
+                contacts.Add(new Contact
+                {
+                    id = info.contactId ?? info.accountId,
+                    contactType = Elderix.Communicator.WebServices.UCSWebService.ContactType.Corporate,
+                    firstName = info.firstName,
+                    lastName = info.lastName,
+                    companyName = info.tenantName,
+                    voicemailBox = info.voiceMailbox,
+                    voicemailNumber = info.voiceMailNumber,
+                    phones = phones
+                });
+            }
+            // Before the server started the client knew nothing of it: all of the directory comes, and replaces what it has.
+            return new ContactSync { contacts = contacts, deletedContactIds = new ContactIds(), timeStamp = DateTime.UtcNow, isDeltaBig = since < started };
+        }
+
+        private GetDirectoryContactFileResponse GetDirectoryContactFile(Account account, GetDirectoryContactFileRequest request)
+        {
+            var changes = DirectoryChanges(request.timeStamp);
+            using (var data = new MemoryStream())
+            {
+                new DataContractSerializer(typeof(ContactSync)).WriteObject(data, changes);
+                var path = files.Publish(account.UserName, ".zip", FileServer.Zip("contacts.xml", data.ToArray()));
+                return new GetDirectoryContactFileResponse(new DirectoryContactFileRes { fileUrl = path, timeStamp = changes.timeStamp });
+            }
+        }
+
+        private SynchronizeDirectoryContactsResponse SynchronizeDirectoryContacts(Account account, SynchronizeDirectoryContactsRequest request)
+        {
+            return new SynchronizeDirectoryContactsResponse(DirectoryChanges(request.timeStamp));
+        }
+
+        private CorpContactGroup FindGroup(Account account, long id)
+        {
+            return account.Groups.TryGetValue(id, out var group) ? group : throw Fault(ErrorCode.OBJECT_NOT_FOUND, "Group Not Found");
+        }
+
+        private GetCorpContactGroupsByTypeResponse GetCorpContactGroups(Account account, GetCorpContactGroupsRequest request)
+        {
+            var groups = new CorpContactGroups();
+            groups.AddRange(account.Groups.Values);
+            return new GetCorpContactGroupsByTypeResponse(groups);
+        }
+
+        private AddCorpContactGroupResponse AddCorpContactGroup(Account account, AddCorpContactGroupRequest request)
+        {
+            var group = request.corpContactGroup ?? throw Fault(ErrorCode.INVALID_PARAM, "No Group");
+            group.id = nextId++;
+            account.Groups.Add(group.id, group);
+            account.GroupMembers.Add(group.id, new List<string>());
+            return new AddCorpContactGroupResponse(group);
+        }
+
+        private EditCorpContactGroupResponse EditCorpContactGroup(Account account, EditCorpContactGroupRequest request)
+        {
+            var edited = request.corpContactGroup ?? throw Fault(ErrorCode.INVALID_PARAM, "No Group");
+            FindGroup(account, edited.id);
+            account.Groups[edited.id] = edited;
+            return new EditCorpContactGroupResponse(edited);
+        }
+
+        private GetCorpContactGroupMembersResponse GetCorpContactGroupMembers(Account account, GetCorpContactGroupMembersRequest request)
+        {
+            FindGroup(account, request.corpGroupId);
+            return new GetCorpContactGroupMembersResponse(Members(account, request.corpGroupId));
+        }
+
+        private CorpContactGroupMembers Members(Account account, long groupId)
+        {
+            var members = new CorpContactGroupMembers();
+            members.AddRange(account.GroupMembers[groupId].Select(id => new CorpContactGroupMember { id = id }));
+            return members;
+        }
+
+        private void ChangeMembers(Account account, long groupId, IEnumerable<CorpContactGroupMember> add, IEnumerable<CorpContactGroupMember> remove)
+        {
+            FindGroup(account, groupId);
+            var members = account.GroupMembers[groupId];
+            foreach (var member in remove ?? Enumerable.Empty<CorpContactGroupMember>())
+                members.Remove(member.id);
+            foreach (var member in add ?? Enumerable.Empty<CorpContactGroupMember>())
+                if (!string.IsNullOrEmpty(member.id) && !members.Contains(member.id))
+                    members.Add(member.id);
+        }
+
+        private AddCorpContactGroupMemberResponse AddCorpContactGroupMember(Account account, AddCorpContactGroupMemberRequest request)
+        {
+            ChangeMembers(account, request.corpGroupId, new[] { request.corpContactGroupMember }, null);
+            return new AddCorpContactGroupMemberResponse();
+        }
+
+        private RemoveCorpContactGroupMemberResponse RemoveCorpContactGroupMember(Account account, RemoveCorpContactGroupMemberRequest request)
+        {
+            ChangeMembers(account, request.corpGroupId, null, new[] { request.corpContactGroupMember });
+            return new RemoveCorpContactGroupMemberResponse();
+        }
+
+        private EditCorpContactGroupMembershipResponse EditCorpContactGroupMembership(Account account, EditCorpContactGroupMembershipRequest request)
+        {
+            ChangeMembers(account, request.corpGroupId, request.addMembers, request.removeMembers);
+            return new EditCorpContactGroupMembershipResponse(Members(account, request.corpGroupId));
+        }
+
+        // Launch pads.
+
+        private GetLaunchPadsResponse GetLaunchPads(Account account, GetLaunchPadsRequest request)
+        {
+            return new GetLaunchPadsResponse(account.LaunchPads);
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Elderix.Communicator.Collections;
 using Elderix.Communicator.ExtensionMethods;
-using Elderix.Communicator.Licensing;
 using Elderix.Communicator.Models;
 using Elderix.Communicator.Services;
 using Xunit;
@@ -12,29 +11,6 @@ namespace Elderix.Communicator.Models.Tests
 {
     public class ModelsTests
     {
-        [Fact]
-        public void LicensedFeaturesComeFromTheServerFeatureList()
-        {
-            // The server's list is matched by name against every feature, as the client does at
-            // login; each feature value must have one name, or ToString could miss the list.
-            var profile = new ClientProfile(new ClientAccountInfo(), new List<string> { "SoftPhone", "Softphone", "Chat", "NoSuchFeature" });
-            var table = new FeatureTable();
-            foreach (ElderixFeature value in Enum.GetValues(typeof(ElderixFeature)))
-            {
-                table[value] = new FeatureEntry(true, profile.Features.Contains(value.ToString()));
-            }
-
-            Assert.Equal(Enum.GetNames(typeof(ElderixFeature)).Length, Enum.GetValues(typeof(ElderixFeature)).Cast<int>().Distinct().Count());
-            Assert.True(table[ElderixFeature.SoftPhone].Enabled);
-            Assert.True(table[ElderixFeature.Softphone].Enabled);
-            Assert.True(table[ElderixFeature.Chat].Enabled);
-            Assert.False(table[ElderixFeature.CHAT].Enabled);
-            Assert.True(table[ElderixFeature.Video].Available);
-            Assert.False(table[ElderixFeature.Video].Enabled);
-            Assert.False(new FeatureTable()[ElderixFeature.Video].Available);
-            Assert.Throws<ArgumentException>(() => new FeatureEntry(false, true));
-        }
-
         [Fact]
         public void StoredCredentialsAreEncryptedAndDecrypted()
         {

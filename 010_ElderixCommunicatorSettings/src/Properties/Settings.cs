@@ -151,8 +151,22 @@ namespace Elderix.Communicator.Settings.Properties
         [UserScopedSetting, DefaultSettingValue("contacts.db")]
         public string ContactDBName { get { return (string)this["ContactDBName"]; } set { this["ContactDBName"] = value; } }
 
+        /// <summary>
+        /// Unset, the contact store lies in the per-user data folder, or in the working folder while
+        /// that is unknown (the rule of CallHistoryDataFilePath).
+        /// </summary>
         [UserScopedSetting, DefaultSettingValue("")]
-        public string ContactDBPath { get { return (string)this["ContactDBPath"]; } set { this["ContactDBPath"] = value; } }
+        public string ContactDBPath
+        {
+            get
+            {
+                string path = (string)this["ContactDBPath"];
+                string folder = string.IsNullOrEmpty(path) ? this.GetUserConfigFileFolder() : path;
+                return string.IsNullOrEmpty(folder) ? "." : folder;
+            }
+
+            set { this["ContactDBPath"] = value; }
+        }
 
         [UserScopedSetting, SettingsSerializeAs(SettingsSerializeAs.Xml)]
         public ContactImportSettings ContactImportSettings { get { return (ContactImportSettings)this["ContactImportSettings"]; } set { this["ContactImportSettings"] = value; } }

@@ -149,6 +149,14 @@ namespace SyriFen.Telephony
 
         public bool Stopped { get; internal set; }
 
+        /// <summary>
+        /// The process's softphone: set by CreateSoftPhone, cleared by StopWithoutRestart.
+        /// </summary>
+        public static SoftPhone Instance
+        {
+            get { return instance; }
+        }
+
         public bool IsMinetOffLineCall { get; set; }
 
         private static string GetQoSOption()

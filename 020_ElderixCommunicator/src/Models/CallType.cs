@@ -31,9 +31,13 @@ namespace Elderix.Communicator.Models
         /// </summary>
         Invalid,
 
+        /// <summary>
+        /// A completed call that was not answered; the call history hides it under every filter.
+        /// </summary>
+        Completed_NotAnswered,
+
         // Names the other parts use.
         Completed = Incoming,
-        Completed_NotAnswered = Missed,
         Dialed = Outgoing,
         Unknown = Unspecified,
     }

@@ -2,10 +2,11 @@ namespace Elderix.Communicator
 {
     using System;
     using System.ComponentModel;
+    using System.IO;
     using System.Net;
 
     /// <summary>
-    /// Downloads a file in the background and reports its progress (percent) to the callback:
+    /// Downloads a file in the background (its folder is created when missing) and reports its progress (percent) to the callback:
     /// Downloading while it runs, then Finished, Failed (with the error) or Cancelled.
     /// </summary>
     public class HttpDownloader
@@ -25,6 +26,7 @@ namespace Elderix.Communicator
         public void BeginDownload(string url, string localFilePath, HttpDownloadStateChanged callback)
         {
             this.CancelDownload();
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(localFilePath)));
             var webClient = new WebClient();
             webClient.DownloadProgressChanged += (s, e) => callback(HttpDownloadState.Downloading, e.ProgressPercentage, null);
             webClient.DownloadFileCompleted += (s, e) =>

@@ -2,8 +2,10 @@ namespace Elderix.Communicator.Listeners
 {
     using System;
     using System.Collections.Generic;
+    using System.IO;
     using System.Linq;
     using System.Threading.Tasks;
+    using System.Xml.Linq;
     using Common.Logging;
     using GalaSoft.MvvmLight.Messaging;
     using Elderix.Communicator.DataProviders;
@@ -11,7 +13,9 @@ namespace Elderix.Communicator.Listeners
     using Elderix.Communicator.Gateways;
     using Elderix.Communicator.Messaging;
     using Elderix.Communicator.Models;
+    using Elderix.Communicator.Services;
     using Elderix.Communicator.Settings;
+    using Elderix.Communicator.Views;
     using Elderix.Communicator.WebServices;
     using SyriFen.YA3.DataProviders;
 
@@ -64,6 +68,7 @@ namespace Elderix.Communicator.Listeners
                     }
                 }
 
+                this.EnableLegacyLoginNotifies();
                 this.contactsProvider.InitialCorporateContactsSyncComplete = true;
                 Messenger.Default.ThreadSafeSend(new CorporateContactsSyncFinishedMessage(error));
             }
@@ -223,6 +228,30 @@ namespace Elderix.Communicator.Listeners
             catch (Exception e)
             {
                 this.logger.Error("Failed to save the contacts.", e);
+            }
+        }
+
+        /// <summary>
+        /// The contacts the legacy client notified the user of at their log-in join the login
+        /// notify group, once: the file the settings upgrader wrote is deleted when it has been read.
+        /// </summary>
+        private void EnableLegacyLoginNotifies()
+        {
+            string filePath = Path.Combine(ApplicationSettings.Default.UserDataDirectory, "legacyloginnotifies.xml");
+            if (!File.Exists(filePath))
+            {
+                return;
+            }
+
+            try
+            {
+                var contacts = XDocument.Load(filePath).Descendants("uuid").Select(e => this.contactsProvider.Contacts.GetByUUID(e.Value)).Where(c => c != null).ToList();
+                ServiceLocator.Get<IContactActions>().EnableLoginNotify(contacts);
+                File.Delete(filePath);
+            }
+            catch (Exception e)
+            {
+                this.logger.Error("Failed to enable the legacy login notifications.", e);
             }
         }
 

@@ -18,6 +18,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
+using Newtonsoft.Json.Linq;
 
 namespace Elderix.Communicator.Listeners
 {
@@ -33,6 +34,7 @@ namespace Elderix.Communicator.Listeners
 
     IAccountProvider accountProvider;
     ICstaWebService cstaProxy;
+    IContactsProvider contactsProvider;
     IFeatureListProvider featureListProvider;
     IMessageBoxHelper messageBoxHelper;
     IStateProvider stateProvider;
@@ -42,11 +44,12 @@ namespace Elderix.Communicator.Listeners
     int retryInterval;
     Boolean isDestinationListInitialized = false;
 
-    public StatusListener(IAccountProvider accountProvider, ICstaWebService cstaProxy, IFeatureListProvider featureListProvider,
+    public StatusListener(IAccountProvider accountProvider, ICstaWebService cstaProxy, IContactsProvider contactsProvider, IFeatureListProvider featureListProvider,
         IMessageBoxHelper messageBoxHelper, IStateProvider stateProvider, IWebServicesService webServicesService)
     {
       this.accountProvider = accountProvider;
       this.cstaProxy = cstaProxy;
+      this.contactsProvider = contactsProvider;
       this.featureListProvider = featureListProvider;
       this.messageBoxHelper = messageBoxHelper;
       this.stateProvider = stateProvider;
@@ -74,6 +77,7 @@ namespace Elderix.Communicator.Listeners
       Messenger.Default.ThreadSafeRegister<IEnumerable<UpdateDestinationPresenceMessage>>(this, HandleUpdateDestinationPresence);
       Messenger.Default.ThreadSafeRegister<SubscribeForPresenceMessage>(this, HandleSubscribeForPresence);
       Messenger.Default.ThreadSafeRegister<UnsubscribeForPresenceMessage>(this, HandleUnsubscribeForPresence);
+      Messenger.Default.ThreadSafeRegister<ProcessPresenceItemMessage>(this, HandleProcessPresenceItem);
       Messenger.Default.ThreadSafeRegister<RequestContactMessengerStatusUpdateMessage>(this, message => Task.Factory.StartNew(() => this.RetrieveContactPresenceFromServer(message.Contact)));
     }
 
@@ -383,6 +387,21 @@ namespace Elderix.Communicator.Listeners
       if (contact.AreAllSubscriptionReferencesReleased)
       {
         contact.IsSubscribedForPresence = false;
+      }
+    }
+
+    /// <summary>
+    /// A presence item from the server (an account's new status) updates the contact of that account
+    /// while it is subscribed for presence.
+    /// </summary>
+    void HandleProcessPresenceItem(ProcessPresenceItemMessage message)
+    {
+      var item = (JObject)message.Data;
+      var contact = this.contactsProvider.Contacts.GetByUUID(item.GetStringValue("accountId"));
+      if (contact != null && contact.IsSubscribedForPresence && contact.CommunicatorPresence != null)
+      {
+        contact.CommunicatorPresence.UserStatus = item["status"].ToObject<UserStatus>();
+        contact.HasRequestedPresence = true;
       }
     }
 

@@ -2,6 +2,7 @@ using Common.Logging;
 using GalaSoft.MvvmLight.Messaging;
 using GalaSoft.MvvmLight.Threading;
 using SyriFen.DesktopAssistant.PIM;
+using SyriFen.PIM;
 using Elderix.Communicator.DataProviders;
 using Elderix.Communicator.ExtensionMethods;
 using Elderix.Communicator.Licensing;
@@ -17,6 +18,7 @@ using SyriFen.Library.Advisory;
 using SyriFen.YA3;
 using System;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 
 namespace Elderix.Communicator.Services
@@ -92,6 +94,8 @@ namespace Elderix.Communicator.Services
             this.accountProvider = accountProvider;
             this.applicationSettings = applicationSettings;
             this.encryptionService = encryptionService;
+            this.advisoryMessageService = new AdvisoryMessageService();
+            this.calendarStatusTriggers = new CalendarStatusTriggers();
 
             if(accountProvider.AreCredentialsValidated)
             {
@@ -492,8 +496,53 @@ namespace Elderix.Communicator.Services
         private void HandleCredentialsValidated(CredentialsValidatedMessage message)
         {
             Messenger.Default.ThreadSafeRegister<UpdateCalendarSettingsMessage>(this, HandleSettingsUpdated);
+            // Outlook tells of a change to the user's calendar.
+            Messenger.Default.ThreadSafeRegister<CalendarUpdatedMessage>(this, m => System.Threading.Tasks.Task.Factory.StartNew(ReadTodaysCalendar));
 
-            System.Threading.Tasks.Task.Factory.StartNew(UpdateCalendarSettings);
+            System.Threading.Tasks.Task.Factory.StartNew(() =>
+            {
+                SetLegacyCalendarSettings();
+                UpdateCalendarSettings();
+                ReadTodaysCalendar();
+            });
+        }
+
+
+        /// <summary>
+        /// Reads today's appointments from the address book the settings name (Outlook or Notes).
+        /// The one under way now that is not free sets the calendar's status (the out-of-office or
+        /// the busy status of the settings) and the active advisory message ("Meeting: subject"),
+        /// which also goes to the server when advisories are on. With none, both are cleared.
+        /// </summary>
+        private void ReadTodaysCalendar()
+        {
+            try
+            {
+                CalendarSettings settings = CalendarSettings;
+                if(settings == null || !settings.IsCalStatusEnabled || (settings.CalendarType != CalendarIntegrationType.Outlook && settings.CalendarType != CalendarIntegrationType.Notes))
+                {
+                    return;
+                }
+
+                IFolder calendar = pimService.GetTodaysCalendar(settings.CalendarType == CalendarIntegrationType.Outlook ? PIMType.Outlook : PIMType.LotusNotes);
+                DateTime now = DateTime.Now;
+                ICalendarItem current = calendar == null ? null : calendar.Items.OfType<ICalendarItem>().FirstOrDefault(item => item.Start <= now && now < item.End && item.BusyStatus != BusyStatus.Free);
+                bool outOfOffice = current != null && current.BusyStatus == BusyStatus.OutOfOffice;
+                long statusId = current == null ? 0 : outOfOffice ? settings.OutOfOfficeStatusId : settings.BusyStatusId;
+                Status = accountProvider.Statuses.FindFirst(status => status.Id == statusId);
+
+                string message = current == null ? string.Empty : (outOfOffice ? AdvisoryCategory.OutOfOffice : AdvisoryCategory.Meeting) + ": " + current.Subject;
+                advisoryMessageService.SetActiveMessage(message);
+                started = true;
+                if(settings.IsAdvisoryEnabled)
+                {
+                    webServicesService.SetCalendarAdvisoryMessage(message, string.Empty);
+                }
+            }
+            catch(Exception e)
+            {
+                logger.Error("Failed to read today's calendar.", e);
+            }
         }
 
 

@@ -1,11 +1,14 @@
 using Elderix.Communicator.DataProviders;
+using Elderix.Communicator.ExtensionMethods;
 using Elderix.Communicator.Licensing;
+using Elderix.Communicator.Messaging;
 using Elderix.Communicator.Settings;
 using Elderix.Communicator.Views;
 using Elderix.Communicator.Views.ViewModels;
 using Elderix.Communicator.WebServices;
 using System;
 using System.Collections.Generic;
+using GalaSoft.MvvmLight.Messaging;
 
 namespace Elderix.Communicator.Services
 {
@@ -90,6 +93,9 @@ namespace Elderix.Communicator.Services
             {
                 featureListProvider.Features[ElderixFeature.Em] = new FeatureEntry(false, false);
             }
+
+            // The tray and compact window rebuild their menus for the licensed features.
+            Messenger.Default.ThreadSafeSend(new FeatureListChangedMessage());
         }
 
         /// <summary>

@@ -22,6 +22,7 @@ namespace Elderix.Communicator.Views
     using System.Linq;
     using System.Text.RegularExpressions;
     using System.Windows;
+    using SyriFen.HidService;
     using SyriFen.Library;
     using SyriFen.Telephony;
     using Common.Logging;
@@ -106,6 +107,7 @@ namespace Elderix.Communicator.Views
             Messenger.Default.ThreadSafeRegister<CancelConsultationCallMessage>(this, m => this.RemovePendingCompletion(m.Call));
             Messenger.Default.ThreadSafeRegister<DefaultTransferCallToContactMessage>(this, this.HandleDefaultTransferCallToContact);
             Messenger.Default.ThreadSafeRegister<ShowCallWindowMessage>(this, m => this.dialogFactory.Show<CallDetailsViewModel>(DialogWindows.CallWindow, m.Call.FullyQualifiedGlobalCallID, true, m.ForceShow, new Ninject.Parameters.ConstructorArgument("call", m.Call)));
+            Messenger.Default.ThreadSafeRegister<HeadsetActionMessage>(this, this.HandleHeadsetAction);
         }
 
         #region Commands
@@ -2892,6 +2894,60 @@ namespace Elderix.Communicator.Views
                         this.CompleteTransfer(call);
                         break;
                 }
+            }
+        }
+
+        /// <summary>
+        /// A headset button acts on the call it fits: answering on a ringing call, retrieving on a
+        /// held one, everything else on the connected call, else on any call that can be hung up.
+        /// </summary>
+        private void HandleHeadsetAction(HeadsetActionMessage message)
+        {
+            List<IDeviceCall> calls = this.accountProvider.Calls.FindAll(c => true);
+            IDeviceCall ringing = calls.FirstOrDefault(this.CanAnswer);
+            IDeviceCall active = calls.FirstOrDefault(c => c.Status == DeviceCallStatus.Connected) ?? calls.FirstOrDefault(this.CanHangUp);
+            switch (message.Action)
+            {
+                case HidButtonAction.Answer:
+                    this.AnswerCall(ringing);
+                    break;
+                case HidButtonAction.Hangup:
+                    this.HangUp(active);
+                    break;
+                case HidButtonAction.Answer_Hangup:
+                    if (!this.AnswerCall(ringing))
+                    {
+                        this.HangUp(active);
+                    }
+
+                    break;
+                case HidButtonAction.Hold_RetrieveHeld:
+                    if (this.CanHold(active))
+                    {
+                        this.Hold(active);
+                    }
+                    else
+                    {
+                        this.RetrieveCall(calls.FirstOrDefault(this.CanRetrieve));
+                    }
+
+                    break;
+                case HidButtonAction.VolumeUp:
+                    this.VolumeUp(active);
+                    break;
+                case HidButtonAction.VolumeDown:
+                    this.VolumeDown(active);
+                    break;
+                case HidButtonAction.Mute_Unmute:
+                    this.Mute(active);
+                    break;
+                default:
+                    if (message.Action >= HidButtonAction.DTMF_0 && message.Action <= HidButtonAction.DTMF_POUND)
+                    {
+                        this.Outpulse(active, "0123456789*#"[message.Action - HidButtonAction.DTMF_0].ToString());
+                    }
+
+                    break;
             }
         }
 

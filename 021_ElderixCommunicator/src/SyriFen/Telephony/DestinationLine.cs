@@ -6,17 +6,24 @@ using System.Windows;
 using Elderix.Communicator.DataProviders;
 using Elderix.Communicator.Models;
 using Elderix.Communicator.WebServices;
+using SyriFen.Framework;
 
 namespace SyriFen.Telephony
 {
     /// <summary>
     /// A line of one of the user's destinations (desk phone or device), controlled through the
     /// telephony server's CSTA service: each call action is the CSTA request for the call on this
-    /// line (by the call's global ID). Media actions (mute, recording, video, tones) belong to
-    /// lines with local media, the softphones, and do nothing here.
+    /// line (by the call's global ID). Media actions (mute, recording, video) belong to lines
+    /// with local media, the softphones, and do nothing here; tones play on the line's local
+    /// sound device, which only those lines have.
     /// </summary>
     public class DestinationLine : IDestinationLine, IWeakEventListener
     {
+        /// <summary>
+        /// The tone files (TonesDirectory), for the default region.
+        /// </summary>
+        protected static readonly ToneHelper Tones = new ToneHelper();
+
         private readonly List<IDeviceCall> calls = new List<IDeviceCall>();
         private readonly LineCreateParams lineCreateParams;
         private DestinationLineState state;
@@ -283,6 +290,22 @@ namespace SyriFen.Telephony
 
         public virtual void PlayDigitSound(char digit)
         {
+            // Pound and star follow the digits in ToneType.
+            int tone = "0123456789#*".IndexOf(digit);
+            ISound sound = this.Sound;
+            if (sound == null || tone < 0)
+            {
+                return;
+            }
+
+            try
+            {
+                sound.PlaySound(Tones.GetTone(ToneType.Dtmf0 + tone), false);
+            }
+            catch (Exception ex)
+            {
+                Common.Logging.LogManager.GetLogger<DestinationLine>().Warn("The digit tone could not be played", ex);
+            }
         }
 
         public virtual bool CanStartRecordingAudio(IDeviceCall call)

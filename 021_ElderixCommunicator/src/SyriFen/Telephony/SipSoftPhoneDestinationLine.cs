@@ -12,15 +12,14 @@ namespace SyriFen.Telephony
 {
     /// <summary>
     /// The line of a softphone destination of this client. Connecting registers the process's
-    /// softphone (SoftPhone, one per process, created on the first connect) for this line's
-    /// extension; disconnecting stops it. Call control stays with the CSTA service of the base
-    /// line; the local sound device serves the line while its softphone is registered here.
+    /// softphone (SoftPhone, one per process: created on the first connect, or the one the client
+    /// started at log-in for this extension) for this line's extension; disconnecting stops it and
+    /// ends a hot-desk session on it. Call control stays with the CSTA service of the base line;
+    /// the local sound device serves the line while its softphone is registered here.
     /// </summary>
     public class SipSoftPhoneDestinationLine : SoftPhoneDestinationLineBase
     {
         private static readonly object EngineLock = new object();
-        private static SoftPhone engine;
-        private static string engineExtension;
 
         private readonly Common.Logging.ILog logger = Common.Logging.LogManager.GetLogger<SipSoftPhoneDestinationLine>();
         private SoftPhone softPhone;
@@ -125,21 +124,11 @@ namespace SyriFen.Telephony
             {
                 lock (EngineLock)
                 {
-                    if (engine == null)
-                    {
-                        engine = SoftPhone.CreateSoftPhone(this.CreateTspParams(), this.WebServicesService);
-                        if (engine == null)
-                        {
-                            throw new InvalidOperationException("The softphone was already created outside this line.");
-                        }
-
-                        engineExtension = this.Extension;
-                    }
-                    else if (engineExtension != this.Extension)
-                    {
-                        throw new InvalidOperationException("An instance of softphone already exists.");
-                    }
-                    else if (!engine.ReRegister())
+                    // Null: the softphone runs already for this extension (started at log-in or by
+                    // an earlier connect); that one is taken, and registered again once stopped.
+                    // Another extension's softphone makes CreateSoftPhone throw.
+                    SoftPhone engine = SoftPhone.CreateSoftPhone(this.CreateTspParams(), this.WebServicesService) ?? SoftPhone.Instance;
+                    if (engine.Stopped && !engine.ReRegister())
                     {
                         return false;
                     }
@@ -175,6 +164,13 @@ namespace SyriFen.Telephony
             try
             {
                 phone.Stop();
+
+                // A stolen claim leaves the session to the client that took it.
+                if (!claimStolen)
+                {
+                    Messenger.Default.ThreadSafeSend(new HotDeskOutMessage());
+                }
+
                 return true;
             }
             catch (Exception ex)
@@ -191,8 +187,9 @@ namespace SyriFen.Telephony
             bool teleworker = settings.UseTeleworkerForSoftPhone || settings.TeleWorkerEnabled;
             string switchIP = string.IsNullOrEmpty(this.SwitchIP) ? accountInfo.SwitchIP : this.SwitchIP;
 
-            return new TspParams(switchIP, accountInfo.DeskPhone, this.Extension, accountInfo.RegistrationCode,
-                Environment.MachineName, Environment.UserName, switchIP, accountInfo.PbxPublicIP,
+            // The SIP credentials, when given, are the log-in name and the registration code.
+            return new TspParams(switchIP, accountInfo.DeskPhone, this.Extension, string.IsNullOrEmpty(this.Password) ? accountInfo.RegistrationCode : this.Password,
+                Environment.MachineName, string.IsNullOrEmpty(this.Username) ? Environment.UserName : this.Username, switchIP, accountInfo.PbxPublicIP,
                 accountInfo.SwitchType, this.Destination.IsEhdu ? PhoneModel.EhduPhone : PhoneModel.YASoftPhone,
                 teleworker ? settings.TeleWorkerMAC : this.Destination.MacAddress,
                 teleworker ? settings.TeleWorkerGatewayIP : null,

@@ -12,6 +12,7 @@ using Elderix.Communicator.Models;
 using Elderix.Communicator.Settings;
 using Elderix.Communicator.WebServices;
 using Elderix.NativeMethods;
+using SyriFen.Framework;
 using SyriFen.Library;
 using Timer = System.Threading.Timer;
 using UCSWebService = Elderix.Communicator.WebServices.UCSWebService;
@@ -662,6 +663,39 @@ namespace SyriFen.Telephony
             }
 
             Messenger.Default.ThreadSafeSend(new SoftPhoneCallEventMessage(deviceCall.Status, deviceCall.FullyQualifiedGlobalCallID));
+            Ring(AccountProvider.Calls.FindFirst(c => c.Line == this && c.Status == DeviceCallStatus.Ringing) != null);
+        }
+
+        /// <summary>
+        /// Rings (the offering tone, repeated on the alert device) while a call of this softphone
+        /// is ringing, and stops once none is.
+        /// </summary>
+        private void Ring(bool ringing)
+        {
+            ISound sound = Sound;
+            if (sound == null || ringing == IsPreviousSoundPlaying)
+            {
+                return;
+            }
+
+            try
+            {
+                if (ringing)
+                {
+                    SoundFilePlaying = Tones.GetTone(ToneType.Offering);
+                    sound.WavePlaySound(SoundDevice.Alert, SoundFilePlaying, true);
+                }
+                else
+                {
+                    sound.WaveStopPlayingSound(SoundDevice.Alert);
+                }
+
+                IsPreviousSoundPlaying = ringing;
+            }
+            catch (Exception ex)
+            {
+                logger.Error("Ringing failed", ex);
+            }
         }
 
         protected abstract bool ConnectImpl();

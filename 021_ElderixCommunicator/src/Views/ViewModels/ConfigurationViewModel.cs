@@ -22,7 +22,10 @@ namespace Elderix.Communicator.Views.ViewModels
         private ICommand helpCommand;
 
         public ConfigurationViewModel(
+            AppearanceConfigViewModel appearanceConfigViewModel,
+            CalendarConfigViewModel calendarConfigViewModel,
             CallNotificationConfigViewModel callNotificationConfigViewModel,
+            ChatSettingsConfigViewModel chatSettingsConfigViewModel,
             ContactIndexConfigViewModel contactIndexConfigViewModel,
             ContactListDoubleClickConfigViewModel contactListDoubleClickConfigViewModel,
             RSSConfigViewModel rssConfigViewModel,
@@ -30,7 +33,10 @@ namespace Elderix.Communicator.Views.ViewModels
         {
             this.Items = new ObservableCollection<ConfigurationItemBaseViewModel>
                 {
+                    appearanceConfigViewModel,
+                    calendarConfigViewModel,
                     callNotificationConfigViewModel,
+                    chatSettingsConfigViewModel,
                     contactIndexConfigViewModel,
                     contactListDoubleClickConfigViewModel,
                     rssConfigViewModel,

@@ -15,6 +15,7 @@ namespace Elderix.Communicator.Views.ViewModels
     using Elderix.Communicator.Models;
     using Elderix.Communicator.Settings;
     using Elderix.Communicator.Views.Messaging;
+    using Elderix.Communicator.WebServices;
 
     /// <summary>
     /// Drives the main window: the log-in form until the credentials are validated, then the content
@@ -23,6 +24,11 @@ namespace Elderix.Communicator.Views.ViewModels
     /// </summary>
     public class MainWindowViewModel : WindowViewModel
     {
+        /// <summary>
+        /// The client's installer on the web services host.
+        /// </summary>
+        private const string ClientInstallerPath = "/ucs/client/UCA.msi";
+
         private readonly ILog logger = LogManager.GetLogger<MainWindowViewModel>();
         private readonly IAccountProvider accountProvider;
         private readonly IApplicationSettings applicationSettings;
@@ -33,6 +39,7 @@ namespace Elderix.Communicator.Views.ViewModels
         private readonly IStateProvider stateProvider;
         private readonly IViewModelFactory viewModelFactory;
         private readonly LoginViewModel loginViewModel;
+        private readonly IWebServicesService webServicesService;
         private ICommand terminateApplicationCommand;
         private ICommand importContactsCommand;
         private ICommand resyncCorporateDirectoryCommand;
@@ -44,7 +51,7 @@ namespace Elderix.Communicator.Views.ViewModels
         private ICommand showDynamicStatusWindowCommand;
         private ICommand setCurrentStatusCommand;
 
-        public MainWindowViewModel(IAccountProvider accountProvider, IApplicationSettings applicationSettings, IDialogFactory dialogFactory, IExtensionsProvider extensionsProvider, IMainMenuActions mainMenuActions, IMessageBoxHelper messageBoxHelper, IStateProvider stateProvider, IViewModelFactory viewModelFactory, LoginViewModel loginViewModel)
+        public MainWindowViewModel(IAccountProvider accountProvider, IApplicationSettings applicationSettings, IDialogFactory dialogFactory, IExtensionsProvider extensionsProvider, IMainMenuActions mainMenuActions, IMessageBoxHelper messageBoxHelper, IStateProvider stateProvider, IViewModelFactory viewModelFactory, LoginViewModel loginViewModel, IWebServicesService webServicesService)
         {
             this.accountProvider = accountProvider;
             this.applicationSettings = applicationSettings;
@@ -55,12 +62,18 @@ namespace Elderix.Communicator.Views.ViewModels
             this.stateProvider = stateProvider;
             this.viewModelFactory = viewModelFactory;
             this.loginViewModel = loginViewModel;
+            this.webServicesService = webServicesService;
 
             this.SortContentProviders();
             Messenger.Default.ThreadSafeRegister<CredentialsValidatedMessage>(this, this.HandleCredentialsValidated);
             Messenger.Default.ThreadSafeRegister<ShowUpgradeWindowMessage>(this, this.HandleShowUpgradeWindow);
             Messenger.Default.ThreadSafeRegister<CompactModeChangedMessage>(this, this.HandleCompactModeChanged);
-            Messenger.Default.ThreadSafeRegister<CurrentStatusChangedMessage>(this, m => this.RaisePropertyChanged(() => this.CurrentStatus));
+            Messenger.Default.ThreadSafeRegister<CurrentStatusChangedMessage>(this, m =>
+            {
+                this.RaisePropertyChanged(() => this.CurrentStatus);
+                this.RaisePropertyChanged(() => this.ActiveDevice);
+                this.RaisePropertyChanged(() => this.InlineText);
+            });
             Messenger.Default.ThreadSafeRegister<NotificationEventMessage>(this, this.HandleNotificationEvent);
             Messenger.Default.ThreadSafeRegister<SoftPhoneRegisteredOnADeviceMessage>(this, this.HandleSoftPhoneRegisteredOnADevice);
         }
@@ -109,6 +122,37 @@ namespace Elderix.Communicator.Views.ViewModels
         public Status CurrentStatus
         {
             get { return this.accountProvider.CurrentStatus; }
+        }
+
+        /// <summary>
+        /// The destination calls go to, chosen in the status panel among the account's destinations.
+        /// </summary>
+        public Destination ActiveDevice
+        {
+            get { return this.accountProvider.ActiveDevice; }
+            set
+            {
+                if (value != null && value != this.accountProvider.ActiveDevice)
+                {
+                    Messenger.Default.ThreadSafeSend(new RequestActiveDeviceChangeMessage(value));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The text shown with the user's status, edited in the status panel.
+        /// </summary>
+        public string InlineText
+        {
+            get { return this.accountProvider.CurrentStatus != null ? this.accountProvider.CurrentStatus.InlineText : null; }
+            set
+            {
+                if (this.accountProvider.CurrentStatus != null && value != this.accountProvider.CurrentStatus.InlineText)
+                {
+                    Messenger.Default.ThreadSafeSend(new RequestInlineTextChangeMessage(value, string.Empty));
+                    this.RaisePropertyChanged(() => this.InlineText);
+                }
+            }
         }
 
         /// <summary>
@@ -283,10 +327,22 @@ namespace Elderix.Communicator.Views.ViewModels
         /// <summary>
         /// The upgrade check after log-in: a newer client (ClientVersion above this one, not skipped)
         /// is offered with the upgrade prompt; otherwise the collaboration client's version is
-        /// checked (ShowMcaUpgradeWindowMessage), as the prompt does when put off.
+        /// checked (ShowMcaUpgradeWindowMessage), as the prompt does when put off. The server names
+        /// the client version it serves; its installer lies on the web services host, where the
+        /// upgrade window downloads it from.
         /// </summary>
         private void CheckForUpgrade()
         {
+            try
+            {
+                this.applicationSettings.ClientVersion = this.webServicesService.GetVersion();
+                this.applicationSettings.ClientInstallationUri = new Uri(ClientInstallerPath, UriKind.Relative);
+            }
+            catch (WebServiceException e)
+            {
+                this.logger.Error("Failed to get the client version from the server.", e);
+            }
+
             if (this.applicationSettings.IsUpgradeAvailable && !this.applicationSettings.SkipUpgrade && this.applicationSettings.ClientInstallationUri != null)
             {
                 this.logger.InfoFormat("Client version {0} is available.", this.applicationSettings.ClientVersion);

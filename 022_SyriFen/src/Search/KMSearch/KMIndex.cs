@@ -587,6 +587,13 @@ namespace SyriFen.Search.KMSearch
             return null;
         }
 
+        internal enum HyphensOptions
+        {
+            Remove,
+            Keep,
+            Split
+        };
+
         private static void AddKeywords(IList keywords, string word, HyphensOptions option)
         {
             foreach (string s in word.Split(punctuations))

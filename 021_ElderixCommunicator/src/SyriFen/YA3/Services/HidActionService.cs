@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Specialized;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
+using System.Xml.Serialization;
 using Common.Logging;
 using GalaSoft.MvvmLight.Messaging;
+using Elderix.Communicator.DataProviders;
 using Elderix.Communicator.ExtensionMethods;
 using Elderix.Communicator.Messaging;
 using Elderix.Communicator.Models;
@@ -18,7 +22,8 @@ namespace SyriFen.YA3.Services
     /// Connects the preferred USB headset (the one named in HeadsetPreferred, else the first one
     /// plugged in) and sends its button presses as HeadsetActionMessages while Enabled. A device's
     /// button mapping is the user's own, else the administrator's (the USB devices configured on
-    /// the server), else the device's defaults.
+    /// the server), else the device's defaults. A smart headset is told about the account's calls,
+    /// and its hook switch and mute button are sent as HeadsetActionMessages too.
     /// </summary>
     public class HidActionService : IHidActionService
     {
@@ -28,7 +33,7 @@ namespace SyriFen.YA3.Services
         private readonly IApplicationSettings applicationSettings;
         private IHidDevice preferredDevice;
 
-        public HidActionService(IHidService hidService, IWebServicesService webServicesService, IApplicationSettings applicationSettings)
+        public HidActionService(IHidService hidService, IWebServicesService webServicesService, IApplicationSettings applicationSettings, IAccountProvider accountProvider)
         {
             this.hidService = hidService;
             this.webServicesService = webServicesService;
@@ -38,6 +43,7 @@ namespace SyriFen.YA3.Services
             this.AdminDeviceConfigurations = new HidDeviceConfigurationsDictionary();
             this.Enabled = true;
             this.hidService.ConnectedHidDevicesChanged += (sender, args) => this.ConnectPreferredDevice();
+            accountProvider.Calls.CollectionChanged += this.HandleCallsChanged;
             this.ConnectPreferredDevice();
         }
 
@@ -68,10 +74,13 @@ namespace SyriFen.YA3.Services
         {
             get
             {
+                // Stored as (product name, device path): the device at that path, else one of
+                // that name.
                 Tuple<string, string> preferred = this.applicationSettings.HeadsetPreferred;
-                var devices = this.AvailableUSBDevices.Keys;
-                return devices.FirstOrDefault(d => preferred != null && d.VendorName == preferred.Item1 && d.ProductName == preferred.Item2)
-                    ?? devices.FirstOrDefault();
+                var devices = this.AvailableUSBDevices;
+                return devices.Keys.FirstOrDefault(d => preferred != null && devices[d] == preferred.Item2)
+                    ?? devices.Keys.FirstOrDefault(d => preferred != null && d.ProductName == preferred.Item1)
+                    ?? devices.Keys.FirstOrDefault();
             }
         }
 
@@ -113,15 +122,25 @@ namespace SyriFen.YA3.Services
         }
 
         /// <summary>
-        /// Reads the administrator's device mappings from the server again.
+        /// Reads the administrator's device mappings from the server again, and the user's own
+        /// from the settings (HeadsetButtonMappings: the devices as XML, as the settings upgrader
+        /// writes them).
         /// </summary>
         public void UpdateAdminConfiguration()
+        {
+            string userMappings = this.applicationSettings.HeadsetButtonMappings;
+            this.UserDeviceConfigurations = this.ReadConfigurations(() => string.IsNullOrEmpty(userMappings) ? null : (UsbDevices)new XmlSerializer(typeof(UsbDevices)).Deserialize(new StringReader(userMappings)));
+            this.AdminDeviceConfigurations = this.ReadConfigurations(this.webServicesService.GetUSBDevices);
+            this.ConnectPreferredDevice();
+        }
+
+        private HidDeviceConfigurationsDictionary ReadConfigurations(Func<UsbDevices> readDevices)
         {
             var configurations = new HidDeviceConfigurationsDictionary();
             try
             {
                 var serializer = new DataContractSerializer(typeof(HidButtonsDictionary), new[] { typeof(HidButtonControl) });
-                foreach (UsbDevice device in this.webServicesService.GetUSBDevices() ?? new UsbDevices())
+                foreach (UsbDevice device in readDevices() ?? new UsbDevices())
                 {
                     if (device.configuration == null || device.configuration.Length == 0)
                     {
@@ -140,8 +159,7 @@ namespace SyriFen.YA3.Services
                 this.logger.Error("Reading the USB device configurations failed", ex);
             }
 
-            this.AdminDeviceConfigurations = configurations;
-            this.ConnectPreferredDevice();
+            return configurations;
         }
 
         private void ConnectPreferredDevice()
@@ -151,6 +169,7 @@ namespace SyriFen.YA3.Services
             if (current != null && (current.DevicePath != path || !current.Connected))
             {
                 current.ActionRequested -= this.HandleActionRequested;
+                this.Subscribe(current as ISmartHidDevice, false);
                 current.Dispose();
                 current = null;
             }
@@ -160,6 +179,7 @@ namespace SyriFen.YA3.Services
             {
                 current = this.hidService.GetDevice(path);
                 current.ActionRequested += this.HandleActionRequested;
+                this.Subscribe(current as ISmartHidDevice, true);
             }
 
             this.preferredDevice = current;
@@ -182,6 +202,88 @@ namespace SyriFen.YA3.Services
             if (this.Enabled && args.action != HidButtonAction.Undefined)
             {
                 Messenger.Default.ThreadSafeSend(new HeadsetActionMessage(args.action, args.button));
+            }
+        }
+
+        private void Subscribe(ISmartHidDevice headset, bool subscribe)
+        {
+            if (headset != null && subscribe)
+            {
+                headset.CallAction += this.HandleCallAction;
+                headset.IOAction += this.HandleIOAction;
+            }
+            else if (headset != null)
+            {
+                headset.CallAction -= this.HandleCallAction;
+                headset.IOAction -= this.HandleIOAction;
+            }
+        }
+
+        /// <summary>
+        /// A smart headset's hook switch answers or hangs up; its mute button toggles the mute.
+        /// </summary>
+        private void HandleCallAction(object sender, CallActionEventArgs args)
+        {
+            this.HandleActionRequested(sender, new HidButtonActionEventArgs(args.Type == CallActionType.Pickup ? HidButtonAction.Answer : HidButtonAction.Hangup, null));
+        }
+
+        private void HandleIOAction(object sender, IOActionEventArgs args)
+        {
+            this.HandleActionRequested(sender, new HidButtonActionEventArgs(HidButtonAction.Mute_Unmute, null));
+        }
+
+        private void HandleCallsChanged(object sender, NotifyCollectionChangedEventArgs args)
+        {
+            foreach (IDeviceCall call in args.NewItems ?? new IDeviceCall[0])
+            {
+                call.PropertyChanged += this.HandleCallPropertyChanged;
+                this.TellHeadset(call, call.Status);
+            }
+
+            foreach (IDeviceCall call in args.OldItems ?? new IDeviceCall[0])
+            {
+                call.PropertyChanged -= this.HandleCallPropertyChanged;
+                this.TellHeadset(call, DeviceCallStatus.Cleared);
+            }
+        }
+
+        private void HandleCallPropertyChanged(object sender, PropertyChangedEventArgs args)
+        {
+            var call = (IDeviceCall)sender;
+            if (args.PropertyName == "Status")
+            {
+                this.TellHeadset(call, call.Status);
+            }
+        }
+
+        /// <summary>
+        /// Rings, answers or ends the call on the connected smart headset as the call's state goes.
+        /// </summary>
+        private void TellHeadset(IDeviceCall call, DeviceCallStatus status)
+        {
+            var headset = this.preferredDevice as ISmartHidDevice;
+            if (headset == null)
+            {
+                return;
+            }
+
+            string callId = call.FullyQualifiedGlobalCallID;
+            switch (status)
+            {
+                case DeviceCallStatus.Ringing:
+                    headset.IncomingCall(callId, call.Parties.FindFirst(p => true)?.Number);
+                    break;
+                case DeviceCallStatus.Calling:
+                case DeviceCallStatus.Dialing:
+                    headset.OutgoingCall(callId);
+                    break;
+                case DeviceCallStatus.Connected:
+                    headset.AnswerCall(callId);
+                    break;
+                case DeviceCallStatus.Cleared:
+                case DeviceCallStatus.Failed:
+                    headset.EndCall(callId);
+                    break;
             }
         }
     }

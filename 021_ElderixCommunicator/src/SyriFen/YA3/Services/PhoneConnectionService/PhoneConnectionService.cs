@@ -178,15 +178,20 @@ namespace SyriFen.YA3.Services.PhoneConnectionService
         }
 
         /// <summary>
-        /// Replaces any connected phone with the configured one; once connected its model, keys
-        /// and functions are read into the configuration, which is kept.
+        /// Replaces any connected phone with the configured one; once it reports that it is
+        /// connected (its keys read) its model, keys and functions are read into the
+        /// configuration, which is kept.
         /// </summary>
         public void DoConnectPhone(PhoneConfiguration phoneConfiguration)
         {
             this.DoDisconnectPhone(this.phone);
-            var newPhone = new Elderix.Phone.Programming.Chameleon.Phone();
+            IPhone newPhone = this.CreatePhone();
             newPhone.Connecting += (s, e) => this.RaiseState(newPhone, ConnectionState.Connecting);
-            newPhone.Connected += (s, e) => this.RaiseState(newPhone, ConnectionState.Connected);
+            newPhone.Connected += (s, e) =>
+            {
+                this.KeepConnectedPhoneConfiguration(newPhone, phoneConfiguration);
+                this.RaiseState(newPhone, ConnectionState.Connected);
+            };
             newPhone.Disconnecting += (s, e) => this.RaiseState(newPhone, ConnectionState.Disconnecting);
             newPhone.Disconnected += (s, e) => this.RaiseState(newPhone, ConnectionState.Disconnected);
             newPhone.Error += (s, e) =>
@@ -198,20 +203,7 @@ namespace SyriFen.YA3.Services.PhoneConnectionService
                 }
             };
             this.phone = newPhone;
-            if (!newPhone.Connect(phoneConfiguration.IpAddress, phoneConfiguration.Password))
-            {
-                return;
-            }
-
-            phoneConfiguration.Model = PhoneModel.GetPhoneModel(newPhone.ModelName);
-            lock (this.configurations)
-            {
-                this.configurations.RemoveAll(c => c.Extension == phoneConfiguration.Extension);
-                this.configurations.Add(phoneConfiguration);
-            }
-
-            this.DoSynchWithConnectedPhone(phoneConfiguration);
-            this.SaveSettings();
+            newPhone.Connect(phoneConfiguration.IpAddress, phoneConfiguration.Password);
         }
 
         public void DoConnectPrimaryPhoneIfAppropriate()
@@ -367,6 +359,27 @@ namespace SyriFen.YA3.Services.PhoneConnectionService
         public void SynchWithConnectedPhone(PhoneConfiguration phoneConfig)
         {
             Task.Factory.StartNew(() => this.DoSynchWithConnectedPhone(phoneConfig));
+        }
+
+        /// <summary>
+        /// The phone programming interface's phone, over its navigator COM server.
+        /// </summary>
+        protected virtual IPhone CreatePhone()
+        {
+            return new Elderix.Phone.Programming.Chameleon.Phone();
+        }
+
+        private void KeepConnectedPhoneConfiguration(IPhone connectedPhone, PhoneConfiguration phoneConfiguration)
+        {
+            phoneConfiguration.Model = PhoneModel.GetPhoneModel(connectedPhone.ModelName);
+            lock (this.configurations)
+            {
+                this.configurations.RemoveAll(c => c.Extension == phoneConfiguration.Extension);
+                this.configurations.Add(phoneConfiguration);
+            }
+
+            this.DoSynchWithConnectedPhone(phoneConfiguration);
+            this.SaveSettings();
         }
 
         private void RaiseState(IPhone sender, ConnectionState state)
