@@ -1,5 +1,5 @@
 // Stand-in for the communications server's event channel: a WebSocket endpoint on this machine
-// (WebSocketSharp) that the client's WebSocketListener connects to after log-in. Each message is a
+// (WebSocketSharp) that the client's WebSocketListener connects to after log-in, for the UCS stand-in's accounts. Each message is a
 // JSON object with a "type". A client logs in ("login": userName, password, sessionId; answered by
 // "session"); it then gets the call events of its account's devices ("callState", raised by the CSTA
 // stand-in), the chats sent to its account ("chat", "typing",
@@ -22,13 +22,6 @@ namespace WebServicesServer
 
     public class EventChannel : IDisposable
     {
-        private class Account
-        {
-            public string Password;
-            public string AccountId;
-            public string[] Devices;
-        }
-
         private class Client
         {
             public Session Session;
@@ -56,15 +49,15 @@ namespace WebServicesServer
             }
         }
 
-        private readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, Client> clients = new Dictionary<string, Client>();
         private readonly object sync = new object();
+        private readonly UcsServer ucs;
         private WebSocketServer server;
 
-        /// <summary>An account and the numbers of the devices whose calls its clients see.</summary>
-        public void AddAccount(string userName, string password, string accountId, params string[] devices)
+        /// <summary>The channel of the UCS stand-in's accounts: a client sees the calls of its account's devices.</summary>
+        public EventChannel(UcsServer ucs)
         {
-            lock (sync) accounts[userName] = new Account { Password = password, AccountId = accountId, Devices = devices };
+            this.ucs = ucs;
         }
 
         /// <summary>Listens on this machine at ws://127.0.0.1:port/events.</summary>
@@ -112,7 +105,7 @@ namespace WebServicesServer
 
         private string AccountId(string userName)
         {
-            lock (sync) return accounts.TryGetValue(userName ?? string.Empty, out var account) ? account.AccountId : null;
+            return ucs.AccountOf(userName)?.Info.accountId;
         }
 
         private int Push(Func<Client, bool> to, JObject message)
@@ -132,17 +125,16 @@ namespace WebServicesServer
             {
                 var userName = (string)message["userName"];
                 var password = (string)message["password"];
-                Account account;
-                lock (sync) accounts.TryGetValue(userName ?? string.Empty, out account);
+                var account = ucs.AccountOf(userName);
                 // Without a password (a client of a server without WebSocket authentication) the
                 // user name alone is taken.
-                if (account == null || (password != null && password != account.Password))
+                if (account == null || (password != null && !ucs.LogsIn(userName, password)))
                 {
                     session.Context.WebSocket.Close(CloseStatusCode.PolicyViolation, "Authentication Failed");
                     return;
                 }
 
-                lock (sync) clients[session.ID] = new Client { Session = session, UserName = userName, Devices = account.Devices };
+                lock (sync) clients[session.ID] = new Client { Session = session, UserName = userName, Devices = ucs.DevicesOf(account) };
                 var sessionId = (string)message["sessionId"];
                 session.SendText(new JObject { ["type"] = "session", ["sessionId"] = string.IsNullOrEmpty(sessionId) ? session.ID : sessionId }.ToString());
                 return;

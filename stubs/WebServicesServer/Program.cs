@@ -14,11 +14,10 @@ namespace WebServicesServer
             var eventPort = args.Length > 1 ? int.Parse(args[1]) : 8080;
             using (var ucs = new UcsServer())
             using (var csta = new CstaServer())
-            using (var channel = new EventChannel())
+            using (var channel = new EventChannel(ucs))
             using (var voiceMail = new VoiceMailServer(ucs))
             using (var collaboration = new CollaborationServer(ucs))
             {
-                channel.AddAccount("user", "password", "1", "1000");
                 csta.CallEvent += channel.PushCallEvent;
                 csta.CallEnded += (calling, called, started, answered) => ucs.LogCall(calling, called, started, DateTime.Now - started, answered);
                 ucs.StatusChanged += channel.PushStatus;

@@ -137,6 +137,18 @@ namespace WebServicesServer
             lock (sync) return accounts.Values.FirstOrDefault(a => (a.Info.contactId ?? a.Info.accountId) == contactId)?.UserName;
         }
 
+        /// <summary>The account of this user name, or null.</summary>
+        internal Account AccountOf(string userName)
+        {
+            lock (sync) return accounts.TryGetValue(userName ?? string.Empty, out var account) ? account : null;
+        }
+
+        /// <summary>The numbers of the account's devices: its desk phone, softphone and destinations.</summary>
+        internal string[] DevicesOf(Account account)
+        {
+            lock (sync) return new[] { account.Info.deskPhone, account.Info.softPhone }.Concat(account.Destinations.Select(d => d.Number)).Where(n => !string.IsNullOrEmpty(n)).ToArray();
+        }
+
         internal bool LogsIn(string userName, string password)
         {
             lock (sync) return accounts.TryGetValue(userName, out var account) && account.Password == password;

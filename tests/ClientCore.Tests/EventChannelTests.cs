@@ -104,10 +104,11 @@ namespace ClientCore.Tests
         {
             var port = FreePort();
             var address = new Uri($"http://127.0.0.1:{FreePort()}/csta/services/CSTAProfile");
+            using (var ucs = new UcsServer())
             using (var csta = new CstaServer())
-            using (var channel = new EventChannel())
+            using (var channel = new EventChannel(ucs))
             {
-                channel.AddAccount("jdoe", "secret", "17", "2001");
+                ucs.AddAccount("jdoe", "secret", new AccountInfo { accountId = "17", deskPhone = "2001" });
                 csta.CallEvent += channel.PushCallEvent;
                 channel.Start(port);
                 csta.Start(address);
@@ -140,11 +141,12 @@ namespace ClientCore.Tests
         public void ChatOfOneAccountArrivesAtTheOthersClientAsAChatItemOfTheRoom()
         {
             var port = FreePort();
-            using (var channel = new EventChannel())
+            using (var ucs = new UcsServer())
+            using (var channel = new EventChannel(ucs))
             {
-                channel.AddAccount("jdoe", "secret", "17");
-                channel.AddAccount("asmith", "secret2", "18");
-                channel.AddAccount("nobody", "secret3", "19");
+                ucs.AddAccount("jdoe", "secret", new AccountInfo { accountId = "17" });
+                ucs.AddAccount("asmith", "secret2", new AccountInfo { accountId = "18" });
+                ucs.AddAccount("nobody", "secret3", new AccountInfo { accountId = "19" });
                 channel.Start(port);
                 var items = new BlockingCollection<JObject>();
                 var pending = new BlockingCollection<string>();
@@ -177,12 +179,10 @@ namespace ClientCore.Tests
             var port = FreePort();
             var address = new Uri($"http://127.0.0.1:{FreePort()}/ucs/ws/services/UCSService");
             using (var ucs = new UcsServer())
-            using (var channel = new EventChannel())
+            using (var channel = new EventChannel(ucs))
             {
                 ucs.AddAccount("jdoe", "secret", new AccountInfo { accountId = "17" });
                 ucs.AddAccount("asmith", "secret2", new AccountInfo { accountId = "18" });
-                channel.AddAccount("jdoe", "secret", "17");
-                channel.AddAccount("asmith", "secret2", "18");
                 ucs.StatusChanged += channel.PushStatus;
                 ucs.Start(address);
                 channel.Start(port);
