@@ -42,8 +42,8 @@ namespace Elderix.Communicator
     /// The composition root: registers the providers, services, actions, listeners and view models
     /// with the container behind ServiceLocator, starts what runs for the whole session (listeners,
     /// sound, HID, PIM, the mailslots and the windows of the COM proxies), shows the main window and
-    /// starts the log-in. After the log-in it upgrades a legacy settings store and starts the
-    /// softphone.
+    /// starts the log-in. After the log-in it upgrades a legacy settings store; the account's
+    /// softphone starts through its line (StatusListener).
     /// </summary>
     public class Bootstrapper
     {
@@ -56,7 +56,6 @@ namespace Elderix.Communicator
         private readonly ILog logger = LogManager.GetLogger<Bootstrapper>();
         private MailslotClientService mailslotClientService;
         private ComProxyChannels comProxyChannels;
-        private SoftPhone softPhone;
         private TrayIcon trayIcon;
 
         public void Run()
@@ -103,10 +102,12 @@ namespace Elderix.Communicator
                 this.comProxyChannels.Close();
             }
 
-            if (this.softPhone != null)
+            if (SoftPhone.Instance != null)
             {
-                this.softPhone.StopWithoutRestart();
+                SoftPhone.Instance.StopWithoutRestart();
             }
+
+            this.Start("HID service shutdown", () => ServiceLocator.Get<IHidService>().Shutdown());
 
             // The browser dial helper removes its menu entry and ends on WM_CLOSE to its window.
             this.Start("browser dial helper close", () =>
@@ -172,12 +173,8 @@ namespace Elderix.Communicator
             ioc.Register<ISslTunnelService, SslTunnelService>();
             ioc.Register<IPhoneConnectionService, PhoneConnectionService>();
             ioc.Register<IMessagesService, MessagesService>();
-            ioc.Register<IHidService>(() =>
-            {
-                var hidService = new HidService();
-                hidService.Initialize();
-                return hidService;
-            });
+            // The service scans and starts its timer in its constructor.
+            ioc.Register<IHidService>(() => new HidService());
             ioc.Register<IHidActionService, HidActionService>();
 
             // Listeners.
@@ -235,6 +232,20 @@ namespace Elderix.Communicator
 
             // Sound devices through the softphone manager, which Sound starts beside the client.
             Task.Factory.StartNew(() => this.Start("sound", () => SoundFactory.Configure(typeof(Sound))));
+
+            // The teleworker gateway's SSL tunnel (it stops at exit); the tunnels start once a
+            // certificate is ready.
+            if (!string.IsNullOrEmpty(ApplicationSettings.Default.TeleWorkerGatewayIP))
+            {
+                Messenger.Default.ThreadSafeRegister<SslTunnelCertificateRequestStateChanged>(this, m =>
+                {
+                    if (m.Operation == SslTunnelCertificateRequestStateChanged.TunnelOperation.RetrievingCertificate && m.IsSuccess)
+                    {
+                        Task.Factory.StartNew(() => this.Start("teleworker tunnels", StartTeleworkerTunnels));
+                    }
+                });
+                Task.Factory.StartNew(() => this.Start("teleworker tunnel", StartTeleworkerTunnel));
+            }
 
             // Dialling and call events for other programs: the mailslots and the COM proxies' windows.
             this.Start("mailslots", () => this.mailslotClientService = new MailslotClientService(
@@ -331,6 +342,8 @@ namespace Elderix.Communicator
             {
                 using (var store = new SQLContactProvider(settings.ContactDBPath, settings.ContactDBName, settings.ContactTable))
                 {
+                    // The store's tables first, as the store creates them itself (GroupsListener).
+                    store.IsDataPopulated(settings.ContactTable);
                     store.InsertContactsInformation(contacts);
                 }
             }
@@ -351,8 +364,6 @@ namespace Elderix.Communicator
                 Messenger.Default.ThreadSafeSend(new CompactModeChangedMessage());
             }
 
-            Task.Factory.StartNew(() => this.Start("softphone", this.StartSoftPhone));
-
             // The USB devices' button mappings (the server's and the user's) and the saved desk
             // phones, whose primary phone connects.
             Task.Factory.StartNew(() => this.Start("USB device configurations", () => ServiceLocator.Get<IHidActionService>().UpdateAdminConfiguration()));
@@ -365,55 +376,55 @@ namespace Elderix.Communicator
         }
 
         /// <summary>
-        /// The softphone's MAC address changed on the server: the running softphone registers
-        /// again as it did at log-in.
+        /// The softphone's MAC address changed on the server: the softphone line registers its
+        /// softphone again as it did at log-in, made anew with the new address.
         /// </summary>
         private void HandleSoftPhoneSettingsChanged(SoftPhoneSettingsChangedMessage message)
         {
-            if (!message.IsMACChanged || this.softPhone == null)
+            var line = ServiceLocator.Get<IAccountProvider>().DeviceLines.OfType<SoftPhoneDestinationLineBase>().FirstOrDefault(l => l.IsConnected);
+            if (!message.IsMACChanged || line == null)
             {
                 return;
             }
 
             Task.Factory.StartNew(() => this.Start("softphone", () =>
             {
-                this.softPhone.StopWithoutRestart();
-                this.StartSoftPhone();
+                // The final stop also ends the sound device, which is configured again.
+                SoftPhone.Instance.StopWithoutRestart();
+                SoundFactory.Configure(typeof(Sound));
+                line.Disconnect(false);
+                line.Connect();
             }));
         }
 
         /// <summary>
-        /// Registers the user's softphone (014) with the switch the account names, when the account
-        /// has one and is licensed for it.
+        /// The tunnel's configuration is written from the settings when there is none; a
+        /// certificate is asked of the gateway when none is ready.
         /// </summary>
-        private void StartSoftPhone()
+        private static void StartTeleworkerTunnel()
         {
-            var accountInfo = ServiceLocator.Get<IAccountProvider>().AccountInfo;
-            var features = ServiceLocator.Get<IFeatureListProvider>().Features;
-            if (accountInfo == null || string.IsNullOrEmpty(accountInfo.SoftPhone) || string.IsNullOrEmpty(accountInfo.SwitchIP) || !features[ElderixFeature.Softphone].Enabled)
+            var tunnelService = ServiceLocator.Get<ISslTunnelService>();
+            if (!tunnelService.InitializeTunnel() && !(tunnelService.GenerateConfigurationFile() && tunnelService.InitializeTunnel()))
             {
+                throw new InvalidOperationException(tunnelService.LastError);
+            }
+
+            if (!tunnelService.IsCertificateReady)
+            {
+                tunnelService.RetrieveCertificate();
                 return;
             }
 
-            var settings = ApplicationSettings.Default;
-            bool teleworker = settings.UseTeleworkerForSoftPhone;
-            var tspParams = new TspParams(
-                accountInfo.SwitchIP,
-                accountInfo.DeskPhone,
-                accountInfo.SoftPhone,
-                accountInfo.RegistrationCode,
-                Environment.MachineName,
-                settings.UserName,
-                accountInfo.SwitchIP,
-                accountInfo.PbxPublicIP,
-                accountInfo.SwitchType,
-                PhoneModel.YASoftPhone,
-                NetworkInterop.GetMacAddress(),
-                teleworker ? accountInfo.TeleworkerIP : null,
-                teleworker ? settings.TeleWorkerDN : null);
+            StartTeleworkerTunnels();
+        }
 
-            // Null means this softphone is registered already (by its line): that one is kept.
-            this.softPhone = SoftPhone.CreateSoftPhone(tspParams, ServiceLocator.Get<IWebServicesService>()) ?? SoftPhone.Instance;
+        private static void StartTeleworkerTunnels()
+        {
+            var tunnelService = ServiceLocator.Get<ISslTunnelService>();
+            if (!tunnelService.StartTunnels())
+            {
+                throw new InvalidOperationException(tunnelService.LastError);
+            }
         }
     }
 }

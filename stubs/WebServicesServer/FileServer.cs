@@ -1,5 +1,7 @@
 // Part of the stand-in for the communications server: the files it prepares for a user (the corporate
-// directory file, voice mail recordings), served over HTTP on the services' port to that user alone.
+// directory file), served over HTTP on the services' port to that user alone, or to every user who logs
+// in (uploaded files); and the files shown without credentials (pictures, voice mail recordings), served
+// to whoever has their address.
 namespace WebServicesServer
 {
     using System;
@@ -14,19 +16,19 @@ namespace WebServicesServer
         private readonly Uri prefix;
 
         /// <param name="prefix">Where the files are, e.g. http://127.0.0.1:80/ucs/ws/files/.</param>
-        /// <param name="authenticate">Whether a user name and password log in.</param>
+        /// <param name="authenticate">Whether a user name and password log in; null serves the files without credentials.</param>
         public FileServer(Uri prefix, Func<string, string, bool> authenticate)
         {
             this.prefix = prefix;
             this.authenticate = authenticate;
             // Any host, as the WCF hosts on the same port listen.
             listener.Prefixes.Add($"{prefix.Scheme}://*:{prefix.Port}{prefix.AbsolutePath}");
-            listener.AuthenticationSchemes = AuthenticationSchemes.Basic;
+            listener.AuthenticationSchemes = authenticate != null ? AuthenticationSchemes.Basic : AuthenticationSchemes.Anonymous;
             listener.Start();
             listener.BeginGetContext(Serve, null);
         }
 
-        /// <summary>Keeps the data for its owner; the path (no host) it is served at.</summary>
+        /// <summary>Keeps the data for its owner (null: for every user); the path (no host) it is served at.</summary>
         public string Publish(string owner, string extension, byte[] data)
         {
             var path = prefix.AbsolutePath + Guid.NewGuid().ToString("N") + extension;
@@ -100,12 +102,12 @@ namespace WebServicesServer
             KeyValuePair<string, byte[]> file;
             bool found;
             lock (files) found = files.TryGetValue(context.Request.Url.AbsolutePath, out file);
-            if (identity == null || !authenticate(identity.Name, identity.Password))
+            if (authenticate != null && (identity == null || !authenticate(identity.Name, identity.Password)))
             {
                 context.Response.StatusCode = 401;
                 context.Response.AddHeader("WWW-Authenticate", "Basic realm=\"UCS\"");
             }
-            else if (!found || !string.Equals(file.Key, identity.Name, StringComparison.OrdinalIgnoreCase))
+            else if (!found || (authenticate != null && file.Key != null && !string.Equals(file.Key, identity.Name, StringComparison.OrdinalIgnoreCase)))
             {
                 context.Response.StatusCode = 404;
             }

@@ -1,7 +1,9 @@
 // Stand-in for the communications server's UCS web service (the server behind UCSServiceClient):
-// a WCF host on this machine that keeps accounts in memory (destinations, statuses and the current
-// status, routing rules, call logs, contact groups, launch pads, password) and answers the operations
-// that the client's jobs call from that state; the corporate directory is the accounts themselves.
+// a WCF host on this machine that keeps accounts in memory (destinations and their SIP registration
+// claims, e-mail and IM addresses, statuses and the current status, routing rules, call logs, contact
+// groups, launch pads, password, picture, uploaded files) and the server's USB device configurations,
+// dial rules and client version, and answers the operations that the client's jobs call from that
+// state; the corporate directory is the accounts themselves.
 namespace WebServicesServer
 {
     using System;
@@ -14,6 +16,7 @@ namespace WebServicesServer
     using System.ServiceModel.Channels;
     using System.ServiceModel.Description;
     using System.Text;
+    using System.Xml.Linq;
     using Elderix.Communicator.Models;
     using Elderix.Communicator.WebServices.UCSWebService;
     using Contact = Elderix.Communicator.WebServices.UCSWebService.Contact;
@@ -39,6 +42,19 @@ namespace WebServicesServer
             public DateTime Changed = DateTime.UtcNow;
             public readonly List<string> OldPasswords = new List<string>();
             public readonly List<Destination> Destinations = new List<Destination>();
+            public readonly List<EmailDestination> Emails = new List<EmailDestination>();
+            public readonly List<IMAddressDestination> Presences = new List<IMAddressDestination>();
+            // The client holding each destination's SIP registration (its GUID), by destination ID.
+            public readonly Dictionary<long, string> Claims = new Dictionary<long, string>();
+            // The account codes and busy reasons an administrator gives the account (none here).
+            public readonly AccountCodes AccountCodes = new AccountCodes();
+            public readonly BusyReasons BusyReasons = new BusyReasons();
+            // What the client sent: feature codes dialled (device and code), location, NAT mode, video capability.
+            public readonly List<KeyValuePair<string, string>> FeatureCodes = new List<KeyValuePair<string, string>>();
+            public string ActiveLocation;
+            public PbxNATType NatMode;
+            public bool IsVideoCapable;
+            public string PictureUrl;
             public readonly List<Status> Statuses = new List<Status>();
             public readonly List<PreferentialRoutingRule> Rules = new List<PreferentialRoutingRule>();
             public readonly List<CallLog> CallLogs = new List<CallLog>();
@@ -49,6 +65,16 @@ namespace WebServicesServer
             public long CurrentStatusId;
             public IMStatuses IMStatus = IMStatuses.Offline;
             public string InlineText;
+            public string CalendarAdvisory;
+        }
+
+        /// <summary>A file being uploaded in chunks: its owner, name, size and the data so far.</summary>
+        private class Upload
+        {
+            public Account Owner;
+            public string FileName;
+            public int TotalSize;
+            public readonly MemoryStream Data = new MemoryStream();
         }
 
         // Operations by the wrapper element of their request: the request and response contracts of UCSService.
@@ -61,9 +87,12 @@ namespace WebServicesServer
         private readonly object sync = new object();
         private readonly DateTime started = DateTime.UtcNow;
         private readonly List<Action> pendingEvents = new List<Action>();
+        private readonly UsbDevices usbDevices = new UsbDevices();
+        private readonly Dictionary<string, Upload> uploads = new Dictionary<string, Upload>();
         private long nextId = 1;
         private ServiceHost host;
         private FileServer files;
+        private FileServer pictures;
 
         public Uri Address { get; private set; }
 
@@ -73,9 +102,21 @@ namespace WebServicesServer
         /// <summary>The server's password rules: GetPasswordStrengthDetails names them and a password change is held to them.</summary>
         public PasswordStrengthDescriptor PasswordPolicy { get; } = new PasswordStrengthDescriptor { Restriction = true, MinimumLength = 4, MaximumLength = 64, PwdInHistory = 3, MustNotContainOldPasswordOrLogin = true };
 
+        /// <summary>The client version the server offers (GetVersion); null offers none.</summary>
+        public Version ClientVersion { get; set; }
+
+        /// <summary>The server's dial rules (GetDialDigitRegex): a number matching a search pattern is rewritten with its replacement.</summary>
+        public Regexs DialDigitRegexes { get; } = new Regexs();
+
         public void AddAccount(string userName, string password, AccountInfo info, params string[] features)
         {
-            lock (sync) accounts[userName] = new Account { UserName = userName, Password = password, Info = info, Features = features };
+            lock (sync)
+            {
+                // The account's IM log-in name, as the server gives it to every account: the presence its contacts know it by.
+                var account = new Account { UserName = userName, Password = password, Info = info, Features = features };
+                account.Presences.Add(new IMAddressDestination { ID = nextId++, Type = IMAddressType.MiCollab, Login = userName, Name = info.displayName ?? userName });
+                accounts[userName] = account;
+            }
         }
 
         /// <summary>Gives the account a destination (desk phone, voice mail …) as an administrator would.</summary>
@@ -137,6 +178,12 @@ namespace WebServicesServer
             lock (sync) return accounts.Values.FirstOrDefault(a => (a.Info.contactId ?? a.Info.accountId) == contactId)?.UserName;
         }
 
+        /// <summary>The user name of the account with this number (desk phone, softphone or destination), or null.</summary>
+        public string UserNameOfNumber(string number)
+        {
+            lock (sync) return AccountByNumber(number)?.UserName;
+        }
+
         /// <summary>The account of this user name, or null.</summary>
         internal Account AccountOf(string userName)
         {
@@ -186,12 +233,15 @@ namespace WebServicesServer
             host.AddServiceEndpoint(typeof(IUcsDispatcher), new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, address);
             host.Open();
             files = new FileServer(new Uri(address, "/ucs/ws/files/"), LogsIn);
+            // Pictures are shown without credentials.
+            pictures = new FileServer(new Uri(address, "/ucs/ws/pictures/"), null);
         }
 
         public void Dispose()
         {
             if (host != null) host.Close();
             if (files != null) files.Dispose();
+            if (pictures != null) pictures.Dispose();
         }
 
         public Message Dispatch(Message request)
@@ -217,7 +267,9 @@ namespace WebServicesServer
                 var handler = GetType().GetMethod(operation.Name, BindingFlags.NonPublic | BindingFlags.Instance);
                 if (handler == null)
                     throw Fault(ErrorCode.generic, "Unsupported operation " + operation.Name);
-                var input = TypedMessageConverter.Create(operation.GetParameters()[0].ParameterType, "").FromMessage(buffer.CreateMessage());
+                // A handler that takes the message reads it itself.
+                var input = handler.GetParameters()[1].ParameterType == typeof(Message) ? buffer.CreateMessage()
+                    : TypedMessageConverter.Create(operation.GetParameters()[0].ParameterType, "").FromMessage(buffer.CreateMessage());
                 object output;
                 var raise = new List<Action>();
                 lock (sync)
@@ -267,11 +319,118 @@ namespace WebServicesServer
             return new GetAccountInfoResponse(account.Info);
         }
 
+        private SetAccountInfoResponse SetAccountInfo(Account account, SetAccountInfoRequest request)
+        {
+            var info = request.accountInfo ?? throw Fault(ErrorCode.INVALID_PARAM, "No Account Info");
+            // The account stays the one logged in; a calendar sent without a password keeps the one the server has.
+            info.accountId = account.Info.accountId;
+            info.contactId = account.Info.contactId;
+            if (info.calendar != null && info.calendar.password == null)
+                info.calendar.password = account.Info.calendar?.password;
+            account.Info = info;
+            account.Changed = DateTime.UtcNow;
+            return new SetAccountInfoResponse(info);
+        }
+
+        private SetAccountPictureResponse SetAccountPicture(Account account, SetAccountPictureRequest request)
+        {
+            var picture = request.accountPicture?.picture;
+            if (picture == null || picture.Length == 0)
+                throw Fault(ErrorCode.INVALID_PARAM, "No Picture");
+            account.PictureUrl = new Uri(Address, pictures.Publish(account.UserName, ".png", picture)).ToString();
+            account.Changed = DateTime.UtcNow;
+            return new SetAccountPictureResponse(account.PictureUrl);
+        }
+
+        private SetActiveLocationResponse SetActiveLocation(Account account, SetActiveLocationRequest request)
+        {
+            account.ActiveLocation = request.location;
+            return new SetActiveLocationResponse(account.ActiveLocation);
+        }
+
+        private SetNATModeResponse SetNATMode(Account account, SetNATModeRequest request)
+        {
+            account.NatMode = request.mode;
+            return new SetNATModeResponse(account.NatMode);
+        }
+
+        private SetAccountIsMCAVideoCapableResponse SetAccountIsMCAVideoCapable(Account account, SetAccountIsMCAVideoCapableRequest request)
+        {
+            var capable = request.acctIsMCAVideoCapable ?? throw Fault(ErrorCode.INVALID_PARAM, "No Account");
+            AccountById(account, capable.username).IsVideoCapable = capable.isVideoCapable;
+            return new SetAccountIsMCAVideoCapableResponse(new CommonResponse());
+        }
+
         private GetFeaturesResponse GetFeatures(Account account, GetFeaturesRequest request)
         {
             var features = new Features();
             features.AddRange(account.Features);
             return new GetFeaturesResponse(features);
+        }
+
+        private GetFeatures_v2Response GetFeatures_v2(Account account, GetFeatures_v2Request request)
+        {
+            var features = new Features_v2();
+            features.AddRange(account.Features);
+            return new GetFeatures_v2Response(features);
+        }
+
+        private GetVersionResponse GetVersion(Account account, GetVersionRequest request)
+        {
+            return new GetVersionResponse(ClientVersion);
+        }
+
+        private GetAccountCodesResponse GetAccountCodes(Account account, GetAccountCodesRequest request)
+        {
+            return new GetAccountCodesResponse(account.AccountCodes);
+        }
+
+        private GetBusyReasonsResponse GetBusyReasons(Account account, GetBusyReasonsRequest request)
+        {
+            return new GetBusyReasonsResponse(account.BusyReasons);
+        }
+
+        private GetDialDigitRegexResponse GetDialDigitRegex(Account account, GetDialDigitRegexRequest request)
+        {
+            return new GetDialDigitRegexResponse(DialDigitRegexes);
+        }
+
+        private GetEnterprisePeerDialPrefixsResponse GetEnterprisePeerDialPrefixs(Account account, GetEnterprisePeerDialPrefixsRequest request)
+        {
+            // The stand-in is one server: it has no peers to dial through.
+            return new GetEnterprisePeerDialPrefixsResponse(new contactNVPairsList());
+        }
+
+        private UploadFileResponse UploadFile(Account account, UploadFileRequest request)
+        {
+            var chunk = request.fileData ?? throw Fault(ErrorCode.INVALID_PARAM, "No File");
+            // The first chunk opens an upload; the later ones name it and come in order.
+            Upload upload;
+            if (string.IsNullOrEmpty(chunk.sessionID))
+            {
+                chunk.sessionID = Guid.NewGuid().ToString("N");
+                uploads[chunk.sessionID] = upload = new Upload { Owner = account, FileName = Path.GetFileName(chunk.fileName ?? "file"), TotalSize = chunk.totalSize };
+            }
+            else if (!uploads.TryGetValue(chunk.sessionID, out upload) || upload.Owner != account)
+                throw Fault(ErrorCode.OBJECT_NOT_FOUND, "Upload Not Found");
+            var data = chunk.data ?? new byte[0];
+            var response = new FileDataResponse { sessionID = chunk.sessionID };
+            if (chunk.currentOffset != upload.Data.Length || data.Length != chunk.currentSize)
+                response.result = FileUploadResult.Error_Corrupted;
+            else if (upload.Data.Length + data.Length > upload.TotalSize)
+                response.result = FileUploadResult.Error_InvalidFileSize;
+            else
+            {
+                upload.Data.Write(data, 0, data.Length);
+                response.result = upload.Data.Length < upload.TotalSize ? FileUploadResult.Continue : FileUploadResult.Success;
+            }
+            if (response.result == FileUploadResult.Continue)
+                return new UploadFileResponse(response);
+            uploads.Remove(chunk.sessionID);
+            // A whole file is served to the users who log in, under its name.
+            if (response.result == FileUploadResult.Success)
+                response.uploadedFileURL = new Uri(Address, files.Publish(null, "/" + Uri.EscapeDataString(upload.FileName), upload.Data.ToArray())).ToString();
+            return new UploadFileResponse(response);
         }
 
         private HotdeskLoginRequestResponse HotdeskLoginRequest(Account account, HotdeskLoginRequestRequest request)
@@ -295,6 +454,42 @@ namespace WebServicesServer
                 throw Fault(ErrorCode.OBJECT_NOT_FOUND, "Not Logged In");
             hotDeskLogins.Remove(userDn);
             return new HotdeskLogoutRequestResponse(new ResponseInfo());
+        }
+
+        // SIP registration claims and feature codes.
+
+        private MakeSipRegistrationClaimResponse MakeSipRegistrationClaim(Account account, MakeSipRegistrationClaimRequest request)
+        {
+            // One client at a time holds a destination's registration; the answer is the GUID of the one holding it.
+            var claim = request.sipRegistrationClaim ?? throw Fault(ErrorCode.INVALID_PARAM, "No Claim");
+            var destination = FindDestination(account, claim.destinationId);
+            account.Claims.TryGetValue(destination.Id, out var holder);
+            switch (claim.claimType)
+            {
+                case SipRegistrationClaimType.START:
+                    if (holder == null) holder = claim.registrationGuid;
+                    break;
+                case SipRegistrationClaimType.RECLAIM:
+                    holder = claim.registrationGuid;
+                    break;
+                case SipRegistrationClaimType.RELEASE:
+                    if (holder == claim.registrationGuid) holder = null;
+                    break;
+            }
+            if (holder == null) account.Claims.Remove(destination.Id);
+            else account.Claims[destination.Id] = holder;
+            return new MakeSipRegistrationClaimResponse(holder ?? string.Empty);
+        }
+
+        private SendFeatureCodeResponse SendFeatureCode(Account account, SendFeatureCodeRequest request)
+        {
+            var details = request.featureCodeDetails ?? throw Fault(ErrorCode.INVALID_PARAM, "No Feature Code");
+            if (!DevicesOf(account).Contains(details.deviceId))
+                throw Fault(ErrorCode.OBJECT_NOT_FOUND, "Device Not Found");
+            if (string.IsNullOrEmpty(details.featureCode))
+                throw Fault(ErrorCode.INVALID_PARAM, "No Feature Code");
+            account.FeatureCodes.Add(new KeyValuePair<string, string>(details.deviceId, details.featureCode));
+            return new SendFeatureCodeResponse(new FeatureCodeResponseInfo());
         }
 
         // Password and voice mail PIN.
@@ -384,8 +579,142 @@ namespace WebServicesServer
             foreach (var status in account.Statuses.Where(s => s.CallSourceId == destination.Id))
                 status.CallSourceId = 0;
             account.Rules.RemoveAll(r => r.DestinationID == destination.Id);
+            account.Claims.Remove(destination.Id);
             account.Changed = DateTime.UtcNow;
             return new RemoveDestinationResponse();
+        }
+
+        private UpdateDestinationInUseResponse SetDestinationInUseByMultipleClients(Account account, SetDestinationInUseByMultipleClientsRequest request)
+        {
+            var inUse = request.destInUse ?? throw Fault(ErrorCode.INVALID_PARAM, "No Destination");
+            FindDestination(account, inUse.destinationId).InUseByMultipleClients = inUse.inUseByMultipleClients;
+            return new UpdateDestinationInUseResponse(new DestInUseResponse());
+        }
+
+        private UpdateDestinationInUseResponse SetDestinationIsVideoCapable(Account account, SetDestinationIsVideoCapableRequest request)
+        {
+            var capable = request.destIsVideoCapable ?? throw Fault(ErrorCode.INVALID_PARAM, "No Destination");
+            FindDestination(account, capable.destinationId).IsVideoCapable = capable.isVideoCapable;
+            return new UpdateDestinationInUseResponse(new DestInUseResponse());
+        }
+
+        // E-mail and IM addresses: the directory gives them to the account's contacts.
+
+        private EmailDestination FindEmail(Account account, long id)
+        {
+            return account.Emails.FirstOrDefault(e => e.ID == id) ?? throw Fault(ErrorCode.OBJECT_NOT_FOUND, "Email Not Found");
+        }
+
+        private GetEmailsResponse GetEmails(Account account, GetEmailsRequest request)
+        {
+            var emails = new Emails();
+            emails.AddRange(account.Emails);
+            return new GetEmailsResponse(emails);
+        }
+
+        private GetEmailResponse GetEmail(Account account, GetEmailRequest request)
+        {
+            return new GetEmailResponse(FindEmail(account, request.emailId));
+        }
+
+        private AddEmailResponse AddEmail(Account account, AddEmailRequest request)
+        {
+            var email = request.email ?? throw Fault(ErrorCode.INVALID_PARAM, "No Email");
+            email.ID = nextId++;
+            account.Emails.Add(email);
+            account.Changed = DateTime.UtcNow;
+            return new AddEmailResponse(email);
+        }
+
+        private EditEmailResponse EditEmail(Account account, EditEmailRequest request)
+        {
+            var edited = request.email ?? throw Fault(ErrorCode.INVALID_PARAM, "No Email");
+            account.Emails[account.Emails.IndexOf(FindEmail(account, edited.ID))] = edited;
+            account.Changed = DateTime.UtcNow;
+            return new EditEmailResponse(edited);
+        }
+
+        private RemoveEmailResponse RemoveEmail(Account account, RemoveEmailRequest request)
+        {
+            account.Emails.Remove(FindEmail(account, request.emailId));
+            account.Changed = DateTime.UtcNow;
+            return new RemoveEmailResponse();
+        }
+
+        private IMAddressDestination FindPresence(Account account, long id)
+        {
+            return account.Presences.FirstOrDefault(p => p.ID == id) ?? throw Fault(ErrorCode.OBJECT_NOT_FOUND, "Presence Not Found");
+        }
+
+        private GetPresencesResponse GetPresences(Account account, GetPresencesRequest request)
+        {
+            var presences = new Presences();
+            presences.AddRange(account.Presences);
+            return new GetPresencesResponse(presences);
+        }
+
+        private GetPresenceResponse GetPresence(Account account, GetPresenceRequest request)
+        {
+            return new GetPresenceResponse(FindPresence(account, request.presenceId));
+        }
+
+        private AddPresenceResponse AddPresence(Account account, AddPresenceRequest request)
+        {
+            var presence = request.presence ?? throw Fault(ErrorCode.INVALID_PARAM, "No Presence");
+            presence.ID = nextId++;
+            account.Presences.Add(presence);
+            account.Changed = DateTime.UtcNow;
+            return new AddPresenceResponse(presence);
+        }
+
+        private EditPresenceResponse EditPresence(Account account, EditPresenceRequest request)
+        {
+            var edited = request.presence ?? throw Fault(ErrorCode.INVALID_PARAM, "No Presence");
+            account.Presences[account.Presences.IndexOf(FindPresence(account, edited.ID))] = edited;
+            account.Changed = DateTime.UtcNow;
+            return new EditPresenceResponse(edited);
+        }
+
+        private RemovePresenceResponse RemovePresence(Account account, RemovePresenceRequest request)
+        {
+            account.Presences.Remove(FindPresence(account, request.presenceId));
+            account.Changed = DateTime.UtcNow;
+            return new RemovePresenceResponse();
+        }
+
+        // The server's USB device configurations: the button mappings that an administrator's client uploads, given to every client.
+
+        private UsbDevice FindUsbDevice(long id)
+        {
+            return usbDevices.FirstOrDefault(d => d.id == id) ?? throw Fault(ErrorCode.OBJECT_NOT_FOUND, "Device Not Found");
+        }
+
+        private GetUsbDevicesResponse GetUsbDevices(Account account, GetUsbDevicesRequest request)
+        {
+            var devices = new UsbDevices();
+            devices.AddRange(usbDevices);
+            return new GetUsbDevicesResponse(devices);
+        }
+
+        private AddUsbDeviceResponse AddUsbDevice(Account account, AddUsbDeviceRequest request)
+        {
+            var device = request.usbDevice ?? throw Fault(ErrorCode.INVALID_PARAM, "No Device");
+            device.id = nextId++;
+            usbDevices.Add(device);
+            return new AddUsbDeviceResponse(device);
+        }
+
+        private EditUsbDeviceResponse EditUsbDevice(Account account, EditUsbDeviceRequest request)
+        {
+            var edited = request.usbDevice ?? throw Fault(ErrorCode.INVALID_PARAM, "No Device");
+            usbDevices[usbDevices.IndexOf(FindUsbDevice(edited.id))] = edited;
+            return new EditUsbDeviceResponse(edited);
+        }
+
+        private RemoveUsbDeviceResponse RemoveUsbDevice(Account account, RemoveUsbDeviceRequest request)
+        {
+            usbDevices.Remove(FindUsbDevice(request.usbDeviceId));
+            return new RemoveUsbDeviceResponse();
         }
 
         // Statuses and the current status.
@@ -414,6 +743,7 @@ namespace WebServicesServer
                 var current = (UserStatus)new DataContractSerializer(typeof(UserStatus), "Status", "http://www.elderix.com/ucs/ws/model").ReadObject(data);
                 typeof(UserStatus).GetField("imStatus", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(current, account.IMStatus);
                 typeof(UserStatus).GetField("inlineText", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(current, account.InlineText);
+                typeof(UserStatus).GetField("calendarAdvisory", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(current, account.CalendarAdvisory);
                 return current;
             }
         }
@@ -481,6 +811,45 @@ namespace WebServicesServer
         private GetCurrentStatusResponse GetCurrentStatus(Account account, GetCurrentStatusRequest request)
         {
             return new GetCurrentStatusResponse(CurrentStatus(AccountById(account, request.accountId)));
+        }
+
+        private GetStatusSnapShotResponse GetStatusSnapShot(Account account, GetStatusSnapShotRequest request)
+        {
+            IMState state;
+            switch (AccountById(account, request.accountId).IMStatus)
+            {
+                case IMStatuses.Idle: state = IMState.Idle; break;
+                case IMStatuses.Busy: state = IMState.Busy; break;
+                case IMStatuses.Away: state = IMState.Away; break;
+                case IMStatuses.Offline:
+                case IMStatuses.AppearOffline: state = IMState.OffLine; break;
+                default: state = IMState.Unknown; break;
+            }
+            return new GetStatusSnapShotResponse(new StatusSnapShot { imState = state });
+        }
+
+        private SetCurrentStatusResponse SetCurrentStatus(Account account, Message request)
+        {
+            // The request (SetCurrentStatusRequest) is read as XML: the user status's IM status setter needs the client's UI dispatcher.
+            XElement body;
+            using (var reader = request.GetReaderAtBodyContents())
+                body = XElement.Load(reader);
+            Func<XElement, string, string> value = (element, name) => element?.Elements().FirstOrDefault(e => e.Name.LocalName == name)?.Value;
+            var status = body.Elements().FirstOrDefault(e => e.Name.LocalName == "status") ?? throw Fault(ErrorCode.INVALID_PARAM, "No Status");
+            var target = AccountById(account, value(body, "accountId"));
+            target.CurrentStatusId = FindStatus(target, long.Parse(value(status, "id") ?? "0")).Id;
+            target.IMStatus = (IMStatuses)Enum.Parse(typeof(IMStatuses), value(status, "imStatus") ?? IMStatuses.Offline.ToString());
+            target.InlineText = value(status, "imInlineText");
+            CurrentStatusChanged(target);
+            return new SetCurrentStatusResponse();
+        }
+
+        private SetCurrentStatusCalendarAdvisoryResponse SetCurrentStatusCalendarAdvisory(Account account, SetCurrentStatusCalendarAdvisoryRequest request)
+        {
+            var target = AccountById(account, request.accountId);
+            target.CalendarAdvisory = request.calendarAdvisory;
+            CurrentStatusChanged(target);
+            return new SetCurrentStatusCalendarAdvisoryResponse();
         }
 
         private SetCurrentStatusIdResponse SetCurrentStatusId(Account account, SetCurrentStatusIdRequest request)
@@ -567,27 +936,45 @@ namespace WebServicesServer
         {
             since = since.ToUniversalTime();
             var contacts = new Contacts();
-            foreach (var account in accounts.Values.Where(a => a.Changed > since))
-            {
-                var info = account.Info;
-                var phones = new Contact.phonesType();
-                phones.AddRange(account.Destinations.Where(d => d.Publish && d.DestType != DestinationType.Voicemail).Select(d => new Phone { name = d.Label, number = d.Number }));
-                if (!string.IsNullOrEmpty(info.deskPhone) && !phones.Any(p => p.number == info.deskPhone))
-                    phones.Insert(0, new Phone { name = "Desk phone", number = info.deskPhone });
-                contacts.Add(new Contact
-                {
-                    id = info.contactId ?? info.accountId,
-                    contactType = Elderix.Communicator.WebServices.UCSWebService.ContactType.Corporate,
-                    firstName = info.firstName,
-                    lastName = info.lastName,
-                    companyName = info.tenantName,
-                    voicemailBox = info.voiceMailbox,
-                    voicemailNumber = info.voiceMailNumber,
-                    phones = phones
-                });
-            }
+            contacts.AddRange(accounts.Values.Where(a => a.Changed > since).Select(DirectoryContact));
             // Before the server started the client knew nothing of it: all of the directory comes, and replaces what it has.
             return new ContactSync { contacts = contacts, deletedContactIds = new ContactIds(), timeStamp = DateTime.UtcNow, isDeltaBig = since < started };
+        }
+
+        /// <summary>The account as a contact of the directory: its published numbers, e-mail and IM addresses (the first its log-in name) and picture.</summary>
+        private Contact DirectoryContact(Account account)
+        {
+            var info = account.Info;
+            var phones = new Contact.phonesType();
+            phones.AddRange(account.Destinations.Where(d => d.Publish && d.DestType != DestinationType.Voicemail).Select(d => new Phone { name = d.Label, number = d.Number }));
+            if (!string.IsNullOrEmpty(info.deskPhone) && !phones.Any(p => p.number == info.deskPhone))
+                phones.Insert(0, new Phone { name = "Desk phone", number = info.deskPhone });
+            var emails = new Contact.emailsType();
+            emails.AddRange(account.Emails);
+            var presences = new Contact.presencesType();
+            presences.AddRange(account.Presences.OrderBy(p => p.Login == account.UserName ? 0 : 1));
+            return new Contact
+            {
+                id = info.contactId ?? info.accountId,
+                contactType = Elderix.Communicator.WebServices.UCSWebService.ContactType.Corporate,
+                firstName = info.firstName,
+                lastName = info.lastName,
+                companyName = info.tenantName,
+                pictureUrl = account.PictureUrl,
+                voicemailBox = info.voiceMailbox,
+                voicemailNumber = info.voiceMailNumber,
+                phones = phones,
+                emails = emails,
+                presences = presences
+            };
+        }
+
+        private GetDirectoryContactsResponse GetDirectoryContacts(Account account, GetDirectoryContactsRequest request)
+        {
+            var ids = request.contactIds ?? new ContactIds();
+            var contacts = new Contacts();
+            contacts.AddRange(accounts.Values.Where(a => ids.Contains(a.Info.contactId ?? a.Info.accountId)).Select(DirectoryContact));
+            return new GetDirectoryContactsResponse(contacts);
         }
 
         private GetDirectoryContactFileResponse GetDirectoryContactFile(Account account, GetDirectoryContactFileRequest request)

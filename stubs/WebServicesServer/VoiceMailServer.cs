@@ -1,6 +1,7 @@
 // Stand-in for the voice mail server's view service (the server behind NpViewPortTypeClient): a WCF host
 // on this machine. Each account's mailbox is its AccountInfo.voiceMailbox, its passcode the PIN of its
-// voice mail destination on the UCS stand-in; the messages are those left in it, kept in memory.
+// voice mail destination on the UCS stand-in; the messages are those left in it, kept in memory, and their
+// recordings are served without credentials (the media player sends none) at the address GetMessageUrl gives.
 namespace WebServicesServer
 {
     using System;
@@ -65,13 +66,22 @@ namespace WebServicesServer
                 MessageWaitingChanged?.Invoke(owner.UserName, true);
         }
 
+        /// <summary>An unanswered call to an account's number: the caller leaves a message as long as the call in the account's mailbox.</summary>
+        public void TakeMessage(string callingNumber, string calledNumber, TimeSpan length)
+        {
+            var mailbox = ucs.AccountOf(ucs.UserNameOfNumber(calledNumber))?.Info.voiceMailbox;
+            if (!string.IsNullOrEmpty(mailbox))
+                LeaveMessage(mailbox, callingNumber, ucs.AccountOf(ucs.UserNameOfNumber(callingNumber))?.Info.displayName, (int)length.TotalSeconds, false);
+        }
+
         public void Start(Uri address)
         {
             listenAddress = address;
             host = new ServiceHost(this);
             host.AddServiceEndpoint(typeof(IVoiceMailDispatcher), new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, address);
             host.Open();
-            recordings = new FileServer(new Uri(address, "messages/"), (user, password) => ucs.LogsIn(user, password));
+            // The player fetches a recording without credentials.
+            recordings = new FileServer(new Uri(address, "messages/"), null);
         }
 
         public void Dispose()

@@ -40,7 +40,7 @@ namespace ClientCore.Tests
             Assert.Empty(db.GetContactsByGroupID("friends", "Contacts", connection));
         }
 
-        private class Group : IContactGroup
+        internal class Group : IContactGroup
         {
             public event PropertyChangedEventHandler PropertyChanged;
 

@@ -155,10 +155,8 @@ namespace Elderix.Communicator.Models
         [JsonIgnore]
         public ThreadSafeObservableCollection<ISearchableAttributes> SearchableAttributes { get { return this.searchableAttributes; } }
 
-        [JsonIgnore]
         public ThreadSafeObservableCollection<IPhone> Phones { get { return this.phones; } }
 
-        [JsonIgnore]
         public ThreadSafeObservableCollection<IEmail> Emails { get { return this.emails; } }
 
         [JsonIgnore]

@@ -103,6 +103,11 @@ namespace Elderix.Communicator.Listeners
 
         private void HandleErrorRequest(RequestErrorMessage message)
         {
+            if (message.ReportType == ErrorReportType.DontSend)
+            {
+                return;
+            }
+
             // Dialogs must be created on the UI thread. Invoke re-enters this method there, and
             // the calling thread waits until it has run.
             if (Application.Current.Dispatcher.Thread != System.Threading.Thread.CurrentThread)
@@ -166,6 +171,13 @@ namespace Elderix.Communicator.Listeners
                     }
                 }
             };
+            // SendAuto sends without asking; SendPrompt asks in the window.
+            if (message.ReportType == ErrorReportType.SendAuto)
+            {
+                viewModel.SendErrorReportCallback();
+                return;
+            }
+
             this.dialogFactory.ShowDialog(viewType, viewModel);
         }
     }

@@ -25,6 +25,7 @@ namespace Elderix.Communicator.Listeners
     public class GroupsListener
     {
         private readonly ILog logger = LogManager.GetLogger<GroupsListener>();
+        private readonly IAccountProvider accountProvider;
         private readonly IContactsProvider contactsProvider;
         private readonly IJsonSerializationGateway jsonGateway;
         private IWebServicesService webServicesService;
@@ -37,8 +38,9 @@ namespace Elderix.Communicator.Listeners
         /// the server. Without the contact database the user's own contacts and their groups are
         /// kept in files (SaveContactsMessage).
         /// </summary>
-        public GroupsListener(IContactsProvider contactsProvider, IJsonSerializationGateway jsonGateway, IWebServicesService webServicesService)
+        public GroupsListener(IAccountProvider accountProvider, IContactsProvider contactsProvider, IJsonSerializationGateway jsonGateway, IWebServicesService webServicesService)
         {
+            this.accountProvider = accountProvider;
             this.contactsProvider = contactsProvider;
             this.jsonGateway = jsonGateway;
             this.webServicesService = webServicesService;
@@ -118,6 +120,9 @@ namespace Elderix.Communicator.Listeners
                     var knownIDs = new HashSet<string>(this.contactsProvider.Contacts.ToList().Select(c => c.UUID), StringComparer.OrdinalIgnoreCase);
                     this.contactsProvider.Contacts.AddRange(contacts.Where(n => !knownIDs.Contains(n.UUID)).ToList());
                 }
+
+                // The user's own contact is the directory contact of the account.
+                this.accountProvider.AccountContact = this.contactsProvider.Contacts.GetByUUID(this.accountProvider.AccountInfo.ContactID);
 
                 return string.Empty;
             }

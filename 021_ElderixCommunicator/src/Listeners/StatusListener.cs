@@ -808,6 +808,13 @@ namespace Elderix.Communicator.Listeners
         {
           var destLine = DestinationLine.Create(this.accountProvider, this.cstaProxy, this.featureListProvider, dest, lineCreateParams, this.webServicesService);
           this.accountProvider.DeviceLines.Add(destLine);
+
+          // The account's own softphone starts through its line.
+          var softPhoneLine = destLine as SoftPhoneDestinationLineBase;
+          if (softPhoneLine != null && softPhoneLine.Extension == this.accountProvider.AccountInfo.SoftPhone && this.featureListProvider.Features[ElderixFeature.Softphone].Enabled)
+          {
+            Task.Factory.StartNew(() => softPhoneLine.Connect());
+          }
         });
       }
     }

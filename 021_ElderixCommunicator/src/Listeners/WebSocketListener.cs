@@ -214,6 +214,7 @@ namespace Elderix.Communicator.Listeners
                     break;
                 case "messageWaiting":
                     this.Post(new SetMessageWaitingIndicatorMessage(message.GetBooleanValue("isMessageWaiting")));
+                    this.Post(new SynchronizeMessagesMessage(message.GetBooleanValue("isMessageWaiting")));
                     break;
                 case "statusDetails":
                     var operation = (OperationChangedMessage.Operation)Enum.Parse(typeof(OperationChangedMessage.Operation), message.GetStringValue("operation"));

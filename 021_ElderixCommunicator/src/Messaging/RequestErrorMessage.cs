@@ -73,6 +73,11 @@ namespace Elderix.Communicator.Messaging
         public Uri Uri { get { return new Uri(settings.ServerURI); } }
 
         /// <summary>
+        /// Gets how the report is sent (ErrorReportType in app.config).
+        /// </summary>
+        public ErrorReportType ReportType { get { return settings.ReportType; } }
+
+        /// <summary>
         /// Gets the error info.
         /// </summary>
         /// <value>The error info.</value>

@@ -113,6 +113,9 @@ namespace Elderix.Communicator.Services
             ClientProfile clientProfile = webServicesService.Login(ApplicationSettings.Default.SipSoftPhoneClientGuid);
             accountProvider.AccountInfo = clientProfile.AccountInfo;
             SetupEnvironment(clientProfile);
+            // The voice-mail list is read only for a NuPoint mailbox, known from the account
+            // info and features just set.
+            accountProvider.SetIsUsingNuPoint(featureListProvider);
             accountProvider.AreCredentialsValidated = true;
             return true;
         }

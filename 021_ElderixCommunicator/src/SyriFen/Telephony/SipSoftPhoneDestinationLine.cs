@@ -1,19 +1,21 @@
 using System;
 using GalaSoft.MvvmLight.Messaging;
+using GalaSoft.MvvmLight.Threading;
 using Elderix.Communicator.DataProviders;
 using Elderix.Communicator.ExtensionMethods;
 using Elderix.Communicator.Messaging;
 using Elderix.Communicator.Models;
 using Elderix.Communicator.Services;
 using Elderix.Communicator.Settings;
+using Elderix.Communicator.Views;
 using Elderix.Communicator.WebServices;
 
 namespace SyriFen.Telephony
 {
     /// <summary>
     /// The line of a softphone destination of this client. Connecting registers the process's
-    /// softphone (SoftPhone, one per process: created on the first connect, or the one the client
-    /// started at log-in for this extension) for this line's extension; disconnecting stops it and
+    /// softphone (SoftPhone, one per process, created on the first connect; the account's own
+    /// softphone line connects at log-in) for this line's extension; disconnecting stops it and
     /// ends a hot-desk session on it. Call control stays with the CSTA service of the base line;
     /// the local sound device serves the line while its softphone is registered here.
     /// </summary>
@@ -93,6 +95,26 @@ namespace SyriFen.Telephony
         }
 
         /// <summary>
+        /// A SIP softphone without saved credentials asks for them first; logging in there saves
+        /// them and connects.
+        /// </summary>
+        public override bool Connect(bool stealClaim = false)
+        {
+            if (this.Destination.IsSip && string.IsNullOrEmpty(this.Username))
+            {
+                DispatcherHelper.CheckBeginInvokeOnUI(() =>
+                {
+                    var viewModel = ServiceLocator.Get<IViewModelFactory>().CreateSipSoftPhoneCredentialsViewModel(this);
+                    viewModel.IsUsingTeleworker = ApplicationSettings.Default.UseTeleworkerForSoftPhone;
+                    ServiceLocator.Get<IDialogFactory>().Show(DialogWindows.SipSoftPhoneCredentialsWindow, viewModel, true);
+                });
+                return false;
+            }
+
+            return base.Connect(stealClaim);
+        }
+
+        /// <summary>
         /// Transfers the call without consultation, as on the set: transfer key, dial the
         /// number, hang up.
         /// </summary>
@@ -124,8 +146,8 @@ namespace SyriFen.Telephony
             {
                 lock (EngineLock)
                 {
-                    // Null: the softphone runs already for this extension (started at log-in or by
-                    // an earlier connect); that one is taken, and registered again once stopped.
+                    // Null: the softphone runs already for this extension (started by an earlier
+                    // connect); that one is taken, and registered again once stopped.
                     // Another extension's softphone makes CreateSoftPhone throw.
                     SoftPhone engine = SoftPhone.CreateSoftPhone(this.CreateTspParams(), this.WebServicesService) ?? SoftPhone.Instance;
                     if (engine.Stopped && !engine.ReRegister())
@@ -136,6 +158,10 @@ namespace SyriFen.Telephony
                     this.softPhone = engine;
                     this.softPhone.SoftphoneStatusChanged -= this.HandleSoftphoneStatusChanged;
                     this.softPhone.SoftphoneStatusChanged += this.HandleSoftphoneStatusChanged;
+
+                    // Started before the sound device is ready, it registers once the device comes.
+                    SoundFactory.SoundInstanceChanged -= this.HandleSoundInstanceChanged;
+                    SoundFactory.SoundInstanceChanged += this.HandleSoundInstanceChanged;
                 }
 
                 return true;
@@ -159,6 +185,7 @@ namespace SyriFen.Telephony
 
             this.softPhone = null;
             phone.SoftphoneStatusChanged -= this.HandleSoftphoneStatusChanged;
+            SoundFactory.SoundInstanceChanged -= this.HandleSoundInstanceChanged;
             this.RaiseStatusProperties();
 
             try
@@ -211,6 +238,15 @@ namespace SyriFen.Telephony
                 && this.Destination.InUseByMultipleClients && this.IsWebSocketConnected)
             {
                 this.ConnectFinishClaim();
+            }
+        }
+
+        private void HandleSoundInstanceChanged(object sender, EventArgs args)
+        {
+            var phone = this.softPhone;
+            if (phone != null && !phone.Stopped && phone.SoftphoneStatus != SoftphoneStatus.Connected)
+            {
+                phone.ReRegister();
             }
         }
 

@@ -663,7 +663,9 @@ namespace SyriFen.Telephony
             }
 
             Messenger.Default.ThreadSafeSend(new SoftPhoneCallEventMessage(deviceCall.Status, deviceCall.FullyQualifiedGlobalCallID));
-            Ring(AccountProvider.Calls.FindFirst(c => c.Line == this && c.Status == DeviceCallStatus.Ringing) != null);
+            // A new call rings before it is among the account's calls.
+            Ring((deviceCall.Line == this && deviceCall.Status == DeviceCallStatus.Ringing)
+                || AccountProvider.Calls.FindFirst(c => c.Line == this && c.Status == DeviceCallStatus.Ringing) != null);
         }
 
         /// <summary>

@@ -78,6 +78,8 @@ namespace Elderix.Communicator.Views.ViewModels
                 this.applicationSettings.UseCompactMode = this.useCompactMode;
                 Messenger.Default.ThreadSafeSend(new CompactModeChangedMessage());
             }
+
+            this.applicationSettings.Save();
         }
 
         private void Change(ref bool field, bool value)

@@ -3,6 +3,7 @@ namespace Elderix.Communicator.Views.ViewModels
     using Elderix.Communicator.DataProviders;
     using Elderix.Communicator.Models;
     using Elderix.Communicator.Services;
+    using Elderix.Communicator.Settings;
     using SyriFen.Library;
 
     /// <summary>
@@ -33,6 +34,7 @@ namespace Elderix.Communicator.Views.ViewModels
         internal override void SaveSettings()
         {
             this.calendarService.SetCalendarIntegrationSettings(this.calendarSettings);
+            ApplicationSettings.Default.Save();
         }
     }
 }

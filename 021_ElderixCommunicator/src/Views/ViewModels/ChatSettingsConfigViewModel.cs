@@ -68,6 +68,7 @@ namespace Elderix.Communicator.Views.ViewModels
             this.applicationSettings.RecordChatHistory = this.recordChatHistory;
             this.applicationSettings.IsEmoticonEnabled = this.isEmoticonEnabled;
             this.applicationSettings.IsShowChatImageEnabled = this.isShowChatImageEnabled;
+            this.applicationSettings.Save();
         }
 
         private void Change(ref bool field, bool value)

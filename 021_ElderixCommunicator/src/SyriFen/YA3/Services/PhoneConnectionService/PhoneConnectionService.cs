@@ -206,12 +206,16 @@ namespace SyriFen.YA3.Services.PhoneConnectionService
             newPhone.Connect(phoneConfiguration.IpAddress, phoneConfiguration.Password);
         }
 
+        /// <summary>
+        /// The primary phone is the account's own desk phone: its kept configuration connects.
+        /// </summary>
         public void DoConnectPrimaryPhoneIfAppropriate()
         {
+            string deskPhone = this.accountProvider.AccountInfo.DeskPhone;
             PhoneConfiguration primary;
             lock (this.configurations)
             {
-                primary = this.configurations.FirstOrDefault(c => c.IsPrimaryDevice && !string.IsNullOrEmpty(c.IpAddress));
+                primary = this.configurations.FirstOrDefault(c => c.Extension == deskPhone && !string.IsNullOrEmpty(c.IpAddress));
             }
 
             if (primary != null && this.ID != primary.Extension)
