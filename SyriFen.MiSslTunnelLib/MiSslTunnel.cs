@@ -78,7 +78,8 @@ namespace SyriFen.MiSslTunnelLib
         }
 
         /// <summary>
-        /// Reads the configuration. A non-empty macOverride stands in for the cn of the CA section.
+        /// Reads the configuration. A non-empty macOverride stands in for the cn of the CA section;
+        /// with neither, the cn is this machine's MAC.
         /// </summary>
         public TunnelOperationResults Initialize(string configurationFile, string macOverride)
         {
@@ -88,6 +89,7 @@ namespace SyriFen.MiSslTunnelLib
                 Dictionary<string, string> general = this.Section("general");
                 this.logFile = Value(general, "log_file");
                 Dictionary<string, string> ca = this.Section(Value(this.Section("ca_list"), "ca.0"));
+                macOverride = string.IsNullOrEmpty(macOverride) && string.IsNullOrEmpty(Value(ca, "cn")) ? CalculateVirtualMAC(null) : macOverride;
                 this.cn = string.IsNullOrEmpty(macOverride) ? Value(ca, "cn") : macOverride.ToLower();
                 string address = Value(ca, "address");
                 if (string.IsNullOrEmpty(address) || string.IsNullOrEmpty(this.cn))

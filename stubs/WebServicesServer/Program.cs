@@ -37,9 +37,9 @@ namespace WebServicesServer
                 collaboration.ConferenceStarted += channel.PushCollaborationInvite;
                 channel.Start(eventPort);
                 ucs.AddAccount("user", "password", new AccountInfo { accountId = "1", contactId = "1", userName = "user", firstName = "Local", lastName = "User", displayName = "Local User", deskPhone = "1000", softPhone = "1001", registrationCode = "5678", switchIP = "127.0.0.1", voiceMailbox = "1000", voiceMailNumber = "5000", voiceMailType = (int)Elderix.Communicator.WebServices.UCSWebService.VoiceMailType.NuPoint }, "Softphone", "VisualVoicemail");
-                ucs.AddDestination("user", new Destination { DestType = DestinationType.DeskPhone, Label = "Desk phone", Number = "1000", Publish = true, DialableFrom = true });
+                ucs.AddDestination("user", new Destination { DestType = DestinationType.DeskPhone, DestTypes = new Attributes { Destination.DEST_TYPE_DESKPHONE }, Label = "Desk phone", Number = "1000", Publish = true, DialableFrom = true });
                 ucs.AddDestination("user", new Destination { DestType = DestinationType.SoftPhone, DestTypes = new Attributes { Destination.DEST_TYPE_SOFTPHONE }, Label = "Softphone", Number = "1001", MacAddress = "02:00:00:00:10:01", Publish = true, DialableFrom = true });
-                ucs.AddDestination("user", new Destination { DestType = DestinationType.Voicemail, Label = "Voice mail", Number = "5000", Pin = "1234" });
+                ucs.AddDestination("user", new Destination { DestType = DestinationType.Voicemail, DestTypes = new Attributes { Destination.DEST_TYPE_VOICEMAIL }, Label = "Voice mail", Number = "5000", Pin = "1234" });
                 ucs.AddHotDeskUser("1000", "1234");
                 ucs.Start(new Uri($"http://127.0.0.1:{port}/ucs/ws/services/UCSService"));
                 csta.Start(new Uri($"http://127.0.0.1:{port}/csta/services/CSTAProfile"));

@@ -119,12 +119,13 @@ namespace WebServicesServer
             }
         }
 
-        /// <summary>Gives the account a destination (desk phone, voice mail …) as an administrator would.</summary>
+        /// <summary>Gives the account a destination (desk phone, voice mail …) as an administrator would; one without types has an empty list of them.</summary>
         public void AddDestination(string userName, Destination destination)
         {
             lock (sync)
             {
                 destination.Id = nextId++;
+                destination.DestTypes = destination.DestTypes ?? new Attributes();
                 accounts[userName].Destinations.Add(destination);
             }
         }
@@ -558,6 +559,7 @@ namespace WebServicesServer
         {
             var destination = request.destination ?? throw Fault(ErrorCode.INVALID_PARAM, "No Destination");
             destination.Id = nextId++;
+            destination.DestTypes = destination.DestTypes ?? new Attributes();
             account.Destinations.Add(destination);
             account.Changed = DateTime.UtcNow;
             return new AddDestinationResponse(destination);
@@ -566,6 +568,7 @@ namespace WebServicesServer
         private EditDestinationResponse EditDestination(Account account, EditDestinationRequest request)
         {
             var edited = request.destination ?? throw Fault(ErrorCode.INVALID_PARAM, "No Destination");
+            edited.DestTypes = edited.DestTypes ?? new Attributes();
             account.Destinations[account.Destinations.IndexOf(FindDestination(account, edited.Id))] = edited;
             account.Changed = DateTime.UtcNow;
             return new EditDestinationResponse(edited);
@@ -941,7 +944,7 @@ namespace WebServicesServer
             return new ContactSync { contacts = contacts, deletedContactIds = new ContactIds(), timeStamp = DateTime.UtcNow, isDeltaBig = since < started };
         }
 
-        /// <summary>The account as a contact of the directory: its published numbers, e-mail and IM addresses (the first its log-in name) and picture.</summary>
+        /// <summary>The account as a contact of the directory, in its group "Corporate Directory": its published numbers, e-mail and IM addresses (the first its log-in name) and picture.</summary>
         private Contact DirectoryContact(Account account)
         {
             var info = account.Info;
@@ -957,6 +960,7 @@ namespace WebServicesServer
             {
                 id = info.contactId ?? info.accountId,
                 contactType = Elderix.Communicator.WebServices.UCSWebService.ContactType.Corporate,
+                group = "Corporate Directory",
                 firstName = info.firstName,
                 lastName = info.lastName,
                 companyName = info.tenantName,

@@ -98,6 +98,11 @@ namespace Elderix.Communicator.Listeners
                         {
                             store.DeleteCorporateContacts();
                         }
+                        else
+                        {
+                            // A contact sent again (changed) loses its rows before it is inserted again.
+                            sync.contacts?.ForEach(c => store.DeleteContactFromUUIDs(c.id));
+                        }
 
                         if (sync.deletedContactIds != null && sync.deletedContactIds.Count > 0)
                         {
@@ -116,7 +121,9 @@ namespace Elderix.Communicator.Listeners
 
                     var contacts = store.GetAllContacts(false).Concat(store.GetAllLoaclContacts()).Where(c => c != null).ToList();
                     var storedIDs = new HashSet<string>(contacts.Select(c => c.UUID));
-                    this.contactsProvider.Contacts.RemoveAll(c => c.ContactType == ContactType.Corporate && !storedIDs.Contains(c.UUID));
+                    // The sent contacts' copies go too, replaced by the ones read back.
+                    var sentIDs = new HashSet<string>(sync?.contacts?.Select(c => c.id) ?? Enumerable.Empty<string>(), StringComparer.OrdinalIgnoreCase);
+                    this.contactsProvider.Contacts.RemoveAll(c => c.ContactType == ContactType.Corporate && (!storedIDs.Contains(c.UUID) || sentIDs.Contains(c.UUID)));
                     var knownIDs = new HashSet<string>(this.contactsProvider.Contacts.ToList().Select(c => c.UUID), StringComparer.OrdinalIgnoreCase);
                     this.contactsProvider.Contacts.AddRange(contacts.Where(n => !knownIDs.Contains(n.UUID)).ToList());
                 }

@@ -7,8 +7,8 @@ namespace Elderix.Communicator.Views.ViewModels
     using SyriFen.Library;
 
     /// <summary>
-    /// Settings page for the look of the client (AppearanceConfig): contact pictures, the compact
-    /// window, the tray and the splash screen.
+    /// Settings page for the look of the client (AppearanceConfig): contact pictures and the compact
+    /// window.
     /// </summary>
     public class AppearanceConfigViewModel : ConfigurationItemBaseViewModel
     {
@@ -16,8 +16,6 @@ namespace Elderix.Communicator.Views.ViewModels
         private bool showContactImages;
         private bool useCompactMode;
         private bool compactWindowTopMost;
-        private bool startInTray;
-        private bool showSplashScreen;
 
         public AppearanceConfigViewModel(IApplicationSettings applicationSettings)
         {
@@ -25,8 +23,6 @@ namespace Elderix.Communicator.Views.ViewModels
             this.showContactImages = applicationSettings.ShowContactImages;
             this.useCompactMode = applicationSettings.UseCompactMode;
             this.compactWindowTopMost = applicationSettings.CompactWindowTopMost;
-            this.startInTray = applicationSettings.StartInTray;
-            this.showSplashScreen = applicationSettings.ShowSplashScreen;
         }
 
         public bool ShowContactImages
@@ -47,18 +43,6 @@ namespace Elderix.Communicator.Views.ViewModels
             set { this.Change(ref this.compactWindowTopMost, value); }
         }
 
-        public bool StartInTray
-        {
-            get { return this.startInTray; }
-            set { this.Change(ref this.startInTray, value); }
-        }
-
-        public bool ShowSplashScreen
-        {
-            get { return this.showSplashScreen; }
-            set { this.Change(ref this.showSplashScreen, value); }
-        }
-
         public override string DisplayName
         {
             get { return LocalizationHelper.FindString("ConfigurationAppearance"); }
@@ -68,8 +52,6 @@ namespace Elderix.Communicator.Views.ViewModels
         {
             this.applicationSettings.ShowContactImages = this.showContactImages;
             this.applicationSettings.CompactWindowTopMost = this.compactWindowTopMost;
-            this.applicationSettings.StartInTray = this.startInTray;
-            this.applicationSettings.ShowSplashScreen = this.showSplashScreen;
 
             // As the compact window's way back to normal mode: the setting first, then the message
             // without a value, whose receivers read the setting.
