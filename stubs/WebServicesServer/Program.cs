@@ -40,6 +40,9 @@ namespace WebServicesServer
                 ucs.AddDestination("user", new Destination { DestType = DestinationType.DeskPhone, DestTypes = new Attributes { Destination.DEST_TYPE_DESKPHONE }, Label = "Desk phone", Number = "1000", Publish = true, DialableFrom = true });
                 ucs.AddDestination("user", new Destination { DestType = DestinationType.SoftPhone, DestTypes = new Attributes { Destination.DEST_TYPE_SOFTPHONE }, Label = "Softphone", Number = "1001", MacAddress = "02:00:00:00:10:01", Publish = true, DialableFrom = true });
                 ucs.AddDestination("user", new Destination { DestType = DestinationType.Voicemail, DestTypes = new Attributes { Destination.DEST_TYPE_VOICEMAIL }, Label = "Voice mail", Number = "5000", Pin = "1234" });
+                // A colleague: a second account in the directory, for presence, chat and conferences between two clients.
+                ucs.AddAccount("colleague", "password", new AccountInfo { accountId = "2", contactId = "2", userName = "colleague", firstName = "Other", lastName = "User", displayName = "Other User", deskPhone = "2000", switchIP = "127.0.0.1" });
+                ucs.AddDestination("colleague", new Destination { DestType = DestinationType.DeskPhone, DestTypes = new Attributes { Destination.DEST_TYPE_DESKPHONE }, Label = "Desk phone", Number = "2000", Publish = true, DialableFrom = true });
                 ucs.AddHotDeskUser("1000", "1234");
                 ucs.Start(new Uri($"http://127.0.0.1:{port}/ucs/ws/services/UCSService"));
                 csta.Start(new Uri($"http://127.0.0.1:{port}/csta/services/CSTAProfile"));

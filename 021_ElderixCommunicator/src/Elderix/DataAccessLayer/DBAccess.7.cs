@@ -168,7 +168,7 @@ namespace Elderix.DataAccessLayer
                                     // caller's value must be in the same form to match.
                                     SqlCmd.Parameters.Add(new SQLiteParameter("LoginName", presence.Login.ToLower()));
                                     SqlCmd.Parameters.Add(new SQLiteParameter("DisplayName", presence.Name));
-                                    SqlCmd.Parameters.Add(new SQLiteParameter("PresenceProvider", Convert.ToInt16(presence.Type)));
+                                    SqlCmd.Parameters.Add(new SQLiteParameter("PresenceProvider", Convert.ToInt16(contactPresenceModel.PresenceProvider)));
                                     SqlCmd.Parameters.Add(new SQLiteParameter("PresenceStatus", Convert.ToInt16(PresenceState.Unknown)));
                                     SqlCmd.Parameters.Add(new SQLiteParameter("ContactType", Convert.ToInt16(ContactType.MessengerContact)));
                                     SqlCmd.Parameters.Add(new SQLiteParameter("IsDefault", isDefaultMessenger ? 1 : 0));
