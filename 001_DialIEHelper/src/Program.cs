@@ -21,7 +21,8 @@ namespace DialIEHelper
             // The listener window's caption is this name, so a second instance finds it through
             // FindWindow and Initialize returns false.
             closeListener = new WmCloseListener("DialIEHelper");
-            closeListener.Initialize();
+            if (!closeListener.Initialize())
+                return;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
