@@ -3477,7 +3477,7 @@ namespace Elderix.Communicator.Settings
                 if (this.FirstRun)
                 {
                     string autoStartValue = string.Empty;
-                    autoStartValue = settings["UCAppAutoStart"];
+                    autoStartValue = settings["UCAppAutoStart"] ?? string.Empty;
 
                     // The match is case-insensitive and looks for the text anywhere in the value.
                     // "True" and "TRUE" give true, while "yes" or "1" give false. This applies
@@ -3502,7 +3502,7 @@ namespace Elderix.Communicator.Settings
 
                 if (settings != null && settings.Count > 0)
                 {
-                    string defaultTWUseForSoftphoneValue = settings["DefaultTWUseForSoftphone"];
+                    string defaultTWUseForSoftphoneValue = settings["DefaultTWUseForSoftphone"] ?? string.Empty;
 
                     // Any value containing "true" in any case enables teleworker use for the
                     // softphone. Everything else disables it.
@@ -3515,7 +3515,7 @@ namespace Elderix.Communicator.Settings
                         this.UseTeleworkerForSoftPhone = false;
                     }
 
-                    string defaultTWLockForSoftphoneValue = settings["DefaultTWLockForSoftphone"];
+                    string defaultTWLockForSoftphoneValue = settings["DefaultTWLockForSoftphone"] ?? string.Empty;
 
                     if (defaultTWLockForSoftphoneValue.ToUpper().Contains("TRUE"))
                     {
@@ -3550,7 +3550,7 @@ namespace Elderix.Communicator.Settings
                 int agcMaxGainValue = this.SipSoftphoneAgcMaxGain;
                 int rtpPortValue = this.SipSoftphoneAudioPort;
 
-                agcEnableValue = settings["SipAgcEnable"];
+                agcEnableValue = settings["SipAgcEnable"] ?? string.Empty;
 
                 // AGC is turned off whenever the section exists and SipAgcEnable does not contain
                 // "true" in any case.
@@ -3585,7 +3585,7 @@ namespace Elderix.Communicator.Settings
 
                 if (settings != null && settings.Count > 0)
                 {
-                    string outlookClickToCallEnabledValue = settings["OutlookClicktoCallConfigEnabled"];
+                    string outlookClickToCallEnabledValue = settings["OutlookClicktoCallConfigEnabled"] ?? string.Empty;
 
                     // This can only turn click-to-call off. Any other value, including "true",
                     // leaves the stored setting alone.
