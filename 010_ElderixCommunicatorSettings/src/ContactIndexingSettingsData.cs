@@ -26,6 +26,7 @@ namespace Elderix.Communicator.Settings
         {
             this.IndexInterval = data.IndexInterval;
             this.Time = data.Time;
+            this.Locations = new ObservableCollection<ContactLocationData>(data.Locations);
         }
 
         public ContactIndexingSettingsData(SerializationInfo info, StreamingContext context)
