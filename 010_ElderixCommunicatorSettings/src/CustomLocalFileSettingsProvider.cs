@@ -215,6 +215,7 @@ namespace Elderix.Communicator.Settings
             // Removes all settings but keeps the root element, so later adds to userSettings still
             // work.
             this.SettingsDocument.Root.RemoveAll();
+            this.SaveUserSettingsDocument();
         }
 
         /// <summary>
@@ -229,7 +230,7 @@ namespace Elderix.Communicator.Settings
                 return;
             }
             logger.DebugFormat("Upgrade Method called ...now going to reset settings ");
-            Reset(context);
+            this.SettingsDocument.Root.RemoveAll();
 
             // attempt to upgrade from a previous version
 
