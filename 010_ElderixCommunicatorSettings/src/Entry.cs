@@ -12,7 +12,7 @@ namespace Elderix.Communicator.Settings
         /// <summary>
         /// Settings entry name.
         /// </summary>
-        private readonly string name;
+        private string name;
 
         /// <summary>
         /// Settings entry data object.
@@ -73,7 +73,7 @@ namespace Elderix.Communicator.Settings
         }
 
         /// <summary>
-        /// Gets the Name.
+        /// Gets or sets the Name.
         /// </summary>
         /// <value>The name.</value>
         public string Name
@@ -81,6 +81,11 @@ namespace Elderix.Communicator.Settings
             get
             {
                 return this.name;
+            }
+
+            set
+            {
+                this.name = value;
             }
         }
 
@@ -165,7 +170,7 @@ namespace Elderix.Communicator.Settings
         {
             return
                 this.encrypt == other.encrypt &&
-                this.data == other.data &&
+                object.Equals(this.data, other.data) &&
                 this.description == other.description &&
                 this.displayName == other.displayName &&
                 this.name == other.name;
