@@ -234,6 +234,8 @@ namespace Elderix.Communicator.Settings
             {
                 logger.ErrorFormat("Exception:", ex);
             }
+
+            KMWindowSize = new Size(505, 341);
         }
 
         #region Events
@@ -590,6 +592,11 @@ namespace Elderix.Communicator.Settings
             clone.IndexOnPersonalEmailAddress = IndexOnPersonalEmailAddress;
             clone.IndexOnPersonalPhoneNumber = IndexOnPersonalPhoneNumber;
             clone.IndexOnMSNID = IndexOnMSNID;
+            clone.FileSystemIndexPath = FileSystemIndexPath;
+            clone.OutlookIndexPath = OutlookIndexPath;
+            clone.FileSystemLastIndexingDate = FileSystemLastIndexingDate;
+            clone.OutlookLastIndexingDate = OutlookLastIndexingDate;
+            clone.KMWindowSize = KMWindowSize;
 
             return clone;
         }
