@@ -26,8 +26,7 @@ namespace Elderix.Communicator.Services
         private readonly ILog logger = LogManager.GetLogger<DatabaseStoreService>();
         /// <summary>
         /// Group id to group, filled by LoadGroups and read by ReaderToContacts to attach contacts.
-        /// It is never cleared, so a group already mapped by an earlier load is skipped rather than
-        /// added again.
+        /// It is cleared at the start of each LoadGroups, so every load builds its groups afresh.
         /// </summary>
         private Dictionary<int, IContactGroup> groupMap;
 
@@ -445,6 +444,7 @@ namespace Elderix.Communicator.Services
                 // parent link.
                 commandString.Append("ORDER BY GROUPS.ParentGroupId; ");
 
+                GroupMap.Clear();
                 connection = DbTools.OpenDatabaseConnection(this.databaseSettings);
 
                 command = new OleDbCommand(commandString.ToString(), connection);
@@ -456,7 +456,7 @@ namespace Elderix.Communicator.Services
                     {
                         int groupId = (int)reader["GroupId"];
                         // Ids of zero or below and ids already mapped are skipped, so groups stay
-                        // unique across repeated loads.
+                        // unique within a load.
                         if ((groupId > 0) && !GroupMap.ContainsKey(groupId))
                         {
                             IContactGroup group = new ContactGroup(groupId.ToString(), DbTools.DBStringToString(reader["Name"]), (GroupType)reader["GroupType"]);
