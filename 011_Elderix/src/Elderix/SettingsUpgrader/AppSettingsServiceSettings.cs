@@ -29,6 +29,7 @@ namespace Elderix.SettingsUpgrader
         public long CalendarMapStatusBusyExit;
         public bool CalendarMapStatusOOOEnabled;
         public long CalendarMapStatusOOO;
+        public bool CalendarMapStatusOOOExitEnabled;
         public long CalendarMapStatusOOOExit;
         public CalendarIntegrationType calendarIntegrationType;
         public string audioInputDevice;

@@ -215,9 +215,9 @@ namespace Elderix.SettingsUpgrader.Contacts
 		}
 
 		/// <summary>
-		/// The trailing favorite argument binds to the base isSelf parameter, not to favorite.
+		/// The favorite argument binds to the base favorite parameter, and isSelf stays false.
 		/// </summary>
-		public ValroVanContact(string uID, string label, string loginName, PresenceProvider type, bool favorite) : base(label, loginName, type, PresenceStatus.nostatus, "", favorite)
+		public ValroVanContact(string uID, string label, string loginName, PresenceProvider type, bool favorite) : base(label, loginName, type, PresenceStatus.nostatus, "", favorite, false)
 		{
 		}
 
