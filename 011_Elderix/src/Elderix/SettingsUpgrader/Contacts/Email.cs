@@ -63,11 +63,17 @@ namespace Elderix.SettingsUpgrader.Contacts {
 		}
 
 		/// <summary>
-		/// Uses the reference hash, so emails that are Equal can hash differently and hashed
-		/// lookups by value will miss.
+		/// Combines the same fields that Equals compares, so emails that are Equal hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int hash = 17;
+				hash = hash * 31 + (this.label == null ? 0 : this.label.GetHashCode());
+				hash = hash * 31 + (this.email == null ? 0 : this.email.GetHashCode());
+				hash = hash * 31 + this.favorite.GetHashCode();
+				hash = hash * 31 + this.contactType.GetHashCode();
+				return hash;
+			}
 		}
 
 		string IEmail.Email {
