@@ -23,9 +23,9 @@ namespace Elderix.SettingsUpgrader.Contacts {
 			// A stored null becomes an empty array, so the field is never null after load.
 			this.accountCodes = info.GetValue("accountCodes", typeof(IAccountCode[])) as IAccountCode[] ?? new IAccountCode[0];
 			this.contactType = (Elderix.Communicator.Models.ContactType)info.GetInt32("contactType");
-            // The dialtype key written by GetObjectData is not read back, so DialType reverts to
-            // its default after load.
+            // The dialtype key written by GetObjectData is read back, so DialType survives a load.
             this.phoneDetail = info.GetValue("phonedetail",typeof(PhoneDetail)) as PhoneDetail;
+            this.dialtype = (DialType)info.GetValue("dialtype", typeof(DialType));
 
 		}
 		public Phone(){}
@@ -60,12 +60,11 @@ namespace Elderix.SettingsUpgrader.Contacts {
         }
 
         /// <summary>
-        /// Uses the reference hash, so equal phones can hash differently and hashed lookups by
-        /// value will miss.
+        /// Uses the number, which Equals compares, so equal phones hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.number == null ? 0 : this.number.GetHashCode();
         }
 
         public override string ToString()
@@ -402,8 +401,8 @@ namespace Elderix.SettingsUpgrader.Contacts {
         /// if two HashCode values matching the added object has been found.</summary>
         /// <returns>Hashcode value.</returns>
         public override int GetHashCode() {
-            // Reference hash, so equal codes are not found by value in hashed collections.
-            return base.GetHashCode();
+            // The number, as Equals compares it, so equal codes hash alike.
+            return this.Number.GetHashCode();
         }
 	}
 	#endregion
