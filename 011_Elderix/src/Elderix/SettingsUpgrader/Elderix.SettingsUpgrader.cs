@@ -522,7 +522,7 @@ namespace Elderix.SettingsUpgrader
               BusyStatusId = settings.CalendarMapStatusBusyEnabled ? settings.CalendarMapStatusBusy : 0,
               AfterBusyStatusId = settings.CalendarMapStatusBusyExitEnabled ? settings.CalendarMapStatusBusyExit : 0,
               OutOfOfficeStatusId = settings.CalendarMapStatusOOOEnabled ? settings.CalendarMapStatusOOO : 0,
-              AfterOutOfOfficeStatusId = settings.CalendarMapStatusBusyExitEnabled ? settings.CalendarMapStatusOOOExit : 0,
+              AfterOutOfOfficeStatusId = settings.CalendarMapStatusOOOExitEnabled ? settings.CalendarMapStatusOOOExit : 0,
               CalendarType = settings.calendarIntegrationType
             };
             this.WriteCalendarSettings(calendarSettings);
