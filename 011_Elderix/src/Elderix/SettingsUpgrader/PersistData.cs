@@ -102,7 +102,11 @@ namespace Elderix.SettingsUpgrader
                     }
                     catch (Exception)
                     {
+                        Hashtable before = data as Hashtable;
+                        int count = before != null ? before.Count : -1;
                         data = CleanData(data);
+                        if (before == null || before.Count == count)
+                            throw;
                     }
                 }
             }
@@ -143,7 +147,7 @@ namespace Elderix.SettingsUpgrader
                 MemoryStream testStream = null;
                 try
                 {
-                    testStream = new MemoryStream(buffer, true);
+                    testStream = new MemoryStream();
                     testStream.Seek(0, SeekOrigin.Begin);
                     // Serializing may fail if items in
                     // our hashtable are not serializable
