@@ -61,6 +61,8 @@ namespace Elderix.SettingsUpgrader.PhoneService
             this.model = PhoneModel.GetPhoneModel((string)info.GetString("model"));
             this.ipAddress = (string)info.GetString("ipaddress");
             this.password = (string)info.GetString("password");
+            foreach (ButtonConfiguration button in buildButtonConfiguration(this.model))
+                this.buttonConfigurations.Add(button);
             // Buttons are stored under consecutive keys "button0", "button1", and so on. Reading
             // stops at the first key that fails, so entries after a gap are not read.
             for (int i = 0; ; ++i)
