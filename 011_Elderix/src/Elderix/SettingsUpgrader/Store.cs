@@ -160,9 +160,9 @@ namespace Elderix.SettingsUpgrader
                     throw new ApplicationException("Store: not initialized.");
                 }
 
-                timer.Stop();
+                if (BackupEnabled) timer.Stop();
                 object result = data[name];
-                timer.Start();
+                if (BackupEnabled) timer.Start();
                 return result;
             }
             set
@@ -172,9 +172,9 @@ namespace Elderix.SettingsUpgrader
                     throw new ApplicationException("Store: not initialized.");
                 }
 
-                timer.Stop();
+                if (BackupEnabled) timer.Stop();
                 data[name] = value;
-                timer.Start();
+                if (BackupEnabled) timer.Start();
 
                 lastModified = System.DateTime.Now;
             }
