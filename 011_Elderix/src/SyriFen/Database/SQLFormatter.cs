@@ -238,7 +238,7 @@ namespace SyriFen.Database {
 			string rc;
 			
 			if (upperBound == TimeSpan.Zero) {
-				rc = "(" + fieldName + "= #" + lowerBound.TotalSeconds + "#)";
+				rc = "(" + fieldName + "= " + lowerBound.TotalSeconds + ")";
 			} else {
 				rc ="(" + fieldName + " BETWEEN " + lowerBound.TotalSeconds + " AND " + upperBound.TotalSeconds + ")";
 			}
