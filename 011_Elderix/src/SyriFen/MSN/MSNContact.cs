@@ -20,7 +20,7 @@ namespace SyriFen.MSN {
         {
         }
         public MSNContact(String label, String loginName, PresenceProvider type, Boolean favorite)
-            : base(label, loginName, type, PresenceStatus.nostatus, "",favorite)
+            : base(label, loginName, type, PresenceStatus.nostatus, "",favorite, false)
         {
         }
         public MSNContact(String label, String loginName, PresenceProvider type, PresenceStatus status, String displayName, Boolean isSelf)
@@ -68,6 +68,7 @@ namespace SyriFen.MSN {
             ci.type = this.type;
             ci.status = this.status;
             ci.favorite = this.favorite;
+            ci.isSelf = this.isSelf;
             ci.contactType = this.contactType;
             ci.MSNStatus = this.MSNStatus;
             return ci;
