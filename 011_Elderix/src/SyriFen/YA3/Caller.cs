@@ -104,9 +104,9 @@ namespace SyriFen.YA3
             Caller call = (Caller)obj;
             // Compares all three fields, while GetHashCode uses only the name and number, which is
             // consistent because equal callers share both.
-            if (this.CallerName.Equals(call.CallerName) &&
-                this.PhoneLabel.Equals(call.PhoneLabel) &&
-                this.PhoneNumber.Equals(call.PhoneNumber))
+            if (string.Equals(this.CallerName, call.CallerName) &&
+                string.Equals(this.PhoneLabel, call.PhoneLabel) &&
+                string.Equals(this.PhoneNumber, call.PhoneNumber))
             {
                 return true;
             }
@@ -115,7 +115,8 @@ namespace SyriFen.YA3
 
         public override int GetHashCode()
         {
-            return callerName.GetHashCode() ^ phoneNumber.GetHashCode();
+            return (callerName == null ? 0 : callerName.GetHashCode()) ^
+                (phoneNumber == null ? 0 : phoneNumber.GetHashCode());
         }
         #endregion
     }
