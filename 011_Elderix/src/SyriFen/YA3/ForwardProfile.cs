@@ -140,7 +140,7 @@ namespace SyriFen.YA3
         {
             if (!string.IsNullOrEmpty(stringResourceTag))
             {
-                string tagTemplate = "FowardProfile - Needs Translation";
+                string tagTemplate = "ForwardProfile - Needs Translation";
                 name = tagTemplate;
             }
 
