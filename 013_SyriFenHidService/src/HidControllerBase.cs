@@ -309,6 +309,7 @@ namespace SyriFen.HidService
                     Kernel32Dll.CloseHandle(readWriteHandle);
                     readWriteHandle = IntPtr.Zero;
                 }
+                readWriteHandle = IntPtr.Zero;
             }
         }
         #region Writing
