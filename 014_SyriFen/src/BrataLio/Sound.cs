@@ -1407,6 +1407,10 @@ namespace SyriFen.BrataLio
                 // Captured before the cached lists are replaced. The removed-device check further
                 // down can then tell whether the device in use has just gone.
                 var recent = this.GetActualPlaybackDevice(GetRecentDevice(SoundDevice.Speaker));
+                if (GetRecentDevice(SoundDevice.Speaker).Equals(DefaultDeviceName) && !string.IsNullOrEmpty(recent))
+                {
+                    recent = WaveModDevice.FormatDeviceString(this.waveModule.name, recent);
+                }
                 var recentMic = this.GetActualPlaybackDevice(GetRecentDevice(SoundDevice.Microphone));
                 // Captured before the lists are replaced, so a change of the system default output
                 // can be detected after the swap. waveModule must not be null here; GetDevices
@@ -1543,7 +1547,11 @@ namespace SyriFen.BrataLio
                     StopVoicePath();
                 }
 
-            StopAllSounds (this.GetRecentDevice (SoundDevice.Alert));
+            if (GetRecentDevice(SoundDevice.Alert) == DefaultDeviceName &&
+                !string.Equals(this.waveModule.defaultOutputDevName, oldDefaultOut))
+            {
+                StopAllSounds (this.GetRecentDevice (SoundDevice.Alert));
+            }
             // A VDP module that reports no devices at all is taken as a lost remote session. The
             // wave-module-changed event is raised in place of the per-device change event.
             if (this.waveModule.name.Equals(VDP_WAVE) &&
@@ -1690,9 +1698,21 @@ namespace SyriFen.BrataLio
                 wout.Stop();
 
                 reader = CreateInputStream(soundFile, repeat);
-                // The handler is added on every play, so a reused output collects duplicate
-                // subscriptions. Each one disposes all the tracked readers.
-                wout.PlaybackStopped += wout_PlaybackStopped;
+                // Each play disposes only its own reader once its output has stopped. A stop
+                // left over from an earlier play on a reused output is ignored.
+                var played = readers[readers.Count - 1];
+                EventHandler<StoppedEventArgs> stopped = null;
+                stopped = (s, args) =>
+                {
+                    if (wout.PlaybackState == NAudio.Wave.PlaybackState.Playing)
+                    {
+                        return;
+                    }
+                    wout.PlaybackStopped -= stopped;
+                    played.Dispose();
+                    readers.Remove(played);
+                };
+                wout.PlaybackStopped += stopped;
                 wout.Init(reader);
                 wout.Play();
 
