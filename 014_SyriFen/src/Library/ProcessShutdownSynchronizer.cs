@@ -87,19 +87,26 @@ namespace SyriFen.Library
                 ResetEvent(hEvent);
 
                 string executable = path + @"\" + this.processShortName + ".exe";
+                Process process = null;
                 if (args != null)
                 {
                     logger.InfoFormat("Starting process {0}, args={1}", executable, args);
-                    Process.Start(executable, args);
+                    process = Process.Start(executable, args);
 
                 }
                 else
                 {
                     logger.InfoFormat("Starting process {0}", executable);
-                    Process.Start(executable);
+                    process = Process.Start(executable);
                 }
 
-                WaitForSingleObject(hEvent, uint.MaxValue);
+                while (WaitForSingleObject(hEvent, 100) != 0)
+                {
+                    if (process != null && process.HasExited && WaitForSingleObject(hEvent, 0) != 0)
+                    {
+                        throw new System.ApplicationException("Process exited before signaling startup");
+                    }
+                }
                 logger.InfoFormat("Process {0} started successfully", processShortName);
             }
             finally
