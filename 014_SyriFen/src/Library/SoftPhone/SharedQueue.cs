@@ -10,6 +10,7 @@ namespace SyriFen.Library.SoftPhone
 	{
 		private Queue			m_q = Queue.Synchronized( new Queue() );
 		private Semaphore		m_sem = new Semaphore(0);
+		private object			m_dequeueLock = new object();
 
 		public void Enqueue( object o )
 		{
@@ -21,14 +22,17 @@ namespace SyriFen.Library.SoftPhone
 
 		public object Dequeue()
 		{
-			while ( m_q.Count < 1 )		// Wait until something is available on the queue.
+			lock ( m_dequeueLock )
 			{
-				while ( !m_sem.Wait() )
+				while ( m_q.Count < 1 )		// Wait until something is available on the queue.
 				{
+					while ( !m_sem.Wait() )
+					{
+					}
 				}
-			}
 
-			return m_q.Dequeue();		// Return and remove it.
+				return m_q.Dequeue();		// Return and remove it.
+			}
 		}
 
 		/// <summary>
