@@ -635,10 +635,11 @@ namespace SyriFen.Telephony
                     Stop();
                 }
 
+                connectedEvent.Reset();
                 Restart();
 
-                // connectedEvent is never reset here, so after a first successful registration
-                // this wait returns at once even if the new registration has not finished.
+                // connectedEvent is reset before restarting, so this wait returns true only once
+                // the new registration reports a registered state.
                 result = connectedEvent.WaitOne(10*1000);
                 if (!result)
                 {
