@@ -978,10 +978,9 @@ namespace Elderix.Communicator.WebServices
         #region Client initialization methods
         private void CheckCSTAState(string caller)
         {
-            // The client is rebuilt only when it is Closed or Closing. A Faulted channel passes
-            // this check unchanged, and the call that follows will fail on it.
+            // The client is rebuilt when it is Closed, Closing or Faulted.
             var state = csta.State;
-            if (state == CommunicationState.Closed || state == CommunicationState.Closing)
+            if (state == CommunicationState.Closed || state == CommunicationState.Closing || state == CommunicationState.Faulted)
             {
                 // The caller argument only tags this log line. It has no effect on behaviour.
                 logger.WarnFormat("{0}: CSTA state is closed! reinitializing it..", caller);
