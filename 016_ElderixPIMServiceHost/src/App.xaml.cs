@@ -59,6 +59,7 @@ namespace Elderix.PIM.ServiceHost
             catch (Exception ex)
             {
                 logger.Error(ex);
+                Shutdown();
             }
         }
 
