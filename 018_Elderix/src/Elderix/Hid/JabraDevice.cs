@@ -155,6 +155,7 @@ namespace Elderix.Hid
         /// This toggles from the tracked flags, not from state read back from the headset. The
         /// first call marked muted is unmuted; otherwise the first unmuted call is muted. Only that
         /// one call's flag changes. With no calls the headset is untouched and None is reported.
+        /// Either toggle is reported as Mute, the press of the mute button, which the client toggles.
         /// </summary>
         void jabraDeviceHandler_MuteChanged(object sender, EventArgs e)
         {
@@ -172,12 +173,13 @@ namespace Elderix.Hid
                 call = calls.Find(c => c.mute == SpeakerMute.MuteOFF);
                 if (call != null)
                 {
+                    actionType = IOActionType.Mute;
                     call.mute = SpeakerMute.MuteON;
                     jabraDeviceHandler.SetMicrophoneMute(true);
                 }
             }
 
-            this.OnIOAction(IOType.Receive, actionType);
+            this.OnIOAction(IOType.Send, actionType);
         }
 
         private void jabra_CallAnswered(object sender, EventArgs e)
