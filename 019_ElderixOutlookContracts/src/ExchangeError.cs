@@ -3,8 +3,8 @@ using System.Runtime.Serialization;
 namespace Elderix.OutlookContracts
 {
     /// <summary>
-    /// Message carries no DataMember, so with DataContract on the class it is not serialized and a
-    /// client receives it empty.
+    /// Message carries DataMember, so with DataContract on the class it is serialized and a
+    /// client receives the details.
     /// </summary>
     [DataContract]
     public class ExchangeError
@@ -14,6 +14,7 @@ namespace Elderix.OutlookContracts
             Message = details;
         }
 
+        [DataMember]
         public string Message { get; set; }
     }
 }
