@@ -112,11 +112,14 @@ namespace Elderix.Communicator.Collections
                 foreach (var item in e.NewItems)
                 {
                     // A source item that already has a linked item is not added a second time.
-                    var viewModel = this.FirstOrDefault(vm => vm.UnderlyingObject != null && vm.UnderlyingObject.Equals(item));
-                    if (viewModel == null)
+                    DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
-                        DispatcherHelper.CheckBeginInvokeOnUI(() => this.Add(factory((TypeSource)item)));
-                    }
+                        var viewModel = this.FirstOrDefault(vm => vm.UnderlyingObject != null && vm.UnderlyingObject.Equals(item));
+                        if (viewModel == null)
+                        {
+                            this.Add(factory((TypeSource)item));
+                        }
+                    });
                 }
             }
         }
