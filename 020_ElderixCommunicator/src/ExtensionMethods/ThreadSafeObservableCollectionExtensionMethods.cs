@@ -142,9 +142,10 @@ namespace Elderix.Communicator.ExtensionMethods
                     {
                         // The first destination item that matches wins. A later duplicate in
                         // destination stays in removedItems and is removed.
-                        var removed = destination.FirstOrDefault(t => comparer(t, item));
+                        var matches = destination.Where(t => comparer(t, item)).Take(1).ToList();
+                        var removed = matches.FirstOrDefault();
 
-                        if (removed != null)
+                        if (matches.Count != 0)
                         {
                             // The item already exists, remove it from the tracking and update it
                             removedItems.Remove(removed);
