@@ -1181,7 +1181,7 @@ namespace Elderix.Communicator.Models
                 if (switchIPValue != this.switchIP)
                 {
                     this.switchIP = switchIPValue;
-                    this.RaisePropertyChanged("switchIP");
+                    this.RaisePropertyChanged("SwitchIP");
                 }
             }
         }
@@ -1520,7 +1520,7 @@ namespace Elderix.Communicator.Models
                 if (this.isVidyoServiceEnabled != value)
                 {
                     this.isVidyoServiceEnabled = value;
-                    this.RaisePropertyChanged("IsVidyoServiceEnbaled");
+                    this.RaisePropertyChanged("IsVidyoServiceEnabled");
                 }
             }
         }
@@ -1574,6 +1574,7 @@ namespace Elderix.Communicator.Models
                 if (this.vidyoUserMemberId != value)
                 {
                     this.vidyoUserMemberId = value;
+                    this.RaisePropertyChanged("VidyoUserMemberId");
                 }
             }
         }
@@ -1589,7 +1590,7 @@ namespace Elderix.Communicator.Models
                 if (teleworkerIP != value)
                 {
                     teleworkerIP = value;
-                    this.RaisePropertyChanged("teleworkerIP");
+                    this.RaisePropertyChanged("TeleworkerIP");
                 }
             }
 
