@@ -404,10 +404,10 @@ namespace Elderix.Communicator.Models
             var other = obj as ContactGroup;
 
             // Anything that is not a ContactGroup, and any unnamed group, sorts before this one.
-            // This still returns 1 when this group's name is empty too.
+            // Two unnamed groups compare as equal.
             if (other == null || string.IsNullOrEmpty(other.Name))
             {
-                return 1;
+                return other != null && string.IsNullOrEmpty(this.Name) ? 0 : 1;
             }
             
             if (string.IsNullOrEmpty(this.Name))
