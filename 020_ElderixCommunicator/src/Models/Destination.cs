@@ -449,7 +449,7 @@ namespace Elderix.Communicator.Models
                 if (!object.ReferenceEquals(macAddress, value))
                 {
                     macAddress = value;
-                    RaisePropertyChanged("macAddress");
+                    RaisePropertyChanged("MacAddress");
                 }
             }
         }
@@ -773,7 +773,7 @@ namespace Elderix.Communicator.Models
                 if (sipUsername != value)
                 {
                     this.sipUsername = value;
-                    this.RaisePropertyChanged("sipUserName");
+                    this.RaisePropertyChanged("SIPSoftphoneUserName");
                 }
             }
         }
@@ -791,7 +791,7 @@ namespace Elderix.Communicator.Models
                 if (this.sipSoftphonePassword != value)
                 {
                     this.sipSoftphonePassword = value;
-                    this.RaisePropertyChanged("sipSoftphonePassword");
+                    this.RaisePropertyChanged("SIPSoftphonePassword");
                 }
             }
         }
@@ -958,7 +958,7 @@ namespace Elderix.Communicator.Models
             this.DeviceType = newDestination.DeviceType;
             // A new Attributes is built from the source list, so the copy and the source do not
             // share one DestTypes instance.
-            DestTypes = new Attributes(newDestination.DestTypes);
+            DestTypes = newDestination.DestTypes == null ? null : new Attributes(newDestination.DestTypes);
             InUseBy = newDestination.InUseBy;
             Pin = newDestination.Pin;
             InUseByMultipleClients = newDestination.InUseByMultipleClients;
@@ -1030,10 +1030,12 @@ namespace Elderix.Communicator.Models
 
             if (ret)
             {
-                ret = (DestTypes.Count == dest.DestTypes.Count);
+                ret = (DestTypes == null || dest.DestTypes == null)
+                    ? (DestTypes == null && dest.DestTypes == null)
+                    : (DestTypes.Count == dest.DestTypes.Count);
             }
 
-            if (ret)
+            if (ret && DestTypes != null)
             {
                 int i;
                 // i reaches DestTypes.Count only when no item differed, and ret is set from that.
