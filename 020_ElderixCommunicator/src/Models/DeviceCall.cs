@@ -1205,7 +1205,7 @@ namespace Elderix.Communicator.Models
                                 }
 
                                 //// If the trunk exists in the dictionary and the corresponding party has no number then update the state's party with the saved dialed number
-                                if (string.IsNullOrEmpty(party.Number))
+                                if (string.IsNullOrEmpty(party.Number) && !string.IsNullOrEmpty(dialed))
                                 {
                                     this.logger.InfoFormat("State updated to use {0} for party {1}.", dialed, party.Number);
                                     party.Number = dialed;
