@@ -203,7 +203,7 @@ namespace Elderix.Communicator.Models
             // previous number with the incoming one.
             string oldNumber = Number;
             Number = source.Number;
-            if (oldNumber.Equals(source.Number))
+            if (string.Equals(oldNumber, source.Number))
             {
                 IsContactResolved = source.IsContactResolved;
                 ContactNumberIsNotUnique = source.ContactNumberIsNotUnique;
@@ -253,13 +253,12 @@ namespace Elderix.Communicator.Models
         }
 
         /// <summary>
-        /// Null trunk and null number hash as empty strings, mirroring how Equals treats null and
-        /// empty numbers alike.
+        /// Only the number is hashed, because Equals can ignore the trunk. A null number hashes as
+        /// an empty string, mirroring how Equals treats null and empty numbers alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return (this.TrunkNumber ?? string.Empty).GetHashCode() * 31 +
-                (this.Number ?? string.Empty).GetHashCode();
+            return (this.Number ?? string.Empty).GetHashCode();
         }
 
         /// <summary>
