@@ -806,10 +806,10 @@ namespace Elderix.Communicator.Models
                     char[] tFrom = new char[] { '=' };
                     var x = database.Split(tFrom);
                     var k = x[0];
-                    var v = x[1];
+                    var v = x.Length > 1 ? x[1] : null;
                     // An exact key match is required, so a record such as "transfromX=..." passes
                     // StartsWith but is ignored here.
-                    if (k.Equals("transfrom"))
+                    if (x.Length > 1 && k.Equals("transfrom"))
                     {
                         callState.TransferringFrom = v;
                     }
