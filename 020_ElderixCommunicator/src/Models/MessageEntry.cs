@@ -266,12 +266,12 @@ namespace Elderix.Communicator.Models
             {
                 if (this.recordingURL != value)
                 {
-                    if (value.Contains("encoding=adpcm"))
+                    if (value != null && value.Contains("encoding=adpcm"))
                     {
                         value = value.Replace("encoding=adpcm", "encoding=mp3");
                     }
 
-                    if (value.Contains("message.wav"))
+                    if (value != null && value.Contains("message.wav"))
                     {
                         value = value.Replace("message.wav", "message.mp3");
                     }
