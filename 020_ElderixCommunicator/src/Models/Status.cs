@@ -778,7 +778,7 @@ namespace Elderix.Communicator.Models
       /// </returns>
       public override int GetHashCode()
       {
-        return base.GetHashCode();
+        return Id.GetHashCode();
       }
 
       /// <summary>
