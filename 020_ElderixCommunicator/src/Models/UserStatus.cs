@@ -132,7 +132,15 @@ namespace Elderix.Communicator.Models
 
         public IList<string> VideoTypes
         {
-            get { return videoTypes; }
+            get
+            {
+                if (videoTypes == null)
+                {
+                    videoTypes = new List<string>();
+                }
+
+                return videoTypes;
+            }
 
             // The comparison is by reference. Adding items to the existing list raises no
             // notification, so assign a new list to have the change noticed.
@@ -785,11 +793,11 @@ namespace Elderix.Communicator.Models
             if(result)
                 result = VideoStatus == status.VideoStatus;
 
-            // These are reference comparisons. Because CopyPropertiesFrom assigns a new VideoTypes
-            // list, a copy compares unequal unless both objects hold the same list instance.
-            // ForwardList and DestinationIds are compared the same way.
+            // VideoTypes is compared by contents in order, so a copy made by CopyPropertiesFrom
+            // compares equal even though it holds a new list. ForwardList and DestinationIds are
+            // compared by contents in base.CopyIsEqual.
             if(result)
-                result = VideoTypes == status.VideoTypes;
+                result = VideoTypes.SequenceEqual(status.VideoTypes);
 
             if(result)
                 result = ChangedTuple == status.ChangedTuple;
@@ -799,12 +807,6 @@ namespace Elderix.Communicator.Models
 
             if(result)
                 result = UserID == status.UserID;
-
-            if(result)
-                result = ForwardList == status.ForwardList;
-
-            if(result)
-                result = DestinationIds == status.DestinationIds;
 
             if (result)
                 result = CallSourceId == status.CallSourceId;
