@@ -204,6 +204,7 @@ namespace SyriFen.Utilities
             // Constructing the TimedLock registers the current thread as a waiter before TryEnter,
             // so a timeout report can find it.
             TimedLock tl = new TimedLock(o, info);
+            bool acquired = false;
             try
             {
                 //If its one of ours, test it
@@ -212,7 +213,8 @@ namespace SyriFen.Utilities
                     TestAcquisition((LockHelper)o);
                 }
 
-                if (Monitor.TryEnter(o, timeout))
+                acquired = Monitor.TryEnter(o, timeout);
+                if (acquired)
                 {
                     // Moves the thread from the waiter map to the owner map and pushes this lock
                     // on the thread's stack.
@@ -303,10 +305,12 @@ namespace SyriFen.Utilities
             }
             catch (Exception e)
             {
-                // Every exception from the try, the timeout included, is logged here and then
-                // Monitor.Exit is called whether or not the lock is held.
+                // Every exception from the try, the timeout included, is logged here; the monitor
+                // is exited only if it was acquired, and the exception is rethrown.
                 TimedLock.logger.Error(e.ToString());
-                Monitor.Exit(o);
+                if (acquired)
+                    Monitor.Exit(o);
+                throw;
             }
 
 			return tl;
@@ -756,11 +760,15 @@ namespace SyriFen.Utilities
             tl.RegisterAsWaitingForLock();
             gotLock = Monitor.TryEnter(target, reacquireTimeout);
 
-            // On timeout the thread stays registered as waiting and Dispose returns without any
-            // error or exception.
+            // On timeout the wait registration is removed and LockTimeoutException is thrown.
             if ( gotLock )
             {
                 timedLock.LockAcquired();
+            }
+            else
+            {
+                tl.AbortWait();
+                throw new LockTimeoutException();
             }
         }
     }
