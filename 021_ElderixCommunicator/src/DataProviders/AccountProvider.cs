@@ -757,7 +757,7 @@ namespace Elderix.Communicator.DataProviders
                 if (this.isleader != value)
                 {
                     this.isleader = value;
-                    this.RaisePropertyChanged("isLeader");
+                    this.RaisePropertyChanged("IsLeader");
                 }
             }
         }
@@ -795,14 +795,14 @@ namespace Elderix.Communicator.DataProviders
             set
             {
                 // The first assignment from the unset state is always announced, even when the
-                // value assigned is null. After that, only a flip between true and false raises a
+                // value assigned is null. After that, only a change of value raises a
                 // notice.
                 if (this.continueWithSSLError == null)
                 {
                     this.continueWithSSLError = value;
                     this.RaisePropertyChanged("ContinueWithSSLError");
                 }
-                else if (this.continueWithSSLError.Value != value.Value)
+                else if (this.continueWithSSLError != value)
                 {
                     this.continueWithSSLError = value;
                     this.RaisePropertyChanged("ContinueWithSSLError");
