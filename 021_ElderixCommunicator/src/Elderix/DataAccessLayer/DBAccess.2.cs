@@ -281,6 +281,8 @@ namespace Elderix.DataAccessLayer
                     // ? OR" becomes "ATTRIBUTEVALUE LIKE ?".
                     if (strTmpSql.EndsWith(" OR"))
                         strTmpSql = strTmpSql.Substring(1, strTmpSql.Length - 4);
+                    if (string.IsNullOrEmpty(strTmpSql))
+                        return IContacts;
 
                     // Here the limit of 52 applies to contacts, after sorting by first and last
                     // name.
@@ -291,10 +293,14 @@ namespace Elderix.DataAccessLayer
             }
 
             var connection = new SQLiteConnection(DBPath);
+            SQLiteCommand command = null;
+            SQLiteDataReader contactReader = null;
+            try
+            {
             if (connection.State == ConnectionState.Closed)
             { connection.Open(); }
 
-            var command = new SQLiteCommand(DBPath);
+            command = new SQLiteCommand(DBPath);
             command.CommandText = strSql;
             command.Connection = connection;
             // The names Term0, Term1 and so on are not used for binding. The terms bind by
@@ -303,7 +309,7 @@ namespace Elderix.DataAccessLayer
             {
                 command.Parameters.Add(new SQLiteParameter("Term" + termIndex, searchTerms[termIndex]));
             }
-            var contactReader = command.ExecuteReader();
+            contactReader = command.ExecuteReader();
             // Each contact found runs three more queries (phones, e-mails, messengers), each on
             // its own connection. 52 contacts means up to 156 extra queries.
             while (contactReader.Read())
@@ -350,6 +356,7 @@ namespace Elderix.DataAccessLayer
                     phone.AccountCode.Number = contactPhoneReader["AccountCode"] != DBNull.Value ? Convert.ToString(contactPhoneReader["AccountCode"]) : null;
                     c.Phones.Add(phone);
                 }
+                contactPhoneReader.Dispose();
                 var contactEmailReader = GetTableData(TableName.MICOLLABUCAEMAIL, c.UUID, DBPath);
                 while (contactEmailReader.Read())
                 {
@@ -361,6 +368,7 @@ namespace Elderix.DataAccessLayer
                     mail.IsDefault = contactEmailReader["IsDefault"] != DBNull.Value ? Convert.ToBoolean(contactEmailReader["IsDefault"]) : false;
                     c.Emails.Add(mail);
                 }
+                contactEmailReader.Dispose();
 
 
                 c.Address = contactReader["Address"] != DBNull.Value ? contactReader["Address"].ToString() : null;
@@ -405,12 +413,23 @@ namespace Elderix.DataAccessLayer
                     #endregion
                 }
 
+                contactMessengersReader.Dispose();
+
                 c.GroupId = contactReader["GroupId"] != DBNull.Value ? Convert.ToString(contactReader["GroupId"]) : null;
 
                 // Contacts from a search always start out unsubscribed.
                 c.IsSubscribedForPresence = false;
                 IContacts.Add(c);
                 c.Dispose();
+            }
+            }
+            finally
+            {
+                if (contactReader != null)
+                    contactReader.Dispose();
+                if (command != null)
+                    command.Dispose();
+                connection.Dispose();
             }
             return IContacts;
         }
@@ -464,8 +483,9 @@ namespace Elderix.DataAccessLayer
         /// <param name="tableName"/>
         public bool UpdateContact(IContact lobjContact, string Connectionstring, string tableName)
         {
-            // Deletes the contact row by UUID and then inserts the contact again on a separate
-            // connection, so the two steps are not one transaction. The return value reports only
+            // Deletes the contact row and its phone, e-mail and group rows by UUID and then inserts
+            // the contact again on a separate connection, so the two steps are not one transaction.
+            // The return value reports only
             // the delete: a contact that was not stored yet gives false but is still inserted.
             bool flag = false;
             SQLiteConnection SqliteConn = new SQLiteConnection(Connectionstring);
@@ -476,6 +496,11 @@ namespace Elderix.DataAccessLayer
                 cmd.CommandText = "delete from [" + tableName + "] where UUID = ?";
                 cmd.Parameters.Add(new SQLiteParameter("UUID", lobjContact.UUID));
                 int count = cmd.ExecuteNonQuery();
+                foreach (var childTable in new[] { TableName.MICOLLABUCAPHONE, TableName.MICOLLABUCAEMAIL, TableName.MICOLLABUCAGROUP })
+                {
+                    cmd.CommandText = "delete from [" + childTable + "] where UUID = ?";
+                    cmd.ExecuteNonQuery();
+                }
                 if (count > 0)
                     flag = true;
                 else
@@ -524,7 +549,7 @@ namespace Elderix.DataAccessLayer
             {
                 cmd.CommandText = sqlString;
                 cmd.Parameters.Add(new SQLiteParameter("UUID", whereClause));
-                reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (Exception ex)
             {
