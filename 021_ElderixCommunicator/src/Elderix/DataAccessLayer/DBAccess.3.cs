@@ -130,7 +130,7 @@ namespace Elderix.DataAccessLayer
                         {
                             IContact lobjContact = new Contact();
                             lobjContact.UUID = dr["UUID"].ToString();
-                            SQLiteDataReader drPhone = GetTableData(TableName.MICOLLABUCAPHONE, lobjContact.UUID, DBPath);
+                            using (SQLiteDataReader drPhone = GetTableData(TableName.MICOLLABUCAPHONE, lobjContact.UUID, DBPath))
                             while (drPhone.Read())
                             {
                                 Phone lobjPhone = new Phone();
@@ -172,7 +172,7 @@ namespace Elderix.DataAccessLayer
 
                                 lobjContact.Phones.Add(lobjPhone);
                             }
-                            SQLiteDataReader drEmail = GetTableData(TableName.MICOLLABUCAEMAIL, lobjContact.UUID, DBPath);
+                            using (SQLiteDataReader drEmail = GetTableData(TableName.MICOLLABUCAEMAIL, lobjContact.UUID, DBPath))
                             while (drEmail.Read())
                             {
                                 IEmail lobjEmail = new Email();
@@ -214,7 +214,7 @@ namespace Elderix.DataAccessLayer
                                 string destination = dr["AddressDestination"] != DBNull.Value ? Convert.ToString(dr["AddressDestination"]) : null;
                                 lobjContact.Messengers.Add(new ContactCommunicatorPresence(destinationlogin, destination, PresenceProvider.Communicator));
                             }
-                            SQLiteDataReader drMessanger = GetTableData(TableName.MICOLLABUCAMESSENGER, lobjContact.UUID, DBPath);
+                            using (SQLiteDataReader drMessanger = GetTableData(TableName.MICOLLABUCAMESSENGER, lobjContact.UUID, DBPath))
                             while (drMessanger.Read())
                             {
                                 int presenceprovider = Convert.ToInt16(drMessanger["PresenceProvider"]);
@@ -286,8 +286,8 @@ namespace Elderix.DataAccessLayer
         /// </summary>
         private void GetSearchExtraAttribute(string DBPath, IContact lobjContact)
         {
-            SQLiteDataReader drSearchAttribute = GetTableData(TableName.MICOLLABUCASEARCHATTRIBUTE, lobjContact.UUID, DBPath);
             lobjContact.SearchableAttributes.Clear();
+            using (SQLiteDataReader drSearchAttribute = GetTableData(TableName.MICOLLABUCASEARCHATTRIBUTE, lobjContact.UUID, DBPath))
             while (drSearchAttribute.Read())
             {
                 SearchableAttributes objSearchableAttributes = new SearchableAttributes();
