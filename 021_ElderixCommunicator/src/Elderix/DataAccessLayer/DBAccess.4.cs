@@ -111,13 +111,13 @@ namespace Elderix.DataAccessLayer
                         // bracketed OR group. count also advances for blank pieces, so "ann  lee"
                         // binds @term0 and @term2.
                         var querySplit = sqlQuery.Split(' ');
-                        query = "SELECT * FROM [{0}] WHERE ";
+                        query = "SELECT * FROM [{0}] WHERE (";
                         int count = 0;
                         foreach (var item in querySplit)
                         {
                             if (!string.IsNullOrWhiteSpace(item))
                             {
-                                if (count > 0)
+                                if (!query.EndsWith("("))
                                 {
                                     query += " or ";
                                 }
@@ -136,6 +136,7 @@ namespace Elderix.DataAccessLayer
                             }
                             count++;
                         }
+                        query += query.EndsWith("(") ? "0)" : ")";
 
 
 
@@ -218,6 +219,7 @@ namespace Elderix.DataAccessLayer
                         contact.Phones.Add(contcatPhone);
 
                     }
+                    mReaderPhone.Close();
 
                     SQLiteDataReader mReaderEmail = GetTableData(TableName.MICOLLABUCAEMAIL, contact.UUID, DBPath);
                     while (mReaderEmail.Read())
@@ -232,6 +234,7 @@ namespace Elderix.DataAccessLayer
                         contact.Emails.Add(email);
 
                     }
+                    mReaderEmail.Close();
                     contact.Address = mReader["Address"] != DBNull.Value ? mReader["Address"].ToString() : null;
                     contact.FirstName = mReader["FirstName"] != DBNull.Value ? mReader["FirstName"].ToString() : null;
 
@@ -281,6 +284,7 @@ namespace Elderix.DataAccessLayer
                             contact.Messengers.Add(messenger);
                         }
                     }
+                    mReaderMessenger.Close();
                     contact.GroupId = mReader["GroupId"] != DBNull.Value ? Convert.ToString(mReader["GroupId"]) : null;
                     contact.IsSubscribedForPresence = false;
                     
@@ -483,6 +487,7 @@ namespace Elderix.DataAccessLayer
                                 contact.Phones.Add(contcatPhone);
 
                             }
+                            mReaderPhone.Close();
 
                             #endregion
 
@@ -501,6 +506,7 @@ namespace Elderix.DataAccessLayer
                                 contact.Emails.Add(email);
 
                             }
+                            mReaderEmail.Close();
                             #endregion
 
                             #region MICOLLABUCAMESSENGER
@@ -525,6 +531,7 @@ namespace Elderix.DataAccessLayer
                                     contact.Messengers.Add(messenger);
                                 }
                             }
+                            mReaderMessenger.Close();
 
                             #endregion
 
