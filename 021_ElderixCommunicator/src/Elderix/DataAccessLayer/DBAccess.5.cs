@@ -18,7 +18,7 @@ namespace Elderix.DataAccessLayer
             // DISTINCT collapses identical membership rows, so a group inserted twice for the same
             // contact is read once.
             var columnsToSelect = "DISTINCT UUID,GroupID,GROUPTYPE,ISEXPENDED,ISEXPENDED,IsExpandedTearOffWindow,IsRecyclingGroup,Name,GROUPOrder,ParentGroup ";
-            var reader = this.GetTableDistinctData(TableName.MICOLLABUCAGROUP, columnsToSelect, contact.UUID,DBPath);
+            using (var reader = this.GetTableDistinctData(TableName.MICOLLABUCAGROUP, columnsToSelect, contact.UUID,DBPath))
             while (reader.Read())
             {
                 IContactGroup groupItem = new ContactGroup();
@@ -40,6 +40,7 @@ namespace Elderix.DataAccessLayer
                 if (groupItem1 != null)
                 {
                     groupItem1.Members.Add(contact);
+                    groups.Add(groupItem1);
                 }
             }
             return groups;
@@ -159,6 +160,11 @@ namespace Elderix.DataAccessLayer
                 // Failures are logged and not rethrown, so SaveContact continues with the next
                 // phone.
                 logger.Error(ex);
+            }
+            finally
+            {
+                myCommand.Dispose();
+                myconnection.Dispose();
             }
             return returnValue;
         }
@@ -346,6 +352,11 @@ namespace Elderix.DataAccessLayer
             {
                 logger.Error(ex);
             }
+            finally
+            {
+                myCommand.Dispose();
+                myconnection.Dispose();
+            }
             return returnValue;
         }
 
@@ -388,6 +399,11 @@ namespace Elderix.DataAccessLayer
             catch (Exception e)
             {
                 logger.Error(e);
+            }
+            finally
+            {
+                myCommand.Dispose();
+                myconnection.Dispose();
             }
             return returnValue;
         }
