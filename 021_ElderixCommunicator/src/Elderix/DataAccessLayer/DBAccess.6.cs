@@ -342,7 +342,7 @@ namespace Elderix.DataAccessLayer
             try
             {
                 myCommand.CommandText = strCommand;
-                lSQLiteDataReader = myCommand.ExecuteReader();
+                lSQLiteDataReader = myCommand.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (Exception e)
             {
@@ -407,6 +407,7 @@ namespace Elderix.DataAccessLayer
                 ////Delete All corporate contacts from Group Table
                 lSQLiteCommand.CommandText = string.Format("delete from [{0}] where {1}", TableName.MICOLLABUCAGROUP, "parentgroup like 'Corporate Directory%'");
                 lSQLiteCommand.ExecuteNonQuery();
+                retVal = true;
             }
             catch (Exception e)
             {
@@ -446,10 +447,19 @@ namespace Elderix.DataAccessLayer
                     lSQLiteCommand.CommandText = "delete from [" + TableName.MICOLLABUCACONTACTS + "] where UUID =  '" + (objContact.UUID ?? string.Empty).Replace("'", "''") + "'";
 
                     var iValue = lSQLiteCommand.ExecuteNonQuery();
+                    foreach (var childTable in new[] { TableName.MICOLLABUCAPHONE, TableName.MICOLLABUCAEMAIL, TableName.MICOLLABUCAGROUP })
+                    {
+                        lSQLiteCommand.CommandText = "delete from [" + childTable + "] where UUID = ?";
+                        lSQLiteCommand.Parameters.Clear();
+                        lSQLiteCommand.Parameters.Add(new SQLiteParameter("UUID", objContact.UUID));
+                        lSQLiteCommand.ExecuteNonQuery();
+                    }
 
                     ////insert new record
                     this.InsertContactInformation(Connectionstring, objContact, tableName);
                 }
+
+                flag = true;
             }
             catch (Exception e)
             {
@@ -495,7 +505,7 @@ namespace Elderix.DataAccessLayer
 
                 ////delete existing contact
                 lSQLiteCommand.CommandText = "delete from [" + tableName + "] where UUID in  (" + strIds + ")";
-                int iValue = Convert.ToInt32(lSQLiteCommand.ExecuteScalar());
+                int iValue = lSQLiteCommand.ExecuteNonQuery();
                 if (iValue > 0)
                 {
                     flag = true;
@@ -503,6 +513,17 @@ namespace Elderix.DataAccessLayer
                 else
                 {
                     flag = false;
+                }
+
+                foreach (var objContact in lobjContactList)
+                {
+                    foreach (var childTable in new[] { TableName.MICOLLABUCAPHONE, TableName.MICOLLABUCAEMAIL, TableName.MICOLLABUCAGROUP, TableName.MICOLLABUCAMESSENGER, TableName.MICOLLABUCASEARCHATTRIBUTE })
+                    {
+                        lSQLiteCommand.CommandText = "delete from [" + childTable + "] where UUID = ?";
+                        lSQLiteCommand.Parameters.Clear();
+                        lSQLiteCommand.Parameters.Add(new SQLiteParameter("UUID", objContact.id));
+                        lSQLiteCommand.ExecuteNonQuery();
+                    }
                 }
 
                 ////insert new record
@@ -646,9 +667,6 @@ namespace Elderix.DataAccessLayer
                 }
 
                 lSQLiteConnection.Open();
-                lSQLiteCommand.CommandText = string.Format("delete from [{0}] where {1}", tableName, "UUID in (" + query + ")");
-                lSQLiteCommand.ExecuteNonQuery();
-
                 lSQLiteCommand.CommandText = string.Format("delete from [{0}] where {1}", TableName.MICOLLABUCAPHONE, "UUID in (" + query + ")");
                 lSQLiteCommand.ExecuteNonQuery();
 
@@ -656,6 +674,9 @@ namespace Elderix.DataAccessLayer
                 lSQLiteCommand.ExecuteNonQuery();
 
                 lSQLiteCommand.CommandText = string.Format("delete from [{0}] where {1}", TableName.MICOLLABUCAGROUP, "UUID in (" + query + ")");
+                lSQLiteCommand.ExecuteNonQuery();
+
+                lSQLiteCommand.CommandText = string.Format("delete from [{0}] where {1}", tableName, "UUID in (" + query + ")");
                 lSQLiteCommand.ExecuteNonQuery();
                 retVal = true;
                 logger.Info(lSQLiteCommand.CommandText + " Query executed to deletd result on sync");
