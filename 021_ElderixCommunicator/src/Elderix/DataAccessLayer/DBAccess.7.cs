@@ -32,7 +32,7 @@ namespace Elderix.DataAccessLayer
             var Conn = new SQLiteConnection(ConnectionString);
             var SqlStatement = string.Empty;
             SQLiteTransaction transaction = null;
-            const bool Result = false;
+            var Result = false;
             var Count = 0;
             var ErrorcontactsCount = 0;
             string statusMsg;
@@ -198,10 +198,10 @@ namespace Elderix.DataAccessLayer
                             SqlCmd.Parameters.Add(new SQLiteParameter("VoiceMailNumber", man.voicemailNumber));
                             SqlCmd.Parameters.Add(new SQLiteParameter("MiddleName", man.middleName));
                             SqlCmd.Parameters.Add(new SQLiteParameter("LastName", man.lastName));
-                            // Only the first presence fills the contact row. An empty list makes
-                            // [0] throw, and a null first entry fails on .Name, so either case
+                            // Only the first presence fills the contact row. An empty list leaves
+                            // these columns empty, while a null first entry fails on .Name and
                             // counts the contact as a failure.
-                            if (man.presences != null)
+                            if (man.presences != null && man.presences.Any())
                             {
                                 SqlCmd.Parameters.Add(new SQLiteParameter("AddressDestination", man.presences[0].Name));
                                 SqlCmd.Parameters.Add(new SQLiteParameter("AddressDestinationLogin",
@@ -371,6 +371,7 @@ namespace Elderix.DataAccessLayer
                     // catch runs first, and disposing the uncommitted transaction rolls back every
                     // contact written so far.
                     transaction.Commit();
+                    Result = true;
 
                 }
                 Conn.Close();
@@ -487,7 +488,7 @@ namespace Elderix.DataAccessLayer
                 else if (!string.IsNullOrEmpty(LastName))
                 {
                     SqlQueryStmt = "Select * from [" + TableName.MICOLLABUCACONTACTS + "]" +
-                                   " Where SecondName like ? Limit " + limitRecordToDisplay;
+                                   " Where LastName like ? Limit " + limitRecordToDisplay;
                     sqlcmd.CommandText = SqlQueryStmt;
                     sqlcmd.Parameters.Add(new SQLiteParameter("LastName", "%" + LastName + "%"));
                     dr = sqlcmd.ExecuteReader();
@@ -587,6 +588,7 @@ namespace Elderix.DataAccessLayer
                             phoneObj.AccountCode.Number = phonedr["AccountCode"] != DBNull.Value ? phonedr["AccountCode"].ToString() : null;
                             ContactObj.Phones.Add(phoneObj);
                         }
+                        phonedr.Close();
 
                         GetSearchExtraAttribute(ConnectionString, ContactObj);
 
