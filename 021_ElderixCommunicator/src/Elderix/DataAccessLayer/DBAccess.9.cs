@@ -137,6 +137,8 @@ namespace Elderix.DataAccessLayer
                             contactAddress.Emails.Add(email);
                         }
 
+                        phoneCount.Dispose();
+                        emailCount.Dispose();
                         this.GetGroupsByUUID(contactAddress, DBPath);
                         // get other values from data base
                         contactAddress.Address = dr["Address"] != DBNull.Value ? dr["Address"].ToString() : null;
@@ -206,6 +208,7 @@ namespace Elderix.DataAccessLayer
                             }
                         }
 
+                        messanger.Dispose();
                         contactadresses.Add(contactAddress);
                         recordCount++;
                         contactAddress.Dispose();
@@ -354,6 +357,8 @@ namespace Elderix.DataAccessLayer
                             //// Fill the ContactInfoMode.Email property
                             contactAddress.Emails.Add(email);
                         }
+                        phoneCount.Dispose();
+                        emailCount.Dispose();
                         this.GetGroupsByUUID(contactAddress, DBPath);
                         // get other values from data base
                         contactAddress.Address = dr["Address"] != DBNull.Value ? dr["Address"].ToString() : null;
@@ -412,6 +417,7 @@ namespace Elderix.DataAccessLayer
                             }
                         }
 
+                        messenger.Dispose();
                         #region Added for search filter (CP/AD/Addressbook)
                         // Only GetAllContacts calls this, after phones, e-mails, groups and
                         // messengers are filled. GetAllLocalContacts leaves it out.
