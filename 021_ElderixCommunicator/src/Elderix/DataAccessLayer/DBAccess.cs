@@ -255,7 +255,7 @@ namespace Elderix.DataAccessLayer
 
         public bool TableExists(string  tableName,string connectionString)
         {
-            SQLiteConnection myDBConnection = new SQLiteConnection(connnectionString);
+            SQLiteConnection myDBConnection = new SQLiteConnection(connectionString);
 
             bool TableExists = false;
             if (myDBConnection.State == ConnectionState.Closed)
@@ -519,8 +519,8 @@ namespace Elderix.DataAccessLayer
                             {
                                 foreach (var attribute in newContact.SearchableAttributes)
                                 {
-                                    if (!attribute.AttributeName.Contains("FirstName") || !attribute.AttributeName.Contains("LastName") ||
-                                    !attribute.AttributeName.Contains("MiddleName") || !attribute.AttributeName.Contains("CompanyName"))
+                                    if (!attribute.AttributeName.Contains("FirstName") && !attribute.AttributeName.Contains("LastName") &&
+                                    !attribute.AttributeName.Contains("MiddleName") && !attribute.AttributeName.Contains("CompanyName"))
                                         if (!string.IsNullOrEmpty(attribute.AttributeValue))
                                         {
                                             myCommand.Parameters.Clear();
@@ -565,6 +565,7 @@ namespace Elderix.DataAccessLayer
                     }
 
                     transaction.Commit();
+                    returnValue = true;
                 }
 
                 myDBConnection.Close();
