@@ -10,6 +10,8 @@ namespace Elderix.Communicator.ExtensionMethods
             {
                 var uriBuilder = new UriBuilder(uri);
                 uriBuilder.Scheme = Uri.UriSchemeHttps;
+                if (uri.IsDefaultPort)
+                    uriBuilder.Port = -1;
                 return uriBuilder.Uri;
             }
             
