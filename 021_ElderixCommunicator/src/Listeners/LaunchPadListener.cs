@@ -84,9 +84,9 @@ namespace Elderix.Communicator.Listeners
                 // termination signal.
                 this.terminiateEvent.Reset();
 
-                // Starts only when no thread reference is held. A thread that had already exited
-                // is still referenced, because termination clears only live threads.
-                if (this.synchronizationThread == null)
+                // Starts only when no live thread is held. A thread that had already exited
+                // may still be referenced, because termination clears only live threads.
+                if (this.synchronizationThread == null || !this.synchronizationThread.IsAlive)
                 {
                     this.StartSynchronizationThread();
                 }
