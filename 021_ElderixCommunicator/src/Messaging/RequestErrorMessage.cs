@@ -24,9 +24,13 @@ namespace Elderix.Communicator.Messaging
         {
             this.Requester = requester;
             this.ApplicationInfoBuilder = new ApplicationInfoBuilder();
-            // Does not read configuration; Uri then depends on settings already loaded by a
-            // one-argument construction.
+            // Reads configuration only when no construction has loaded settings yet; otherwise
+            // Uri uses the settings already loaded.
             this.ErrorInfo = new ErrorInfo { Exception = exception };
+            if (settings == null)
+            {
+                RequestErrorMessage.ReadAppErrorSettings();
+            }
         }
 
         /// <summary>
