@@ -22,9 +22,13 @@ namespace Elderix.Communicator
         /// <returns>True if the dump is successful, otherwise false</returns>
         public static bool MiniDumpToFile(string fileToDump, Process process, Win32Interop.MINIDUMP_TYPE type, bool overwrite)
         {
-            // If the file exists and overwrite is false, it is opened for append and the new dump
-            // is written after the old content. Otherwise File.Create makes the file or truncates
-            // it.
+            // If the file exists and overwrite is false, no dump is written and false is returned.
+            // Otherwise File.Create makes the file or truncates it.
+            if (File.Exists(fileToDump) && !overwrite)
+            {
+                return false;
+            }
+
             using (FileStream fs = File.Exists(fileToDump) && !overwrite ? File.Open(fileToDump, FileMode.Append) : File.Create(fileToDump))
             {
                 // The raw handle is valid only while fs is open, which the using block guarantees
