@@ -126,6 +126,7 @@ namespace Elderix.Communicator.Services
                 // the user is prompted before anything is saved.
                 if((mergedSettings.CalendarType == CalendarIntegrationType.Server || mergedSettings.CalendarType == CalendarIntegrationType.Google) && !mergedSettings.IsCredentialsValid)
                 {
+                    suppressCredentialsDialog = false;
                     EnterCredentials(isUpdatingFromOutlook, mergedSettings, true);
                 }
                 else if(mergedSettings.CalendarType == CalendarIntegrationType.Server)
@@ -244,7 +245,14 @@ namespace Elderix.Communicator.Services
                         }
                         catch
                         {
-                            DisableCalendarIntegration(settings);
+                            try
+                            {
+                                DisableCalendarIntegration(settings);
+                            }
+                            catch(Exception e)
+                            {
+                                logger.ErrorFormat("Exception", e);
+                            }
                             flag = true;
                         }
                         if(!flag)
@@ -631,7 +639,19 @@ namespace Elderix.Communicator.Services
                         // prompts.
                         if(!string.IsNullOrEmpty(encryptionService.Decrypt(applicationSettings.ExchangePassword)) && CalendarSettings.CalendarType == CalendarIntegrationType.Server)
                         {
-                            SetCalendarSettings(CalendarSettings, encryptionService.Decrypt(applicationSettings.ExchangePassword));
+                            bool saved = true;
+                            try
+                            {
+                                saved = SetCalendarSettings(CalendarSettings, encryptionService.Decrypt(applicationSettings.ExchangePassword));
+                            }
+                            catch(Exception e)
+                            {
+                                logger.ErrorFormat("Exception", e);
+                            }
+                            if(!saved)
+                            {
+                                EnterCredentials(false, CalendarSettings, true);
+                            }
                         }
                         else
                         {
