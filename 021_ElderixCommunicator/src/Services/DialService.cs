@@ -296,6 +296,9 @@ namespace Elderix.Communicator.Services
                         #region logging
                         this.logger.ErrorFormat("DialVideo: Failed to dial number {0}", phoneNumber);
                         #endregion logging
+
+                        if (!call.IsInitialized)
+                            this.accountProvider.Calls.Remove(call);
                     }
                 }
             }
@@ -668,7 +671,7 @@ namespace Elderix.Communicator.Services
                     if (!string.IsNullOrEmpty(id))
                     {
                         string dialPrefix;
-                        if (this.peerIdToDialPrefix.TryGetValue(id, out dialPrefix))
+                        if (this.peerIdToDialPrefix != null && this.peerIdToDialPrefix.TryGetValue(id, out dialPrefix))
                         {
                             if(!string.IsNullOrEmpty(dialPrefix))
                                 saveNumber = dialPrefix + saveNumber;
