@@ -18,6 +18,8 @@ namespace Elderix.Communicator.Services.Mailslot
         private readonly Thread thread;
         private readonly MailslotStreamServer mailslot;
         private string cmd;
+        [ThreadStatic]
+        private static string command;
         private string name;
         private static int id;
 
@@ -68,9 +70,10 @@ namespace Elderix.Communicator.Services.Mailslot
                     mailslot.Receive(ref cmd);
                     if (this.Perform != null)
                     {
-                        // Handlers run on the thread pool. Command holds the most recently
-                        // received text, and the next message replaces it.
-                        Task.Factory.StartNew(() => this.Perform(this, EventArgs.Empty));
+                        // Handlers run on the thread pool. Command gives each handler the text
+                        // of its own message, so the next message cannot replace it.
+                        var text = cmd;
+                        Task.Factory.StartNew(() => { command = text; this.Perform(this, EventArgs.Empty); });
                     }
                 }
                 catch (Exception ex)
@@ -96,7 +99,7 @@ namespace Elderix.Communicator.Services.Mailslot
         /// </summary>
         public void Shutdown()
         {
-            if (mailslot.Stop == false)
+            if (this.mailslot.IsMailslotCreated && mailslot.Stop == false)
             {
                 // Stop must be set before the dummy write, so the woken Wait finds it and the loop
                 // returns. Join then waits for that exit.
@@ -118,7 +121,7 @@ namespace Elderix.Communicator.Services.Mailslot
         {
             get
             {
-                return cmd;
+                return command;
             }
         }
 
