@@ -90,7 +90,7 @@ namespace Elderix.Communicator.Services.Mailslot
             //Checks for the first and last name
             if (Regex.IsMatch(token, nameRegExp))
             {
-                var tokens = token.Split(' ');
+                var tokens = token.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
                 IContact[] contacts;
                 try
                 {
