@@ -192,8 +192,9 @@ namespace SyriFen.DesktopAssistant.PIM {
 				contactImporterService.ProcessImports(contacts, targetGroup, false);
             } catch(Exception e) {
 				logger.Error(e.Message);
+			} finally {
+				isImporting = false;
 			}
-			isImporting = false;
 		}
 
 		public bool CanImportContacts(ICollection items) {
