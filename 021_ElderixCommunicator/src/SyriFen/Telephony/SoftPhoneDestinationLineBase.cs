@@ -546,7 +546,7 @@ namespace SyriFen.Telephony
             if (!ActiveRegistration)
             {
                 logger.TraceFormat("Successful registration claim but no longer active for '{0}/{1}' (GUID {2})", Destination.Number, Destination.Id.ToString(), ClientGuid.ToString());
-                this.Disconnect();
+                DisconnectReleaseClaim();
                 return;
             }
 
