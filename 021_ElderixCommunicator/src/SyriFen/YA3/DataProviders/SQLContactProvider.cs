@@ -502,6 +502,7 @@ namespace SyriFen.YA3.DataProviders
                 // Exceptions are logged and swallowed here and in the delete and update methods
                 // below.
                 objDBAccess.UpdateContact(lobjContact, ConnetionString, TableName);
+                isContactUpdated = true;
             }
             catch (Exception ex)
             {
@@ -523,6 +524,7 @@ namespace SyriFen.YA3.DataProviders
             {
                 var objDBAccess = new DBAccess();
                 objDBAccess.DeleteContact(UUIDs, ConnetionString, TableName);
+                isContactUpdated = true;
             }
             catch (Exception ex)
             {
@@ -539,6 +541,7 @@ namespace SyriFen.YA3.DataProviders
             {
                 var objDBAccess = new DBAccess();
                 objDBAccess.DeletePimContact(ForeignKey, ConnetionString, TableName);
+                isContactUpdated = true;
             }
             catch (Exception ex)
             {
@@ -562,6 +565,7 @@ namespace SyriFen.YA3.DataProviders
                 // Calls DeleteContacts, whereas DeleteContactFromUUIDs calls DeleteContact. Both
                 // pass the UUIDs string unchanged.
                 objDBAccess.DeleteContacts(UUIDs, ConnetionString, TableName);
+                isContactUpdated = true;
             }
             catch (Exception ex)
             {
@@ -582,6 +586,7 @@ namespace SyriFen.YA3.DataProviders
             {
                 var objDBAccess = new DBAccess();
                 objDBAccess.DeleteCorporateContacts(ConnetionString, TableName);
+                isContactUpdated = true;
             }
             catch (Exception ex)
             {
@@ -603,6 +608,7 @@ namespace SyriFen.YA3.DataProviders
             {
                 var objDBAccess = new DBAccess();
                 objDBAccess.UpdateContacts(lobjContacts, ConnetionString, TableName);
+                isContactUpdated = true;
             }
             catch (Exception ex)
             {
@@ -626,6 +632,7 @@ namespace SyriFen.YA3.DataProviders
                 // This overload takes the web-service Contact type aliased in the usings, not
                 // IContact.
                 objDBAccess.UpdateContacts(lobjContacts, ConnetionString, TableName);
+                isContactUpdated = true;
             }
             catch (Exception ex)
             {
@@ -659,6 +666,7 @@ namespace SyriFen.YA3.DataProviders
                 // Server records arrive as the web-service Contact type and are written to
                 // TableName.
                 objDBAccess.InsertServerContactsInformation(lobjServerContacts, ConnetionString, TableName);
+                status = true;
             }
             catch (Exception ex)
             {
