@@ -2692,8 +2692,8 @@ namespace Elderix.Communicator.Views
                 return false;
             }
 
-            // The call's first party supplies the number and contact UUID for the consultation
-            // checks. A call with no parties cannot be transferred to voicemail.
+            // The consultation checks use the voicemail number with no contact UUID, as
+            // TransferToVoiceMail does. A call with no parties cannot be transferred to voicemail.
             IDeviceCallParty deviceCallParty = call.Parties.FirstOrDefault();
 
             if (deviceCallParty == null)
@@ -2706,7 +2706,7 @@ namespace Elderix.Communicator.Views
                 return false;
             }
 
-            return this.CanTransferToVoiceMail(call, this.accountProvider.AccountInfo.VoiceMailNumber, this.accountProvider.AccountInfo.VoiceMailbox, deviceCallParty.Number, deviceCallParty.Contact == null ? null : deviceCallParty.Contact.UUID);
+            return this.CanTransferToVoiceMail(call, this.accountProvider.AccountInfo.VoiceMailNumber, this.accountProvider.AccountInfo.VoiceMailbox, this.accountProvider.AccountInfo.VoiceMailNumber, null);
         }
 
         /// <summary>
