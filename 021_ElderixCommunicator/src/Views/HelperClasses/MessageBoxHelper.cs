@@ -134,8 +134,8 @@ namespace Elderix.Communicator.Views.HelperClasses
 						break;
 				}
 
-				// The key is stored whichever button was pressed.
-				if (messageBoxDialog.DoNotShowAgain)
+				// The key is stored only when Yes was pressed.
+				if (messageBoxDialog.DoNotShowAgain && result == ElderixMessageBoxResult.Yes)
 				{
 					ApplicationSettings.Default.MessageBoxIgnoreList.Add(ignoreSettingKey);
 					ApplicationSettings.Default.Save();
