@@ -297,13 +297,16 @@ namespace Elderix.Communicator.Views
                     }
                 }
             }
-            // Runs for every message this window receives, not only the activation message. The
+            // Runs only for the activation message. The
             // window is matched by type name, so renaming EditDialStringWindow stops the match
             // silently.
-            foreach (var window in Application.Current.Windows)
+            if (msg == NativeMethods.Win32Interop.m_ActivateFirstInstanceMessage)
             {
-                if (window.GetType().Name == EditDialWindowName)
-                    NativeMethods.Win32Interop.SetForegroundWindow(new WindowInteropHelper((Window)window).Handle);
+                foreach (var window in Application.Current.Windows)
+                {
+                    if (window.GetType().Name == EditDialWindowName)
+                        NativeMethods.Win32Interop.SetForegroundWindow(new WindowInteropHelper((Window)window).Handle);
+                }
             }
             return IntPtr.Zero;
         }
