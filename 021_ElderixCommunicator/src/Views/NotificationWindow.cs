@@ -106,7 +106,7 @@ namespace Elderix.Communicator.Views
             // storyboards. This is skipped when no application is running.
             if (Application.Current != null)
             {
-                Application.Current.Dispatcher.Invoke(() =>
+                Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                 {
                     if (this.closingStoryboard != null)
                     {
@@ -117,7 +117,7 @@ namespace Elderix.Communicator.Views
                     {
                         this.openingStoryboard.Completed -= this.OpeningStoryboardCompleted;
                     }
-                });
+                }));
             }
         }
 
@@ -212,6 +212,12 @@ namespace Elderix.Communicator.Views
                     return;
                 }
 
+                // A slot that now holds another window is left untouched.
+                if (this.windowList[windowIndex] != this)
+                {
+                    return;
+                }
+
                 // The slot is kept as 0/null rather than removed, so the indices and offsets of
                 // the other windows stay valid.
                 this.precedenceList[windowIndex] = 0;
@@ -295,8 +301,8 @@ namespace Elderix.Communicator.Views
                 this.Left = SystemParameters.FullPrimaryScreenWidth - this.Width - this.Margin.Right;
             }
 
-            // Only this window's height and that of the window in the slot just before it are
-            // counted. Example: in slot 1 with height 120 and a 100-high window in slot 0, the
+            // This window's height and those of the windows in all lower slots are counted.
+            // Example: in slot 1 with height 120 and a 100-high window in slot 0, the
             // shift is 220, so Top = screen height - 220 - bottom margin.
             double upwardShift = this.Height;
 
@@ -305,10 +311,13 @@ namespace Elderix.Communicator.Views
             {
                 try
                 {
-                    Window bottomWindow = (this.windowList)[this.offset - 2];
-                    if (bottomWindow != null)
+                    for (int i = 0; i < this.offset - 1; i++)
                     {
-                        upwardShift += bottomWindow.Height;
+                        Window bottomWindow = (this.windowList)[i];
+                        if (bottomWindow != null)
+                        {
+                            upwardShift += bottomWindow.Height;
+                        }
                     }
                 }
                 catch (Exception ex)
