@@ -105,9 +105,15 @@ namespace Elderix.Communicator.Views.ViewModels
 				return false;
 			}
 
+			// A blank entry switches forwarding off, which only makes sense while a forward is active.
+			if (string.IsNullOrWhiteSpace(CallForwardNumber))
+			{
+				return !string.IsNullOrWhiteSpace(GetCFWANumberDeskphone());
+			}
+
 			IDialHandler dialhandler;
-			// The entry is accepted only if translation yields a handler with a non-blank display
-			// number.
+			// A non-blank entry is accepted only if translation yields a handler with a non-blank
+			// display number.
 			contactActions.GetTranslatedNumber(CallForwardNumber, out dialhandler);
 			if (!Equals(dialhandler, null))
 			{
