@@ -491,11 +491,23 @@ namespace Elderix.Communicator.Views.ViewModels
             var listForRemove = new List<IContactLocation>(this.locations);
             foreach (var item in listForRemove)
             {
-                if (item.FolderPath.StartsWith(IContactLocation.FolderPath) && item.SourceName == IContactLocation.SourceName)
+                if (IsRootedPath(item.FolderPath, IContactLocation.FolderPath) && item.SourceName == IContactLocation.SourceName)
                 {
                     this.locations.Remove(item);
                 }
             }
+        }
+
+        /// <summary>
+        /// Returns true if the path equals the root or lies below it at a separator boundary.
+        /// </summary>
+        private static bool IsRootedPath(string path, string root)
+        {
+            if (!path.StartsWith(root)) return false;
+            if (root.Length == 0 || path.Length == root.Length) return true;
+            char last = root[root.Length - 1];
+            char next = path[root.Length];
+            return last == '\\' || next == '\\';
         }
 
         /// <summary>
