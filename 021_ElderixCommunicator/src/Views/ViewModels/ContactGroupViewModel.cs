@@ -619,11 +619,35 @@ namespace Elderix.Communicator.Views.ViewModels
                     ContactViewModel contactViewModel = contentProvider as ContactViewModel;
                     if (!ContactGroup.Members.Contains(contactViewModel.Contact))
                     {
+                        bool added = false;
+                        if (applicationSettings.SaveContactInDB)
+                        {
+                            // Adding follows the same rule as removing: personal contacts must be
+                            // accepted by the web service first, and others are added locally.
+                            // Members and Groups are updated together so both sides of the link
+                            // agree.
+                            if (contactViewModel.Contact.ContactType != ContactType.Personal || webServicesService.AddContactGroupMember(ContactGroup, contactViewModel.Contact))
+                            {
+                                ContactGroup.Members.Add(contactViewModel.Contact);
+                                contactViewModel.Contact.Groups.Add(ContactGroup);
+                                contactDB.SaveGroup(ContactGroup, contactViewModel.Contact.UUID, string.Empty);
+                                logger.InfoFormat("DropContentProvider: Adding {0} to group {1}.", contactViewModel.Contact.UUID, ContactGroup.Name);
+                                added = true;
+                            }
+                        }
+                        else if (contactViewModel.Contact.ContactType != ContactType.Personal || webServicesService.AddContactGroupMember(ContactGroup, contactViewModel.Contact))
+                        {
+                            ContactGroup.Members.Add(contactViewModel.Contact);
+                            contactViewModel.Contact.Groups.Add(ContactGroup);
+                            logger.InfoFormat("DropContentProvider: Adding {0} to group {1}.", contactViewModel.Contact.UUID, ContactGroup.Name);
+                            added = true;
+                        }
+
                         // Without Ctrl the drop is a move, so the contact is taken out of its
-                        // source group before being added here. With Ctrl it is a copy and the
+                        // source group after being added here. With Ctrl it is a copy and the
                         // source group is left alone. This matches the Copy/Move effect chosen in
                         // GetContentProviderDropEffects.
-                        if ((Keyboard.Modifiers & ModifierKeys.Control) != ModifierKeys.Control && contactViewModel.Parent is ContactGroupViewModel)
+                        if (added && (Keyboard.Modifiers & ModifierKeys.Control) != ModifierKeys.Control && contactViewModel.Parent is ContactGroupViewModel)
                         {
                             ContactGroupViewModel sourceGroupViewModel = contactViewModel.Parent as ContactGroupViewModel;
                             if (applicationSettings.SaveContactInDB)
@@ -647,27 +671,6 @@ namespace Elderix.Communicator.Views.ViewModels
                                     logger.InfoFormat("DropContentProvider: Removing {0} from group {1}.", contactViewModel.Contact.UUID, sourceGroupViewModel.ContactGroup.Name);
                                 }
                             }
-                        }
-
-                        if (applicationSettings.SaveContactInDB)
-                        {
-                            // Adding follows the same rule as removing: personal contacts must be
-                            // accepted by the web service first, and others are added locally.
-                            // Members and Groups are updated together so both sides of the link
-                            // agree.
-                            if (contactViewModel.Contact.ContactType != ContactType.Personal || webServicesService.AddContactGroupMember(ContactGroup, contactViewModel.Contact))
-                            {
-                                ContactGroup.Members.Add(contactViewModel.Contact);
-                                contactViewModel.Contact.Groups.Add(ContactGroup);
-                                contactDB.SaveGroup(ContactGroup, contactViewModel.Contact.UUID, string.Empty);
-                                logger.InfoFormat("DropContentProvider: Adding {0} to group {1}.", contactViewModel.Contact.UUID, ContactGroup.Name);
-                            }
-                        }
-                        else if (contactViewModel.Contact.ContactType != ContactType.Personal || webServicesService.AddContactGroupMember(ContactGroup, contactViewModel.Contact))
-                        {
-                            ContactGroup.Members.Add(contactViewModel.Contact);
-                            contactViewModel.Contact.Groups.Add(ContactGroup);
-                            logger.InfoFormat("DropContentProvider: Adding {0} to group {1}.", contactViewModel.Contact.UUID, ContactGroup.Name);
                         }
 
                         this.RaisePropertyChanged("HasChildren");
