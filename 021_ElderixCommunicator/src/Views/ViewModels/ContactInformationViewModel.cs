@@ -1582,10 +1582,14 @@ namespace Elderix.Communicator.Views.ViewModels
                 this.Description = phone.Label;
                 this.Value = phone.Number;
 
-                // With no account code, Account keeps whatever it held before.
+                // With no account code, Account is cleared.
                 if (phone.AccountCode != null)
                 {
                     this.Account =  phone.AccountCode.Number;
+                }
+                else
+                {
+                    this.Account = string.Empty;
                 }
 
                 this.DefaultDestination = phone.IsDefault;
