@@ -475,32 +475,35 @@ namespace Elderix.Communicator.Views.ViewModels
         }
        
         /// <summary>
-        /// Runs once per Filter call after the delay, on a timer thread, then disposes its timer.
+        /// Runs once per Filter call after the delay, on the UI thread, then disposes its timer.
         /// </summary>
         private void OnSearchTimer(Object source, ElapsedEventArgs e)
         {
-            if (this.FilteredContacts != null)
-            {
-                if (ApplicationSettings.Default.SaveContactInDB)
+            DispatcherHelper.RunAsync(
+                () =>
                 {
-                    // The database lookup happens only when saving contacts in the DB is enabled
-                    // and the text is non-empty.
-                    if (filterText != null && filterText.Length > 0)
+                    if (this.FilteredContacts != null)
                     {
-                        SearchContactOnTimerTick();
+                        if (ApplicationSettings.Default.SaveContactInDB)
+                        {
+                            // The database lookup happens only when saving contacts in the DB is enabled
+                            // and the text is non-empty.
+                            if (filterText != null && filterText.Length > 0)
+                            {
+                                SearchContactOnTimerTick();
+                            }
+
+                        }
+
+                        FilteredContacts.Refresh();
                     }
-
-                }
-
-                FilteredContacts.Refresh();
-            }
-            NotifyListChanged();
-            if (searchTimer != null)
-            {
-                searchTimer.Dispose();
-                searchTimer = null;
-            }
-
+                    NotifyListChanged();
+                    if (searchTimer != null && ReferenceEquals(searchTimer, source))
+                    {
+                        searchTimer.Dispose();
+                        searchTimer = null;
+                    }
+                });
         }
 
         /// <summary>
