@@ -853,6 +853,11 @@ namespace Elderix.Communicator.Views.ViewModels
             {
                 // This uses the same lookup as DestinationLine.
                 IDestinationLine line = this.AccountProvider.DeviceLines.FirstOrDefault(l => l.Destination == this.Destination);
+                if (line == null)
+                {
+                    return;
+                }
+
                 // The hand-off is performed by dialling the account's hand-off feature access code
                 // on this destination's line. CanHandOff has already ensured the code is not
                 // empty.
