@@ -2297,9 +2297,11 @@ namespace Elderix.Communicator.Views.ViewModels
         /// </summary>
         private void StoreForwardDestination(ForwardingConditions condition, Destination destination)
         {
-            // Always dereferenced here, so ForwardList must already exist whenever the non-3300
-            // path reaches this overload.
-            selectedStatus.ForwardList.Clear();
+            // A missing ForwardList has nothing to clear; the type overload creates it on demand.
+            if (selectedStatus.ForwardList != null)
+            {
+                selectedStatus.ForwardList.Clear();
+            }
             if (destination != null)
             {
                 switch (condition)
