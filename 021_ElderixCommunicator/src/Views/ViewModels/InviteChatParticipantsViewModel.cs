@@ -507,9 +507,12 @@ namespace Elderix.Communicator.Views.ViewModels
         /// </summary>
         private void AddParticipantsToInviteList()
         {
-            // Adds whatever the search has selected at the time of the call, then clears the
+            // Adds the contact the search has selected, if it can be invited, then clears the
             // search.
-            inviteContacts.Add(viewModelFactory.CreateContactViewModel(null, this.searchViewModel.SelectedContact));
+            if (this.IsSelectedContactIMAvailiable)
+            {
+                inviteContacts.Add(viewModelFactory.CreateContactViewModel(null, this.searchViewModel.SelectedContact));
+            }
 
             searchViewModel.Clear();
         }
