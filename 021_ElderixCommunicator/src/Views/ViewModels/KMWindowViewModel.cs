@@ -285,6 +285,7 @@ namespace Elderix.Communicator.Views.ViewModels
         /// </summary>
         public void Cancel()
         {
+            UnsubscribeServiceEvents();
             RaiseCloseRequest(false);
         }
 
@@ -425,7 +426,11 @@ namespace Elderix.Communicator.Views.ViewModels
                 return;
             }
 
-            deletedItems.Add(association.Association);
+            if (!addedItems.Remove(association.Association))
+            {
+                deletedItems.Add(association.Association);
+            }
+
             associationList.Remove(association.Association);
 
             // Populate the ListView and refresh the list.
@@ -478,6 +483,7 @@ namespace Elderix.Communicator.Views.ViewModels
                 kmService.AssociationManager.AsyncAddAssociation(association);
             }
 
+            UnsubscribeServiceEvents();
             RaiseCloseRequest(true);
         }
 #pragma warning restore
@@ -704,6 +710,13 @@ namespace Elderix.Communicator.Views.ViewModels
             // Set last, so OnFilterChanged ignores any filter change made during construction and
             // docFilter stays null until the user picks a filter.
             loaded = true;
+        }
+
+        private void UnsubscribeServiceEvents()
+        {
+            kmService.KMIndex.KMNameDisplayFormatChanged -= OnKMNameDisplayFormatChanged;
+            kmService.AssociationManager.AssociationAdded -= OnAssociationAdded;
+            kmService.AssociationManager.AssociationDeleted -= OnAssociationDeleted;
         }
 
         private bool AssociationExists(Association association)
