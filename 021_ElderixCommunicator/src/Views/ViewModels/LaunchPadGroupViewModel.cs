@@ -257,7 +257,7 @@ namespace Elderix.Communicator.Views.ViewModels
         {
             // Only a group that is not already a direct child is moved in, so dropping onto its
             // current parent does nothing.
-            if ((contentProvider != null) && (contentProvider.Group != null) && !this.Group.Items.Contains(contentProvider.Group))
+            if ((contentProvider != null) && (contentProvider.Group != null) && !this.Group.Items.Contains(contentProvider.Group) && !this.IsGroupOrAncestorOf(contentProvider.Group))
             {
                 var launchPadGroup = contentProvider.Group;
                 // Removal must use the old Parent before Parent is reassigned. A null Parent means
@@ -279,7 +279,7 @@ namespace Elderix.Communicator.Views.ViewModels
 
         private void DropLaunchPadGroupOnHeader(LaunchPadGroupViewModel contentProvider, DragEventArgs e)
         {
-            if ((contentProvider != null) && (contentProvider.Group != null) && (this.Group != null) && (this.Group != contentProvider.Group))
+            if ((contentProvider != null) && (contentProvider.Group != null) && (this.Group != null) && (this.Group != contentProvider.Group) && !this.IsGroupOrAncestorOf(contentProvider.Group))
             {
                 var launchPadGroup = contentProvider.Group;
                 // The target list is picked before the dragged group is removed. A null Parent
@@ -406,6 +406,22 @@ namespace Elderix.Communicator.Views.ViewModels
                 // Save any change to the launch pad group to the launch pad provider
                 Messenger.Default.ThreadSafeSend(new SaveLaunchPadItemsMessage());
             }
+        }
+
+        private bool IsGroupOrAncestorOf(LaunchPadGroup candidate)
+        {
+            var current = this.Group;
+            while (current != null)
+            {
+                if (object.ReferenceEquals(current, candidate))
+                {
+                    return true;
+                }
+
+                current = current.Parent as LaunchPadGroup;
+            }
+
+            return false;
         }
 
         private void QueryContentProviderContinueDrag(LaunchPadGroupViewModel contentProvider, QueryContinueDragEventArgs e)
