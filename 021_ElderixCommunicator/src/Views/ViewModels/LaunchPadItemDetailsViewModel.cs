@@ -489,7 +489,7 @@ namespace Elderix.Communicator.Views.ViewModels
                                         Uri uri;
                                         // TryCreate does not throw on bad input; it reports
                                         // failure through its return value.
-                                        if (!Uri.TryCreate(id, UriKind.RelativeOrAbsolute, out uri))
+                                        if (!Uri.TryCreate(id, UriKind.Absolute, out uri))
                                         {
                                             message = LocalizationHelper.FindString("LaunchPadItemValidationUrl");
                                         }
