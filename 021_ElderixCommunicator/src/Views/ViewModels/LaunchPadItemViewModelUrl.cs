@@ -224,10 +224,11 @@ namespace Elderix.Communicator.Views.ViewModels
                                             bmpLogo.StreamSource = stream;
                                             bmpLogo.EndInit();
 
-                                            // The handlers are attached only after EndInit has
-                                            // returned.
+                                            // A stream source has finished loading when EndInit
+                                            // returns, so the completion handler is called here.
                                             bmpLogo.DownloadFailed += this.HandleUrlImageDownloadFailed;
                                             bmpLogo.DownloadCompleted += this.HandleUrlImageDownloadCompleted;
+                                            this.HandleUrlImageDownloadCompleted(bmpLogo, EventArgs.Empty);
                                         }
                                         catch (Exception e)
                                         {
