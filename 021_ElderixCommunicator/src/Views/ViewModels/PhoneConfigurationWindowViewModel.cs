@@ -334,8 +334,22 @@ namespace Elderix.Communicator.Views.ViewModels
                 if (!hasError)
                 {
                     // After a successful apply, the configuration is reloaded and assigned through
-                    // the setter on the UI thread, which subscribes to the new buttons.
-                    DispatcherHelper.UIDispatcher.Invoke(() => this.PhoneConfiguration = this.phoneConnectionService.GetPhoneConfigurationByExtension(this.phoneConfiguration.Extension));
+                    // the setter on the UI thread, which subscribes to the new buttons. The key at
+                    // the same position in the new configuration becomes the selected one.
+                    DispatcherHelper.UIDispatcher.Invoke(() =>
+                    {
+                        int selectedIndex = this.selectedButton == null ? -1 : this.phoneConfiguration.ButtonConfigurations.ToList().IndexOf(this.selectedButton);
+                        this.SelectedButton = null;
+                        this.PhoneConfiguration = this.phoneConnectionService.GetPhoneConfigurationByExtension(this.phoneConfiguration.Extension);
+                        if (selectedIndex >= 0)
+                        {
+                            ButtonConfiguration reloadedButton = this.phoneConfiguration.ButtonConfigurations.ElementAtOrDefault(selectedIndex);
+                            if (reloadedButton != null)
+                            {
+                                this.SelectedButton = reloadedButton;
+                            }
+                        }
+                    });
                 }
             });            
         }
