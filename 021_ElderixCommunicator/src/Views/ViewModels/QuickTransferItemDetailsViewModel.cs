@@ -272,9 +272,8 @@ namespace Elderix.Communicator.Views.ViewModels
             }
             set
             {
-                // If the trimmed input equals the stored name, the trimmed text plus one trailing
-                // space is stored and a change is still raised. For example, "Bob" set over "Bob"
-                // stores "Bob ".
+                // If the trimmed input equals the stored name, the stored name is kept and no
+                // change is raised. For example, "Bob" set over "Bob" keeps "Bob".
                 if (this.name != value.Trim())
                 {
                     this.name = value;
@@ -282,8 +281,7 @@ namespace Elderix.Communicator.Views.ViewModels
                 }
                 else if (this.name == value.Trim())
                 {
-                    this.name = value.Trim() + " ";
-                    this.RaisePropertyChanged("Name");
+                    return;
                 }
             }
         }
