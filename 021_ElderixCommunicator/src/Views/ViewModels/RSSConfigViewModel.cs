@@ -198,6 +198,11 @@ namespace Elderix.Communicator.Views.ViewModels
         private void RssFeedDragEnter(DragEventArgs e)
         {
             var data = (string)e.Data.GetData(typeof(string));
+            if(data == null)
+            {
+                e.Effects = DragDropEffects.None;
+                return;
+            }
 
             try
             {
@@ -222,6 +227,10 @@ namespace Elderix.Communicator.Views.ViewModels
         private void RssFeedDrop(DragEventArgs e)
         {
             var data = (string)e.Data.GetData(typeof(string));
+            if(data == null)
+            {
+                return;
+            }
             try
             {
                 var uri = new Uri(data);
