@@ -44,6 +44,8 @@ namespace Elderix.Communicator.Views.ViewModels
                     return false;
                 if(!ApplicationSettings.Default.ShowRssFeed)
                     return false;
+                if(accountProvider.AccountInfo == null)
+                    return false;
                 // A server-managed window with no server URL has nothing to show.
                 if(!accountProvider.AccountInfo.WebWindowUserModifiable && string.IsNullOrEmpty(accountProvider.AccountInfo.WebWindowURL))
                     return false;
