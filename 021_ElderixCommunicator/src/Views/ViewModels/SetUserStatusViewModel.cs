@@ -195,7 +195,7 @@ namespace Elderix.Communicator.Views.ViewModels
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("Failed to set status for {0}.", ex, Contact.Contact.UUID);
+                logger.ErrorFormat("Failed to set status for {0}.", ex, Contact != null ? (object)Contact.Contact.UUID : null);
 
                 messageBoxHelper.ShowMessage("GeneralFailureCaption", "GeneralFailureDetail");
             }
