@@ -601,7 +601,7 @@ namespace Elderix.Communicator.Views.ViewModels
         /// </summary>
         private void DropContentProvider(ContactViewModel contentProvider, DragEventArgs e)
         {
-            if (!SearchViewModel.ExclusionList.Contains(contentProvider.Contact))
+            if (contentProvider != null && !SearchViewModel.ExclusionList.Contains(contentProvider.Contact))
             {
                 if (contentProvider != null)
                 {
@@ -641,7 +641,7 @@ namespace Elderix.Communicator.Views.ViewModels
         /// </summary>
         private DragDropEffects GetContentProviderDropEffects(ContactViewModel contentProvider)
         {
-            if (!SearchViewModel.ExclusionList.Contains(contentProvider.Contact))
+            if (contentProvider != null && !SearchViewModel.ExclusionList.Contains(contentProvider.Contact))
             {
                 if (contentProvider != null)
                 {
