@@ -491,6 +491,15 @@ namespace Elderix.Communicator.Views.ViewModels
                     this.ProgramButton(action, null);
                 }
             }
+
+            if (this.defaultDictionary != null)
+            {
+                HidButtonsDictionary defaults = (HidButtonsDictionary)this.defaultDictionary.Clone();
+                foreach (HidButtonAction action in defaults.Keys.ToList())
+                {
+                    this.ProgramButton(action, defaults[action]);
+                }
+            }
         }
 
         // Converts a command tag into its button action, or None if the tag is not a valid action.
