@@ -23,8 +23,9 @@ namespace Elderix.Communicator.Views.ViewModels
     public class USBDeviceProgrammerConfigViewModel : ConfigurationItemBaseViewModel
     {
         /// <summary>
-        /// Orders devices by ProductName. SortedSet treats items that compare as 0 as the same
-        /// item, so of two devices with equal ProductName only the first is kept.
+        /// Orders devices by ProductName, then by vendor, product and version, the fields Equals
+        /// compares. SortedSet treats items that compare as 0 as the same item, so only devices
+        /// that are equal are merged.
         /// </summary>
         private class CallControlComparer : Comparer<IHidDeviceInformation>
         {
@@ -37,7 +38,8 @@ namespace Elderix.Communicator.Views.ViewModels
                 {
                     return 0;
                 }
-                return left.ProductName.CompareTo(right.ProductName);
+                int result = left.ProductName.CompareTo(right.ProductName);
+                return result != 0 ? result : (left.VendorId, left.ProductId, left.VersionNumber).CompareTo((right.VendorId, right.ProductId, right.VersionNumber));
             }
 
             #endregion
