@@ -208,8 +208,19 @@ namespace Elderix.Communicator.Views.ViewModels
             //Update URL to use secure connection.
             if (!fileUrl.StartsWith("https"))
             {
-                UriBuilder uribuilder = new UriBuilder("https", ApplicationSettings.Default.WebServicesHost);
-                uribuilder.Path = fileUrl;
+                Uri absoluteUri;
+                UriBuilder uribuilder;
+                if (Uri.TryCreate(fileUrl, UriKind.Absolute, out absoluteUri) && absoluteUri.Scheme == Uri.UriSchemeHttp)
+                {
+                    uribuilder = new UriBuilder(absoluteUri);
+                    uribuilder.Scheme = "https";
+                    uribuilder.Port = -1;
+                }
+                else
+                {
+                    uribuilder = new UriBuilder("https", ApplicationSettings.Default.WebServicesHost);
+                    uribuilder.Path = fileUrl;
+                }
                 fileUrl = uribuilder.Uri.ToString();
             }
             downloader.BeginDownload(fileUrl, localFilePath, HandleDownloaderStateChanged);
