@@ -17,6 +17,7 @@ namespace Elderix.Communicator.Messaging
     {
       this.CaptionKey = captionKey;
       this.DescriptionKey = descriptionKey;
+      this.Exception = exception;
       this.Parameters = parameters;
     }
 
