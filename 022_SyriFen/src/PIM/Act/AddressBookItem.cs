@@ -39,7 +39,7 @@ namespace SyriFen.PIM.Act
 			// The id is prefixed with the "act" source tag. Display strips it again using
 			// Tools.IDPrefixLength.
 			this.ID = PIMID.BuildID( "act", id );
-			base.LastModificationTime = lastModified;
+			this.LastModificationTime = lastModified;
 
 			this.Emails.AddRange( emails );
 			this.Phones.AddRange( phones );
