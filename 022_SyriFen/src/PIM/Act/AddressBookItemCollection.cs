@@ -20,8 +20,7 @@ namespace SyriFen.PIM.Act
 		private readonly object syncRoot;
 		private readonly IFolder parent;
 		/// <summary>
-		/// Count is always 0 whatever the enumeration yields, so callers must enumerate rather than
-		/// size by Count.
+		/// Not used for sizing; Count enumerates the items to obtain their number.
 		/// </summary>
 		private readonly int count;
 		private readonly object framework;
@@ -69,7 +68,7 @@ namespace SyriFen.PIM.Act
 
 		public void CopyTo(IItem[] array, int arrayIndex)
 		{
-			throw new NotSupportedException();
+			this.CopyTo( (Array)array, arrayIndex );
 		}
 
 		public bool Remove(IItem item)
@@ -79,7 +78,13 @@ namespace SyriFen.PIM.Act
 
 		public int Count
 		{
-			get { return this.count; }
+			get
+			{
+				int n = 0;
+				foreach ( IItem item in this )
+					n++;
+				return n;
+			}
 		}
 
 		public bool IsReadOnly
