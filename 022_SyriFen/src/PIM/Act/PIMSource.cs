@@ -278,6 +278,8 @@ namespace SyriFen.PIM.Act
             {
                 lock (this.syncObj)
                 {
+                    if (this.open)
+                        return;
                     try
                     {
                         this.Startup();
