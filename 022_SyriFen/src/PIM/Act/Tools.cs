@@ -219,15 +219,14 @@ namespace SyriFen.PIM.Act
 						{
 							ActPath = path + @"ActSage.exe";
 						}
-						// Each check overwrites the previous one, and the last if/else always sets
-						// the path, so an id with "10" or no match gives ActSage.exe joined with
-						// Path.Combine.
+						// Each check overwrites the previous one; an id with "10" gives ActSage.exe,
+						// and an id with no match gives ActSage.exe joined with Path.Combine.
 						if (id.IndexOf("10", StringComparison.Ordinal) != -1)
 						{
 							ActPath = path + @"ActSage.exe";
 						}
 
-						else
+						else if (string.IsNullOrEmpty(ActPath))
 						{
 							ActPath = Path.Combine(path, @"ActSage.exe");
 						}
