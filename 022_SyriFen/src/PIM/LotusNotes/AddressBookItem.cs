@@ -269,8 +269,13 @@ namespace SyriFen.PIM.LotusNotes
                 if (!string.IsNullOrEmpty(pickOne))
                 {
                     // Keeps the text between the first '(' and the first ')'. For example, "Work
-                    // (Office)" gives "Office". A value without brackets makes Substring throw.
-                    pickOne = pickOne.Substring(pickOne.IndexOf('(') + 1, pickOne.IndexOf(')') - pickOne.IndexOf('(') - 1);
+                    // (Office)" gives "Office". A value without brackets is used as it is.
+                    var openIndex = pickOne.IndexOf('(');
+                    var closeIndex = pickOne.IndexOf(')');
+                    if (openIndex >= 0 && closeIndex > openIndex)
+                    {
+                        pickOne = pickOne.Substring(openIndex + 1, closeIndex - openIndex - 1);
+                    }
 
                     foreach (var notesEmail in Emails.Where(notesEmail => notesEmail.Label == pickOne))
                     {
