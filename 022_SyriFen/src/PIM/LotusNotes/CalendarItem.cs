@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using Domino;
 using Common.Logging;
 using Elderix.Communicator.Models;
@@ -38,34 +39,37 @@ namespace SyriFen.PIM.LotusNotes
 			this.deleted = deleted;
 			this.parent = parent;
 
-			this.startTime = Tools.GetItemValue<DateTime>(doc, Constants.STARTDATETIME);
-			// A missing start or end time ends construction early, leaving every Func field and ID
-			// unset, so the text properties and recipients fail if read on such an item.
-			if (this.startTime == DateTime.MinValue) return;
-
-			this.endTime = Tools.GetItemValue<DateTime>(doc, Constants.ENDDATETIME);
-			if (endTime == DateTime.MinValue) return;
-
-			string type = Tools.GetItemValue<string>(doc, Constants.APPOINTMENTTYPE);
-			// Only an all-day event whose stored times are exactly 4 AM and 8 PM of the current
-			// local date is widened to run from midnight to the next midnight; the same span on
-			// any other date is kept as stored.
-			if (type == Constants.APPOINTMENTTYPE_ALL_DAY_EVENT)
-			{ // Some Notes 8 All Day events are 4 AM - 8 PM instead of being hard-flagged as All Day
-				if (this.startTime.Equals(new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 4, 0, 0)) &&
-					this.endTime.Equals(new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 20, 0, 0)))
-				{
-					startTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
-					endTime = startTime.AddDays(1);
-				}
-			}
-
 			contentFunc = () => Tools.GetItemValue<string>(doc, Constants.Body);
 			subjectFunc = () => Tools.GetItemValue<string>(doc, Constants.Subject);
 			locationFunc = () => Tools.GetItemValue<string>(doc, Constants.Location);
 			organizerFunc = () => Tools.CreateEmail(Tools.GetItemValue<string>(doc, Constants.Chair));
 			recipientsFunc = () => Tools.GetRecipients(doc, Constants.RequiredAttendees);
 			identifierFunc = () => Tools.GetItemValue<string>(doc, "$REF");
+
+			// The ID is built from the Notes document ID under the "CalendarEntry/" prefix, so it
+			// stays the same each time the document is read again.
+			ID = PIMID.BuildID(Constants.SourceName, Constants.CalendarEntryForm + Tools.GetID(doc));
+
+			this.startTime = Tools.GetItemValue<DateTime>(doc, Constants.STARTDATETIME);
+			// A missing start or end time ends construction early.
+			if (this.startTime == DateTime.MinValue) return;
+
+			this.endTime = Tools.GetItemValue<DateTime>(doc, Constants.ENDDATETIME);
+			if (endTime == DateTime.MinValue) return;
+
+			string type = Tools.GetItemValue<string>(doc, Constants.APPOINTMENTTYPE);
+			// Only an all-day event whose stored times are exactly 4 AM and 8 PM of the same
+			// date is widened to run from midnight of that date to the next midnight.
+			if (type == Constants.APPOINTMENTTYPE_ALL_DAY_EVENT)
+			{ // Some Notes 8 All Day events are 4 AM - 8 PM instead of being hard-flagged as All Day
+				if (this.startTime.Equals(this.startTime.Date.AddHours(4)) &&
+					this.endTime.Equals(this.startTime.Date.AddHours(20)))
+				{
+					startTime = startTime.Date;
+					endTime = startTime.AddDays(1);
+				}
+			}
+
 			// Uses time of day only, so the date part is ignored. For example, 22:00 to 01:00 the
 			// next day gives minus 21 hours.
 			duration = endTime.TimeOfDay - startTime.TimeOfDay;
@@ -74,10 +78,6 @@ namespace SyriFen.PIM.LotusNotes
 			// Non-repeating items get an empty list, so RecurrencePattern returns an empty string
 			// for them.
 			recurrences = isRepeat ? Tools.GetRepeatDates(doc) : new List<DateTime>(0);
-
-			// The ID is built from the Notes document ID under the "CalendarEntry/" prefix, so it
-			// stays the same each time the document is read again.
-			ID = PIMID.BuildID(Constants.SourceName, Constants.CalendarEntryForm + Tools.GetID(doc));
 		}
 
 		private string Identifier
@@ -198,7 +198,8 @@ namespace SyriFen.PIM.LotusNotes
 
 		public override bool IsRecurringOnDate(DateTime date)
 		{
-			// Compares only against today's date and does not use the item's recurrence dates.
+			// A repeating item checks its recurrence dates; otherwise compares against today's date.
+			if (isRepeat) return recurrences.Any(r => r.Date == date.Date);
 			return (date.Date == DateTime.Now.Date);
 		}
 
