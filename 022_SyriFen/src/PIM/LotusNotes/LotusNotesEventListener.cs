@@ -254,7 +254,7 @@ namespace SyriFen.PIM.LotusNotes
             [System.Runtime.InteropServices.DllImport(KernelDLL, EntryPoint = "ReadFile")]
             static extern bool ReadFile(IntPtr handle, byte[] buf, int len, ref int wlen, IntPtr overlapped);
 
-            [System.Runtime.InteropServices.DllImport(KernelDLL, EntryPoint = "ReadFile")]
+            [System.Runtime.InteropServices.DllImport(KernelDLL, EntryPoint = "ReadFile", SetLastError = true)]
             static extern bool ReadFile(IntPtr handle, byte[] buf, int len, IntPtr wlen, IntPtr overlapped);
 
             [System.Runtime.InteropServices.DllImport(KernelDLL, EntryPoint = "WriteFile")]
@@ -350,7 +350,7 @@ namespace SyriFen.PIM.LotusNotes
                 while (!stop)
                 {
                     ReadFile(this.handle, null, 0, IntPtr.Zero, IntPtr.Zero);
-                    if (GetLastError() != 121)
+                    if (System.Runtime.InteropServices.Marshal.GetLastWin32Error() != 121)
                         return true;
                 }
                 return false;           // stop
