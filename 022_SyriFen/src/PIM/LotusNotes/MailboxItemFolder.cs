@@ -73,6 +73,7 @@ namespace SyriFen.PIM.LotusNotes
                             else
                             {
                                 CreateFolder(view, shortName, viewName, tempParent);
+                                tempParent = GetFolder(shortName);
                             }
                         }
                     }
