@@ -94,10 +94,9 @@ namespace SyriFen.PIM.OutlookEx
 
             remove
             {
-                // Removing any single handler takes the item out of the pool, even while other
-                // handlers are still attached.
+                // The item is taken out of the pool only once no handlers remain attached.
                 this.changedEvent -= value;
-                if (PIMSource.Instance.ItemPool.ContainsKey(this.ID))
+                if (this.changedEvent == null && PIMSource.Instance.ItemPool.ContainsKey(this.ID))
                 {
                     PIMSource.Instance.ItemPool.Remove(this.ID);
                 }
