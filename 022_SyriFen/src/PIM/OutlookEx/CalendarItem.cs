@@ -85,10 +85,10 @@ namespace SyriFen.PIM.OutlookEx
 
             remove
             {
-                // Any single removal unregisters the item from the pool, even while other handlers
-                // remain.
+                // Removing the last handler unregisters the item from the pool; it stays while other
+                // handlers remain.
                 this.changedEvent -= value;
-                if (PIMSource.Instance.ItemPool.ContainsKey(this.ID))
+                if (this.changedEvent == null && PIMSource.Instance.ItemPool.ContainsKey(this.ID))
                 {
                     PIMSource.Instance.ItemPool.Remove(this.ID);
                 }
