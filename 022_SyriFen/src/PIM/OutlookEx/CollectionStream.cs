@@ -104,7 +104,7 @@ namespace SyriFen.PIM.OutlookEx
                     try
                     {
                         // A leading zero Int32 is followed by 4 extra bytes. GetEnumerator does
-                        // not do this check, so the two readers can disagree on the same data.
+                        // the same check.
                         if (this.reader.ReadInt32() == 0)
                         {
                             this.reader.ReadBytes(4);
@@ -163,7 +163,11 @@ namespace SyriFen.PIM.OutlookEx
                     OutlookItem item = null;
                     try
                     {
-                        this.reader.ReadInt32();
+                        if (this.reader.ReadInt32() == 0)
+                        {
+                            this.reader.ReadBytes(4);
+                        }
+
                         this.reader.ReadBytes(this.reader.ReadByte());
                         this.reader.ReadBytes(this.reader.ReadByte() * 2);
                         var idData = this.reader.ReadBytes(this.reader.ReadInt32());
