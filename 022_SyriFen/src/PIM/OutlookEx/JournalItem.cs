@@ -36,11 +36,11 @@ namespace SyriFen.PIM.OutlookEx
 
             remove
             {
-                // Any single unsubscribe removes the ID from the pool, even if other handlers are
-                // still attached, so later updates stop reaching them.
+                // The ID leaves the pool only once this item's last handler is removed and this
+                // item is the one pooled under that ID.
                 this.ChangedEvent -= value;
 
-                if (PIMSource.Instance.ItemPool.ContainsKey(ID))
+                if (this.ChangedEvent == null && PIMSource.Instance.ItemPool.ContainsKey(ID) && ReferenceEquals(PIMSource.Instance.ItemPool[ID], this))
                 {
                     PIMSource.Instance.ItemPool.Remove(ID);
                 }
