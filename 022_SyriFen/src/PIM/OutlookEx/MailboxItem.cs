@@ -36,9 +36,10 @@ namespace SyriFen.PIM.OutlookEx
             {
                 this.ChangedEvent -= value;
 
-                // Removal is by ID alone, so unsubscribing any handler drops the item from the
-                // pool.
-                if (PIMSource.Instance.ItemPool.ContainsKey(ID))
+                // The item leaves the pool only when its last handler is gone and the pooled entry
+                // for this ID is this instance.
+                if (this.ChangedEvent == null && PIMSource.Instance.ItemPool.ContainsKey(ID)
+                    && object.ReferenceEquals(PIMSource.Instance.ItemPool[ID], this))
                 {
                     PIMSource.Instance.ItemPool.Remove(ID);
                 }
