@@ -37,8 +37,8 @@ namespace SyriFen.PIM.OutlookEx
             {
                 this.ChangedEvent -= value;
 
-                // Removal is by ID, so one unsubscribe ends updates for every remaining handler.
-                if (PIMSource.Instance.ItemPool.ContainsKey(ID))
+                // Removal is by ID, so it waits until no handler remains.
+                if (this.ChangedEvent == null && PIMSource.Instance.ItemPool.ContainsKey(ID))
                 {
                     PIMSource.Instance.ItemPool.Remove(ID);
                 }
