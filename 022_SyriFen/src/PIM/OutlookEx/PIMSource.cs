@@ -255,8 +255,7 @@ namespace SyriFen.PIM.OutlookEx
 
                 /// <summary>
                 /// Enumerates lazily over the pipe. A failure on the first call yields nothing; a
-                /// failure on a later call leaves the current item set, so the loop yields it
-                /// again.
+                /// failure on a later call ends the enumeration.
                 /// </summary>
                 public System.Collections.Generic.IEnumerator<IItem> GetEnumerator()
                 {
@@ -283,6 +282,7 @@ namespace SyriFen.PIM.OutlookEx
                         catch (Exception ex)
                         {
                             this.logger.Error(ex);
+                            calendarItem = null;
                         }
                     }
                 }
@@ -543,7 +543,7 @@ namespace SyriFen.PIM.OutlookEx
             try
             {
                 this.Open();
-               success = true;
+               success = this.isOpen;
             }
             catch (Exception)
             {
@@ -652,6 +652,7 @@ namespace SyriFen.PIM.OutlookEx
             // The handle must exist before the host starts, or the host's ready signal could come
             // before this side waits for it.
             this.clientWaitHandle = new EventWaitHandle(false, EventResetMode.ManualReset, @"Local\{1ffe926b-1552-4b93-bbc6-ea3a0532b785}", out waitHandleCreatedNew);
+            this.clientWaitHandle.Reset();
 
             this.logger.Info("Starting Outlook service host...");
             this.processHost = Process.Start(startInfo);
