@@ -44,17 +44,17 @@ namespace SyriFen.PIM.OutlookEx
             if(!CreateProxy())throw new GeneralFailureException("A channel to the Outlook service could not be created.");}
         private IOutlookService Proxy { get; set; }
         public OutlookCalendarItem GetFirstCalendarItemForToday(){   
-            return SafeGetItem(Proxy.GetFirstCalendarItemForToday);}
+            return SafeGetItem(() => Proxy.GetFirstCalendarItemForToday());}
         public OutlookCalendarItem GetNextCalendarItemForToday(){   
-            return SafeGetItem(Proxy.GetNextCalendarItemForToday);}
+            return SafeGetItem(() => Proxy.GetNextCalendarItemForToday());}
         public OutlookFolder GetNextAddressFolder(string storeId){   
             return SafeGetItem(()=>Proxy.GetNextAddressFolder(storeId));}
         public OutlookFolder GetFirstAddressFolder(string storeId){   
             return SafeGetItem(()=>Proxy.GetFirstAddressFolder(storeId));}
         public OutlookStore GetFirstStore(){   
-            return SafeGetItem(Proxy.GetFirstStore);}
+            return SafeGetItem(() => Proxy.GetFirstStore());}
         public OutlookStore GetNextStore(){   
-            return SafeGetItem(Proxy.GetNextStore);}
+            return SafeGetItem(() => Proxy.GetNextStore());}
         public OutlookItem GetItemByBytes(byte[] id){   
             return SafeGetItem(()=>Proxy.GetItemByBytes(id));}
         public OutlookItem GetItemById(string id){   
@@ -90,7 +90,7 @@ namespace SyriFen.PIM.OutlookEx
             try{Proxy.Ping();}
             catch(FaultException fe){logger.Error(fe);}}
         public string GetDefaultProfileName(){   
-            return SafeGetItem(Proxy.GetDefaultProfileName);}
+            return SafeGetItem(() => Proxy.GetDefaultProfileName());}
         /// <summary>
         /// Makes up to 10 attempts. On a fault while the source is online, the channel is rebuilt
         /// and the call is tried once more straight away. A failure on that extra try is only
@@ -146,6 +146,7 @@ namespace SyriFen.PIM.OutlookEx
             catch (Exception e)
             {
                 logger.Error(e);
+                Thread.VolatileWrite(ref creatingProxy, False);
                 return false;}}
         private void PingServer()
         {
