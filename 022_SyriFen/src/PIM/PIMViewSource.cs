@@ -238,14 +238,23 @@ namespace SyriFen.PIM
                         // Attempt to start up the source
                         this.state = States.Opening;
                         this.apartment = this.apartmentModel.Create(this.source.Name);
+                        var openingApartment = this.apartment;
                         // The sources lock is released while the source opens on its apartment, so
                         // other sources can be added, found or opened meanwhile. Re-checking state
                         // afterwards catches a CloseNow or AutoOpen change made during that
                         // window.
-                        using (sourcesLock.UnLock())
-						{
-							this.apartment.Invoke(PerformOpen);
-						}
+                        try
+                        {
+                            using (sourcesLock.UnLock())
+						    {
+							    this.apartment.Invoke(PerformOpen);
+						    }
+                        }
+                        catch
+                        {
+                            openingApartment.Close();
+                            throw;
+                        }
 						// Finish up startup
 						if (this.error != null)
                         {
