@@ -5,7 +5,7 @@ namespace SyriFen.PIM
 {
 	/// <summary>
 	/// Process-wide registry of sources and factories, each keyed by its Name; a second entry with
-	/// a Name already present makes Hashtable.Add throw.
+	/// a Name already present is ignored.
 	/// </summary>
 	public static class PIMRegistry
 	{

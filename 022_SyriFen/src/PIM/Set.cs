@@ -25,7 +25,7 @@ namespace SyriFen.PIM
 			
 			object key = GetKey(element);
 			using (TimedLock.Lock(hash.SyncRoot, "Add"))
-				if (hash[key] != element)
+				if (hash[key] == null)
 					hash.Add(key, element);
 		}
 		
