@@ -240,6 +240,7 @@ namespace SyriFen.Search.KMSearch
         {
             // Each call replaces autoIndexTimer without disposing the previous Timer, so calling
             // this again leaves the earlier timer running as well.
+            timerPeriod = 1800000L;
             autoIndexTimer = new Timer(new TimerCallback(AutoIndexTimerCallBack), null, timerPeriod, timerPeriod);
         }
 
