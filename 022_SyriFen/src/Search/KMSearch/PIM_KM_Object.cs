@@ -157,7 +157,7 @@ namespace SyriFen.Search.KMSearch {
                 (other != null &&
                  associationType == other.associationType &&
                  ContactID == other.ContactID &&
-                 document.Equals(other.Document));
+                 object.Equals(document, other.Document));
         }
 
         #endregion
