@@ -22,8 +22,12 @@ namespace SyriFen.Library
     private static extern IntPtr CreateFile(string name, FileAccess access, FileShare shareing,
       IntPtr secattr, FileMode mode, int attr, IntPtr template);
 
+    [DllImport(KernelDLL, SetLastError=true)]
+    private static extern bool CloseHandle(IntPtr handle);
+
     #endregion // API
     private readonly IntPtr handle = IntPtr.Zero;
+    private bool closed;
     private static readonly Encoding encoding = Encoding.UTF8;
 
     /// <summary>
@@ -67,6 +71,16 @@ namespace SyriFen.Library
     public bool IsCreated
     {
       get { return handle != new IntPtr(InvalidHandle); }
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+      if (!closed && IsCreated && handle != IntPtr.Zero)
+      {
+        CloseHandle(handle);
+        closed = true;
+      }
+      base.Dispose(disposing);
     }
 
     /// <summary>
