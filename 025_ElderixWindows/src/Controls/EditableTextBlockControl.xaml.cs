@@ -194,9 +194,10 @@ namespace Elderix.Windows.Controls
 
         public void CancelEdit()
         {
+            // The box text is restored as well, so any AcceptEdit run by the resulting focus loss,
+            // now or later, copies back the previous text.
+            this.PART_EditText.Text = this.previousText;
             this.IsEditing = false;
-            // The restore is written after the box is hidden. Any AcceptEdit run by the resulting
-            // focus loss is therefore overwritten.
             this.Text = this.previousText;
         }
 
