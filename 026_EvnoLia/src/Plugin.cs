@@ -173,9 +173,12 @@ namespace EvnoLia {
          Guid[] gids = { gid };
          ContactList contacts = actApp.ActFramework.Contacts.GetContactsByID(null, gids);
          if (contacts.Count > 0) {
-            actApp.UIContactManager.ShowDetailView();
-            actApp.UIContactManager.ShowContact(contacts[0]);
-            actApp.BringToFront();
+            // Requests come in on the window thread, so the UI work runs through Invoke.
+            actApp.Invoke(new MethodInvoker(delegate {
+               actApp.UIContactManager.ShowDetailView();
+               actApp.UIContactManager.ShowContact(contacts[0]);
+               actApp.BringToFront();
+            }), new object[0]);
          }
       }
 
@@ -350,7 +353,8 @@ namespace EvnoLia {
          if (lastCurrent != null)
             lastCurrent.Fields.FieldChanged -= OnContactChanged;
          lastCurrent = actApp.ApplicationState.CurrentContact;
-         lastCurrent.Fields.FieldChanged += OnContactChanged;
+         if (lastCurrent != null)
+            lastCurrent.Fields.FieldChanged += OnContactChanged;
       }
 
 
