@@ -58,10 +58,10 @@ namespace PluginProxy
         //The class constructor creates a WMCOPYDATA channel
         public CommunicationInitiator()
         {
-            // The constructor ignores Initialize's result. If a window with this title already
-            // exists, the channel never sets fx, and every later send returns -1 without any
-            // error.
-            channel = new WMCOPYDATA("YA Invisible Window");
+            // The title is this instance's own: a window already titled "YA Invisible Window"
+            // (029's Listener) or another instance no longer makes Initialize fail, which left
+            // every send returning -1.
+            channel = new WMCOPYDATA("YA Invisible Window " + Guid.NewGuid().ToString("N"));
             channel.Initialize();
         }
 
