@@ -156,7 +156,7 @@ namespace PluginProxy
             //Struct for sending data.
             public struct COPYDATASTRUCT
             {
-                public int dwData;
+                public IntPtr dwData;
                 public int cbData;
                 public IntPtr lpData;
             }
@@ -173,7 +173,7 @@ namespace PluginProxy
                     // dwData carries the message ID and cbData the byte count, so the handler
                     // receives the same ID and bytes the sender passed in.
                     COPYDATASTRUCT dataStruct = (COPYDATASTRUCT)m.GetLParam(typeof(COPYDATASTRUCT));
-                    int idMessage = dataStruct.dwData;
+                    int idMessage = (int)dataStruct.dwData.ToInt64();
                     byte[] data = new byte[dataStruct.cbData];
                     // Copies out of the sender's buffer now, because that memory is only valid
                     // while the sender's SendMessage call is blocked in this handler.
@@ -209,7 +209,7 @@ namespace PluginProxy
                 // First allocate a copy of the data and
                 // assign it to the lpData member.
                 COPYDATASTRUCT copyData;
-                copyData.dwData = messageID;
+                copyData.dwData = new IntPtr(messageID);
                 // Unmanaged copy of the payload. It must stay allocated until SendMessage returns,
                 // since the receiver reads it during the call. An empty array gives cbData 0.
                 IntPtr lpData = Marshal.AllocHGlobal(messageData.Length);
