@@ -169,7 +169,7 @@ internal class WMCOPYDATA
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
         public struct COPYDATASTRUCT
         {
-            public int dwData;
+            public IntPtr dwData;
             public int cbData;
             public IntPtr lpData;
         }
@@ -189,7 +189,7 @@ internal class WMCOPYDATA
 			if (WCOPYDATA == m.Msg)
 			{
                 COPYDATASTRUCT cds = (COPYDATASTRUCT)m.GetLParam(typeof(COPYDATASTRUCT));
-                int messageID = cds.dwData;
+                int messageID = (int)cds.dwData;
                 // The data is copied out now because the sender owns lpData only for the duration
                 // of its SendMessage call.
                 byte[] messageData = new byte[cds.cbData];
@@ -214,7 +214,7 @@ internal class WMCOPYDATA
                 return -1;
             
             COPYDATASTRUCT cds;
-            cds.dwData = messageID;
+            cds.dwData = new IntPtr(messageID);
 
             // Unmanaged memory is allocated because WM_COPYDATA needs a raw pointer. It is freed
             // only after SendMessage returns, since that call blocks until the receiver has
