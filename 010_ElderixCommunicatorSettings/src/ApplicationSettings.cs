@@ -1452,7 +1452,7 @@ namespace Elderix.Communicator.Settings
                 if (Settings.Default.ContactIndexingSettings == null || !Settings.Default.ContactIndexingSettings.Equals(value))
                 {
                     Settings.Default.ContactIndexingSettings = value;
-                    this.RaisePropertyChanged("ContactIndexingSettings");
+                    this.RaisePropertyChanged("ContactIndexingSettingsData");
                 }
             }
         }
@@ -2813,7 +2813,7 @@ namespace Elderix.Communicator.Settings
                 if (Settings.Default.IsFullDownload != value)
                 {
                     Settings.Default.IsFullDownload = value;
-                    this.RaisePropertyChanged("FullDownload");
+                    this.RaisePropertyChanged("IsFullDownload");
                 }
             }
         }
