@@ -91,8 +91,8 @@ namespace Elderix.SettingsUpgrader.Contacts {
 		/// if two HashCode values matching the added object has been found.</summary>
 		/// <returns>Hashcode value.</returns>
 		public override int GetHashCode(){
-			// Would be a lot of work to come up with something good here.
-			return base.GetHashCode();
+			// The extension type, which Equals compares, so equal details hash alike.
+			return this.extType.GetHashCode();
 		}
 
 		/// <summary>Gets or sets the internal phone context.</summary>
