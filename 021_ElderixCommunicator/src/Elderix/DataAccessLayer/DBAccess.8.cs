@@ -55,6 +55,7 @@ namespace Elderix.DataAccessLayer
                 phone.AccountCode.Number = dr["AccountCode"].ToString();
                 Phonelist.Add(phone);
             }
+            dr.Close();
             return Phonelist;
         }
 
