@@ -21,8 +21,8 @@ namespace SyriFen.PIM.OutlookEx
         public override IFolder Folder { get { return folder; } }
 
         /// <summary>
-        /// Adding a handler registers the item in ItemPool under its ID. Removing any handler drops
-        /// it from the pool, even while other handlers remain.
+        /// Adding a handler registers the item in ItemPool under its ID. Removing the last handler
+        /// drops it from the pool.
         /// </summary>
         public override event ItemChangedEventHandler Changed {
             add {
@@ -30,7 +30,7 @@ namespace SyriFen.PIM.OutlookEx
                 if(!PIMSource.Instance.ItemPool.ContainsKey(ID)) PIMSource.Instance.ItemPool[ID]=this;}
             remove {
                 ChangedEvent -= value;
-                if(PIMSource.Instance.ItemPool.ContainsKey(ID)) PIMSource.Instance.ItemPool.Remove(ID);}}
+                if(handler==null && PIMSource.Instance.ItemPool.ContainsKey(ID)) PIMSource.Instance.ItemPool.Remove(ID);}}
         /// <summary>
         /// Lock-free add: the combine is retried until CompareExchange finds the handler unchanged,
         /// so concurrent subscribers are not lost.
