@@ -492,7 +492,10 @@ namespace EvnoLia
                 lastCurrent.Fields.FieldChanged -= new MutableEntity.FieldCollection.FieldChangedHandler(OnContactChanged);
             }
             lastCurrent = actApp.ApplicationState.CurrentContact;
-            lastCurrent.Fields.FieldChanged += new MutableEntity.FieldCollection.FieldChangedHandler(OnContactChanged);
+            if (lastCurrent != null)
+            {
+                lastCurrent.Fields.FieldChanged += new MutableEntity.FieldCollection.FieldChangedHandler(OnContactChanged);
+            }
         }
 
         private void SubscribeToCompanyChangeEvent()
