@@ -26,6 +26,9 @@ namespace SyriFen.Library
 		private static extern IntPtr CreateFile(String name, FileAccess access,
 						FileShare shareing, IntPtr secattr,
 						FileMode mode, int attr, IntPtr template);
+
+		[DllImport("KERNEL32.DLL", EntryPoint = "CloseHandle", SetLastError = true)]
+		private static extern bool CloseHandle(IntPtr handle);
 		#endregion
 
 		#region Member Definitions
@@ -33,6 +36,7 @@ namespace SyriFen.Library
 		private const int InvalidHandle = -1;
 		private const string KernelDLL = "KERNEL32.DLL";
 		private readonly IntPtr handle;
+		private bool closed;
 		#endregion
 
 		/// <summary>
@@ -90,6 +94,16 @@ namespace SyriFen.Library
 		{
 			// CreateFile signals failure with INVALID_HANDLE_VALUE, which is -1 rather than zero.
 			get { return handle != (IntPtr)InvalidHandle; }
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (!closed && IsCreated && handle != IntPtr.Zero)
+			{
+				CloseHandle(handle);
+				closed = true;
+			}
+			base.Dispose(disposing);
 		}
 
 		/// <summary>
