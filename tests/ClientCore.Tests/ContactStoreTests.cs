@@ -40,6 +40,33 @@ namespace ClientCore.Tests
             Assert.Empty(db.GetContactsByGroupID("friends", "Contacts", connection));
         }
 
+        [Fact]
+        public void SearchOfOnlySpacesFindsNothing()
+        {
+            // The contact search passes any non-empty text, so "  " reaches the store.
+            string connection = "Data Source=" + this.file;
+            var db = new DBAccess();
+            Assert.True(db.CreateDBAndTable(connection, "Contacts"));
+
+            Assert.Empty(db.SearchContactByPhone("  ", "Contacts", connection));
+        }
+
+        [Fact]
+        public void ContactsDeletedOnSyncLeaveNoPhones()
+        {
+            // As the sync deletes a contact the server dropped: ids quoted and comma-joined.
+            string connection = "Data Source=" + this.file;
+            var db = new DBAccess();
+            Assert.True(db.CreateDBAndTable(connection, "Contacts"));
+            string annId = Guid.NewGuid().ToString();
+            var ann = new Contact("Ann", "Lee") { ID = annId, UUID = annId, ContactType = ContactType.Personal };
+            ann.Phones.Add(new Phone("Work", "5551234"));
+            db.SaveContact(ann, connection, "Contacts");
+
+            Assert.True(db.DeleteContacts("'" + annId + "'", connection, "Contacts"));
+            Assert.Empty(db.GetPhoneDetailsByUUID(annId, connection));
+        }
+
         internal class Group : IContactGroup
         {
             public event PropertyChangedEventHandler PropertyChanged;

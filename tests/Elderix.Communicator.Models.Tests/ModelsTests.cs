@@ -81,5 +81,27 @@ namespace Elderix.Communicator.Models.Tests
             Assert.Equal("+1 555 0100", ann.Phones[0].Number);
             Assert.Single(ann.Emails);
         }
+
+        [Fact]
+        public void CallEventWithATransferFromRecordWithoutValueIsParsed()
+        {
+            var state = DeviceCallState.Parse("#PP2=CallDelivered\x1etransfrom\x1e#PP65=c7");
+
+            Assert.Equal(DeviceCallEvent.CallDelivered, state.EventType);
+            Assert.Equal("c7", state.ID);
+            Assert.Null(state.TransferringFrom);
+        }
+
+        [Fact]
+        public void PartyWithoutNumberTakesTheNumberItIsCopiedFrom()
+        {
+            var party = new DeviceCallParty();
+
+            party.CopyPropertiesFrom(new DeviceCallParty("2001", "Ann"));
+
+            Assert.Equal("2001", party.Number);
+            Assert.Equal("Ann", party.Name);
+            Assert.False(party.IsContactResolved);
+        }
     }
 }

@@ -99,6 +99,33 @@ namespace Elderix.Communicator.PIM.Tests
         }
 
         [Fact]
+        public void Notes8ContactWithPrimaryPickWithoutBracketsLoads()
+        {
+            var session = new NotesSession();
+            session.Initialize("secret");
+            SyriFen.PIM.LotusNotes.Constants.SetVersion(session);
+            var names = session.GetDatabase(string.Empty, "names" + Guid.NewGuid().ToString("N") + ".nsf", true);
+            Save(names, "Form", "Person", "FirstName", "Ann", "LastName", "Lee", "PrimaryPick", "Office");
+
+            var contact = new SyriFen.PIM.LotusNotes.AddressBookItem(names.Search("Form = \"Person\"", null, 0).GetFirstDocument(), null, false);
+            Assert.Equal("Ann", contact.FirstName);
+        }
+
+        [Fact]
+        public void NotesAllDayEventOnAnotherDayRunsTheWholeDay()
+        {
+            var session = new NotesSession();
+            session.Initialize("secret");
+            var mail = session.GetDatabase(string.Empty, "mail/" + Guid.NewGuid().ToString("N") + ".nsf", true);
+            DateTime tomorrow = DateTime.Today.AddDays(1);
+            Save(mail, "Form", "Appointment", "AppointmentType", "2", "Subject", "Offsite", "STARTDATETIME", tomorrow.AddHours(4), "EndDateTime", tomorrow.AddHours(20));
+
+            var entry = new SyriFen.PIM.LotusNotes.CalendarItem(mail.Search("Form = \"Appointment\"", null, 0).GetFirstDocument(), null, false);
+            Assert.Equal(tomorrow, entry.Start);
+            Assert.Equal(tomorrow.AddDays(1), entry.End);
+        }
+
+        [Fact]
         public void GoogleGroupFoldersListTheirContacts()
         {
             var parameters = new OAuth2Parameters { ClientId = "client", ClientSecret = "secret", AccessCode = Guid.NewGuid().ToString(), RedirectUri = "urn:ietf:wg:oauth:2.0:oob" };

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Elderix.Communicator.Settings;
+using Elderix.SettingsUpgrader.Contacts;
 using SyriFen.DesktopAssistant.PIM;
 using SyriFen.Library;
 using Xunit;
@@ -139,6 +140,39 @@ namespace Elderix.SettingsUpgrader.Tests
             Assert.False(StoreService.Instance.ContainsKey("TeleworkerSettings"));
             Assert.False(StoreService.Instance.ContainsKey("StatusUsage"));
             Directory.Delete(Path.GetDirectoryName(path), true);
+        }
+
+        private sealed class NotSerializable
+        {
+        }
+
+        /// <summary>
+        /// When one stored value cannot be serialized, the cleanup pass drops only that value: a
+        /// large but serializable setting is saved with the rest.
+        /// </summary>
+        [Fact]
+        public void SaveKeepsALargeSettingWhenAnotherCannotBeSerialized()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "settings.dat");
+            string large = new string('x', 60 * 1024);
+            PersistData.Save(path, new Hashtable { { "Large", large }, { "Broken", new NotSerializable() } });
+
+            var loaded = Assert.IsType<Hashtable>(PersistData.Load(path));
+            Assert.Equal(large, loaded["Large"]);
+            Assert.False(loaded.ContainsKey("Broken"));
+            Directory.Delete(Path.GetDirectoryName(path), true);
+        }
+
+        /// <summary>
+        /// A stored phone comes back with the dial type it was saved with.
+        /// </summary>
+        [Fact]
+        public void PhoneKeepsItsDialTypeThroughTheStore()
+        {
+            var stream = new MemoryStream();
+            new BinaryFormatter().Serialize(stream, new Phone { DialType = DialType.SoftPhone });
+            stream.Position = 0;
+            Assert.Equal(DialType.SoftPhone, Assert.IsType<Phone>(new BinaryFormatter().Deserialize(stream)).DialType);
         }
     }
 }
