@@ -117,11 +117,11 @@ namespace USBPhoneLib
 						this.Init();
 					}
 					_IHIDServicesEvents_SinkHelper iHIDServicesEvents_SinkHelper = new _IHIDServicesEvents_SinkHelper();
-					int num;
+					int cookie;
 					// Advise comes before the delegate and list are set. If Advise throws, no
 					// helper is kept, because the list is only changed on success.
-					this.m_ConnectionPoint.Advise(iHIDServicesEvents_SinkHelper, out num);
-					iHIDServicesEvents_SinkHelper.m_dwCookie = num;
+					this.m_ConnectionPoint.Advise(iHIDServicesEvents_SinkHelper, out cookie);
+					iHIDServicesEvents_SinkHelper.m_dwCookie = cookie;
 					iHIDServicesEvents_SinkHelper.m_OnPlugInDeviceDelegate = value;
 					this.m_aEventSinkHelpers.Add(iHIDServicesEvents_SinkHelper);
 				}
@@ -195,9 +195,9 @@ namespace USBPhoneLib
 						this.Init();
 					}
 					_IHIDServicesEvents_SinkHelper iHIDServicesEvents_SinkHelper = new _IHIDServicesEvents_SinkHelper();
-					int num;
-					this.m_ConnectionPoint.Advise(iHIDServicesEvents_SinkHelper, out num);
-					iHIDServicesEvents_SinkHelper.m_dwCookie = num;
+					int cookie;
+					this.m_ConnectionPoint.Advise(iHIDServicesEvents_SinkHelper, out cookie);
+					iHIDServicesEvents_SinkHelper.m_dwCookie = cookie;
 					iHIDServicesEvents_SinkHelper.m_OnPlugOutDeviceDelegate = value;
 					this.m_aEventSinkHelpers.Add(iHIDServicesEvents_SinkHelper);
 				}
@@ -432,9 +432,9 @@ namespace USBPhoneLib
 						this.Init();
 					}
 					_IUSBPhoneEvents_SinkHelper iUSBPhoneEvents_SinkHelper = new _IUSBPhoneEvents_SinkHelper();
-					int num;
-					this.m_ConnectionPoint.Advise(iUSBPhoneEvents_SinkHelper, out num);
-					iUSBPhoneEvents_SinkHelper.m_dwCookie = num;
+					int cookie;
+					this.m_ConnectionPoint.Advise(iUSBPhoneEvents_SinkHelper, out cookie);
+					iUSBPhoneEvents_SinkHelper.m_dwCookie = cookie;
 					iUSBPhoneEvents_SinkHelper.m_OnPhoneHookDelegate = value;
 					this.m_aEventSinkHelpers.Add(iUSBPhoneEvents_SinkHelper);
 				}
@@ -492,9 +492,9 @@ namespace USBPhoneLib
 						this.Init();
 					}
 					_IUSBPhoneEvents_SinkHelper iUSBPhoneEvents_SinkHelper = new _IUSBPhoneEvents_SinkHelper();
-					int num;
-					this.m_ConnectionPoint.Advise(iUSBPhoneEvents_SinkHelper, out num);
-					iUSBPhoneEvents_SinkHelper.m_dwCookie = num;
+					int cookie;
+					this.m_ConnectionPoint.Advise(iUSBPhoneEvents_SinkHelper, out cookie);
+					iUSBPhoneEvents_SinkHelper.m_dwCookie = cookie;
 					iUSBPhoneEvents_SinkHelper.m_OnPhoneDTMFDelegate = value;
 					this.m_aEventSinkHelpers.Add(iUSBPhoneEvents_SinkHelper);
 				}
@@ -549,9 +549,9 @@ namespace USBPhoneLib
 						this.Init();
 					}
 					_IUSBPhoneEvents_SinkHelper iUSBPhoneEvents_SinkHelper = new _IUSBPhoneEvents_SinkHelper();
-					int num;
-					this.m_ConnectionPoint.Advise(iUSBPhoneEvents_SinkHelper, out num);
-					iUSBPhoneEvents_SinkHelper.m_dwCookie = num;
+					int cookie;
+					this.m_ConnectionPoint.Advise(iUSBPhoneEvents_SinkHelper, out cookie);
+					iUSBPhoneEvents_SinkHelper.m_dwCookie = cookie;
 					iUSBPhoneEvents_SinkHelper.m_OnPhoneFuncDelegate = value;
 					this.m_aEventSinkHelpers.Add(iUSBPhoneEvents_SinkHelper);
 				}
@@ -606,9 +606,9 @@ namespace USBPhoneLib
 						this.Init();
 					}
 					_IUSBPhoneEvents_SinkHelper iUSBPhoneEvents_SinkHelper = new _IUSBPhoneEvents_SinkHelper();
-					int num;
-					this.m_ConnectionPoint.Advise(iUSBPhoneEvents_SinkHelper, out num);
-					iUSBPhoneEvents_SinkHelper.m_dwCookie = num;
+					int cookie;
+					this.m_ConnectionPoint.Advise(iUSBPhoneEvents_SinkHelper, out cookie);
+					iUSBPhoneEvents_SinkHelper.m_dwCookie = cookie;
 					iUSBPhoneEvents_SinkHelper.m_OnUnknownEventDelegate = value;
 					this.m_aEventSinkHelpers.Add(iUSBPhoneEvents_SinkHelper);
 				}
@@ -663,9 +663,9 @@ namespace USBPhoneLib
 						this.Init();
 					}
 					_IUSBPhoneEvents_SinkHelper iUSBPhoneEvents_SinkHelper = new _IUSBPhoneEvents_SinkHelper();
-					int num;
-					this.m_ConnectionPoint.Advise(iUSBPhoneEvents_SinkHelper, out num);
-					iUSBPhoneEvents_SinkHelper.m_dwCookie = num;
+					int cookie;
+					this.m_ConnectionPoint.Advise(iUSBPhoneEvents_SinkHelper, out cookie);
+					iUSBPhoneEvents_SinkHelper.m_dwCookie = cookie;
 					iUSBPhoneEvents_SinkHelper.m_OnErrorDelegate = value;
 					this.m_aEventSinkHelpers.Add(iUSBPhoneEvents_SinkHelper);
 				}
@@ -720,9 +720,9 @@ namespace USBPhoneLib
 						this.Init();
 					}
 					_IUSBPhoneEvents_SinkHelper iUSBPhoneEvents_SinkHelper = new _IUSBPhoneEvents_SinkHelper();
-					int num;
-					this.m_ConnectionPoint.Advise(iUSBPhoneEvents_SinkHelper, out num);
-					iUSBPhoneEvents_SinkHelper.m_dwCookie = num;
+					int cookie;
+					this.m_ConnectionPoint.Advise(iUSBPhoneEvents_SinkHelper, out cookie);
+					iUSBPhoneEvents_SinkHelper.m_dwCookie = cookie;
 					iUSBPhoneEvents_SinkHelper.m_OnPhoneSpeakerDelegate = value;
 					this.m_aEventSinkHelpers.Add(iUSBPhoneEvents_SinkHelper);
 				}
@@ -777,9 +777,9 @@ namespace USBPhoneLib
 						this.Init();
 					}
 					_IUSBPhoneEvents_SinkHelper iUSBPhoneEvents_SinkHelper = new _IUSBPhoneEvents_SinkHelper();
-					int num;
-					this.m_ConnectionPoint.Advise(iUSBPhoneEvents_SinkHelper, out num);
-					iUSBPhoneEvents_SinkHelper.m_dwCookie = num;
+					int cookie;
+					this.m_ConnectionPoint.Advise(iUSBPhoneEvents_SinkHelper, out cookie);
+					iUSBPhoneEvents_SinkHelper.m_dwCookie = cookie;
 					iUSBPhoneEvents_SinkHelper.m_OnPhoneLineDelegate = value;
 					this.m_aEventSinkHelpers.Add(iUSBPhoneEvents_SinkHelper);
 				}
