@@ -67,23 +67,23 @@ namespace Interop.WAVEAndSoftphoneLib {
 			{
 				if (m_aEventSinkHelpers != null)
 				{
-					int num = m_aEventSinkHelpers.Count;
-					int num2 = 0;
-					if (0 < num)
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ num2 ];
+							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ index ];
 							if ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnPhoneStateDelegate != null) && ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnPhoneStateDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
 							{
 								// The sink leaves the list before Unadvise. If Unadvise throws,
 								// the sink is already gone from the list.
-								m_aEventSinkHelpers.RemoveAt( num2 );
+								m_aEventSinkHelpers.RemoveAt( index );
 								m_ConnectionPoint.Unadvise( pEvent.m_dwCookie );
-								// num is the count taken before removal, so num == 1 means the
+								// count is taken before removal, so count == 1 means the
 								// list is now empty. Then the connection point is released and
 								// both fields are nulled, and the next add calls Init again.
-								if (num > 1)
+								if (count > 1)
 								{
 									break;
 								}
@@ -92,9 +92,9 @@ namespace Interop.WAVEAndSoftphoneLib {
 								m_aEventSinkHelpers = null;
 								break;
 							}
-							num2++;
+							index++;
 						}
-						while (num2 < num);
+						while (index < count);
 					}
 				}
 				return;
@@ -125,18 +125,18 @@ namespace Interop.WAVEAndSoftphoneLib {
 			{
 				if (m_aEventSinkHelpers != null)
 				{
-					int num = m_aEventSinkHelpers.Count;
-					int num2 = 0;
-					if (0 < num)
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ num2 ];
+							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ index ];
 							if ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnPhoneDisplayDelegate != null) && ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnPhoneDisplayDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
 							{
-								m_aEventSinkHelpers.RemoveAt( num2 );
+								m_aEventSinkHelpers.RemoveAt( index );
 								m_ConnectionPoint.Unadvise( pEvent.m_dwCookie );
-								if (num > 1)
+								if (count > 1)
 								{
 									break;
 								}
@@ -145,9 +145,9 @@ namespace Interop.WAVEAndSoftphoneLib {
 								m_aEventSinkHelpers = null;
 								break;
 							}
-							num2++;
+							index++;
 						}
-						while (num2 < num);
+						while (index < count);
 					}
 				}
 				return;
@@ -178,18 +178,18 @@ namespace Interop.WAVEAndSoftphoneLib {
 			{
 				if (m_aEventSinkHelpers != null)
 				{
-					int num = m_aEventSinkHelpers.Count;
-					int num2 = 0;
-					if (0 < num)
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ num2 ];
+							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ index ];
 							if ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnPhoneDTMFDigitDelegate != null) && ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnPhoneDTMFDigitDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
 							{
-								m_aEventSinkHelpers.RemoveAt( num2 );
+								m_aEventSinkHelpers.RemoveAt( index );
 								m_ConnectionPoint.Unadvise( pEvent.m_dwCookie );
-								if (num > 1)
+								if (count > 1)
 								{
 									break;
 								}
@@ -198,9 +198,9 @@ namespace Interop.WAVEAndSoftphoneLib {
 								m_aEventSinkHelpers = null;
 								break;
 							}
-							num2++;
+							index++;
 						}
-						while (num2 < num);
+						while (index < count);
 					}
 				}
 				return;
@@ -231,18 +231,18 @@ namespace Interop.WAVEAndSoftphoneLib {
 			{
 				if (m_aEventSinkHelpers != null)
 				{
-					int num = m_aEventSinkHelpers.Count;
-					int num2 = 0;
-					if (0 < num)
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ num2 ];
+							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ index ];
 							if ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnMediaRXOpenDelegate != null) && ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnMediaRXOpenDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
 							{
-								m_aEventSinkHelpers.RemoveAt( num2 );
+								m_aEventSinkHelpers.RemoveAt( index );
 								m_ConnectionPoint.Unadvise( pEvent.m_dwCookie );
-								if (num > 1)
+								if (count > 1)
 								{
 									break;
 								}
@@ -251,9 +251,9 @@ namespace Interop.WAVEAndSoftphoneLib {
 								m_aEventSinkHelpers = null;
 								break;
 							}
-							num2++;
+							index++;
 						}
-						while (num2 < num);
+						while (index < count);
 					}
 				}
 				return;
@@ -284,18 +284,18 @@ namespace Interop.WAVEAndSoftphoneLib {
 			{
 				if (m_aEventSinkHelpers != null)
 				{
-					int num = m_aEventSinkHelpers.Count;
-					int num2 = 0;
-					if (0 < num)
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ num2 ];
+							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ index ];
 							if ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnMediaRxCloseDelegate != null) && ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnMediaRxCloseDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
 							{
-								m_aEventSinkHelpers.RemoveAt( num2 );
+								m_aEventSinkHelpers.RemoveAt( index );
 								m_ConnectionPoint.Unadvise( pEvent.m_dwCookie );
-								if (num > 1)
+								if (count > 1)
 								{
 									break;
 								}
@@ -304,9 +304,9 @@ namespace Interop.WAVEAndSoftphoneLib {
 								m_aEventSinkHelpers = null;
 								break;
 							}
-							num2++;
+							index++;
 						}
-						while (num2 < num);
+						while (index < count);
 					}
 				}
 				return;
@@ -337,18 +337,18 @@ namespace Interop.WAVEAndSoftphoneLib {
 			{
 				if (m_aEventSinkHelpers != null)
 				{
-					int num = m_aEventSinkHelpers.Count;
-					int num2 = 0;
-					if (0 < num)
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ num2 ];
+							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ index ];
 							if ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnMediaTxOpenDelegate != null) && ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnMediaTxOpenDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
 							{
-								m_aEventSinkHelpers.RemoveAt( num2 );
+								m_aEventSinkHelpers.RemoveAt( index );
 								m_ConnectionPoint.Unadvise( pEvent.m_dwCookie );
-								if (num > 1)
+								if (count > 1)
 								{
 									break;
 								}
@@ -357,9 +357,9 @@ namespace Interop.WAVEAndSoftphoneLib {
 								m_aEventSinkHelpers = null;
 								break;
 							}
-							num2++;
+							index++;
 						}
-						while (num2 < num);
+						while (index < count);
 					}
 				}
 				return;
@@ -390,18 +390,18 @@ namespace Interop.WAVEAndSoftphoneLib {
 			{
 				if (m_aEventSinkHelpers != null)
 				{
-					int num = m_aEventSinkHelpers.Count;
-					int num2 = 0;
-					if (0 < num)
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ num2 ];
+							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ index ];
 							if ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnMediaTxCloseDelegate != null) && ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnMediaTxCloseDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
 							{
-								m_aEventSinkHelpers.RemoveAt( num2 );
+								m_aEventSinkHelpers.RemoveAt( index );
 								m_ConnectionPoint.Unadvise( pEvent.m_dwCookie );
-								if (num > 1)
+								if (count > 1)
 								{
 									break;
 								}
@@ -410,9 +410,9 @@ namespace Interop.WAVEAndSoftphoneLib {
 								m_aEventSinkHelpers = null;
 								break;
 							}
-							num2++;
+							index++;
 						}
-						while (num2 < num);
+						while (index < count);
 					}
 				}
 				return;
@@ -443,18 +443,18 @@ namespace Interop.WAVEAndSoftphoneLib {
 			{
 				if (m_aEventSinkHelpers != null)
 				{
-					int num = m_aEventSinkHelpers.Count;
-					int num2 = 0;
-					if (0 < num)
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ num2 ];
+							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ index ];
 							if ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnDescriptionChangeDelegate != null) && ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnDescriptionChangeDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
 							{
-								m_aEventSinkHelpers.RemoveAt( num2 );
+								m_aEventSinkHelpers.RemoveAt( index );
 								m_ConnectionPoint.Unadvise( pEvent.m_dwCookie );
-								if (num > 1)
+								if (count > 1)
 								{
 									break;
 								}
@@ -463,9 +463,9 @@ namespace Interop.WAVEAndSoftphoneLib {
 								m_aEventSinkHelpers = null;
 								break;
 							}
-							num2++;
+							index++;
 						}
-						while (num2 < num);
+						while (index < count);
 					}
 				}
 				return;
