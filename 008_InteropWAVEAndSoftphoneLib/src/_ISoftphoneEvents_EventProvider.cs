@@ -51,7 +51,7 @@ namespace Interop.WAVEAndSoftphoneLib {
 				// unchanged.
 				m_ConnectionPoint.Advise(pEvnSink, out dwCookie);
 				pEvnSink.m_dwCookie = dwCookie;
-				((_ISoftphoneEvents_SinkHelper) pEvnSink).m_OnPhoneStateDelegate = h;
+				pEvnSink.m_OnPhoneStateDelegate = h;
 				m_aEventSinkHelpers.Add(pEvnSink);
 				return;
 			}
@@ -74,7 +74,7 @@ namespace Interop.WAVEAndSoftphoneLib {
 						do
 						{
 							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ index ];
-							if ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnPhoneStateDelegate != null) && ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnPhoneStateDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
+							if ((pEvent.m_OnPhoneStateDelegate != null) && ((pEvent.m_OnPhoneStateDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
 							{
 								// The sink leaves the list before Unadvise. If Unadvise throws,
 								// the sink is already gone from the list.
@@ -113,7 +113,7 @@ namespace Interop.WAVEAndSoftphoneLib {
 				int dwCookie = 0;
 				m_ConnectionPoint.Advise(pEvnSink, out dwCookie);
 				pEvnSink.m_dwCookie = dwCookie;
-				((_ISoftphoneEvents_SinkHelper) pEvnSink).m_OnPhoneDisplayDelegate = h;
+				pEvnSink.m_OnPhoneDisplayDelegate = h;
 				m_aEventSinkHelpers.Add(pEvnSink);
 				return;
 			}
@@ -132,7 +132,7 @@ namespace Interop.WAVEAndSoftphoneLib {
 						do
 						{
 							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ index ];
-							if ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnPhoneDisplayDelegate != null) && ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnPhoneDisplayDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
+							if ((pEvent.m_OnPhoneDisplayDelegate != null) && ((pEvent.m_OnPhoneDisplayDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
 							{
 								m_aEventSinkHelpers.RemoveAt( index );
 								m_ConnectionPoint.Unadvise( pEvent.m_dwCookie );
@@ -166,7 +166,7 @@ namespace Interop.WAVEAndSoftphoneLib {
 				int dwCookie = 0;
 				m_ConnectionPoint.Advise(pEvnSink, out dwCookie);
 				pEvnSink.m_dwCookie = dwCookie;
-				((_ISoftphoneEvents_SinkHelper) pEvnSink).m_OnPhoneDTMFDigitDelegate = h;
+				pEvnSink.m_OnPhoneDTMFDigitDelegate = h;
 				m_aEventSinkHelpers.Add(pEvnSink);
 				return;
 			}
@@ -185,7 +185,7 @@ namespace Interop.WAVEAndSoftphoneLib {
 						do
 						{
 							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ index ];
-							if ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnPhoneDTMFDigitDelegate != null) && ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnPhoneDTMFDigitDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
+							if ((pEvent.m_OnPhoneDTMFDigitDelegate != null) && ((pEvent.m_OnPhoneDTMFDigitDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
 							{
 								m_aEventSinkHelpers.RemoveAt( index );
 								m_ConnectionPoint.Unadvise( pEvent.m_dwCookie );
@@ -219,7 +219,7 @@ namespace Interop.WAVEAndSoftphoneLib {
 				int dwCookie = 0;
 				m_ConnectionPoint.Advise(pEvnSink, out dwCookie);
 				pEvnSink.m_dwCookie = dwCookie;
-				((_ISoftphoneEvents_SinkHelper) pEvnSink).m_OnMediaRXOpenDelegate = h;
+				pEvnSink.m_OnMediaRXOpenDelegate = h;
 				m_aEventSinkHelpers.Add(pEvnSink);
 				return;
 			}
@@ -238,7 +238,7 @@ namespace Interop.WAVEAndSoftphoneLib {
 						do
 						{
 							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ index ];
-							if ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnMediaRXOpenDelegate != null) && ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnMediaRXOpenDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
+							if ((pEvent.m_OnMediaRXOpenDelegate != null) && ((pEvent.m_OnMediaRXOpenDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
 							{
 								m_aEventSinkHelpers.RemoveAt( index );
 								m_ConnectionPoint.Unadvise( pEvent.m_dwCookie );
@@ -272,7 +272,7 @@ namespace Interop.WAVEAndSoftphoneLib {
 				int dwCookie = 0;
 				m_ConnectionPoint.Advise(pEvnSink, out dwCookie);
 				pEvnSink.m_dwCookie = dwCookie;
-				((_ISoftphoneEvents_SinkHelper) pEvnSink).m_OnMediaRxCloseDelegate = h;
+				pEvnSink.m_OnMediaRxCloseDelegate = h;
 				m_aEventSinkHelpers.Add(pEvnSink);
 				return;
 			}
@@ -291,7 +291,7 @@ namespace Interop.WAVEAndSoftphoneLib {
 						do
 						{
 							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ index ];
-							if ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnMediaRxCloseDelegate != null) && ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnMediaRxCloseDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
+							if ((pEvent.m_OnMediaRxCloseDelegate != null) && ((pEvent.m_OnMediaRxCloseDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
 							{
 								m_aEventSinkHelpers.RemoveAt( index );
 								m_ConnectionPoint.Unadvise( pEvent.m_dwCookie );
@@ -325,7 +325,7 @@ namespace Interop.WAVEAndSoftphoneLib {
 				int dwCookie = 0;
 				m_ConnectionPoint.Advise(pEvnSink, out dwCookie);
 				pEvnSink.m_dwCookie = dwCookie;
-				((_ISoftphoneEvents_SinkHelper) pEvnSink).m_OnMediaTxOpenDelegate = h;
+				pEvnSink.m_OnMediaTxOpenDelegate = h;
 				m_aEventSinkHelpers.Add(pEvnSink);
 				return;
 			}
@@ -344,7 +344,7 @@ namespace Interop.WAVEAndSoftphoneLib {
 						do
 						{
 							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ index ];
-							if ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnMediaTxOpenDelegate != null) && ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnMediaTxOpenDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
+							if ((pEvent.m_OnMediaTxOpenDelegate != null) && ((pEvent.m_OnMediaTxOpenDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
 							{
 								m_aEventSinkHelpers.RemoveAt( index );
 								m_ConnectionPoint.Unadvise( pEvent.m_dwCookie );
@@ -378,7 +378,7 @@ namespace Interop.WAVEAndSoftphoneLib {
 				int dwCookie = 0;
 				m_ConnectionPoint.Advise(pEvnSink, out dwCookie);
 				pEvnSink.m_dwCookie = dwCookie;
-				((_ISoftphoneEvents_SinkHelper) pEvnSink).m_OnMediaTxCloseDelegate = h;
+				pEvnSink.m_OnMediaTxCloseDelegate = h;
 				m_aEventSinkHelpers.Add(pEvnSink);
 				return;
 			}
@@ -397,7 +397,7 @@ namespace Interop.WAVEAndSoftphoneLib {
 						do
 						{
 							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ index ];
-							if ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnMediaTxCloseDelegate != null) && ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnMediaTxCloseDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
+							if ((pEvent.m_OnMediaTxCloseDelegate != null) && ((pEvent.m_OnMediaTxCloseDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
 							{
 								m_aEventSinkHelpers.RemoveAt( index );
 								m_ConnectionPoint.Unadvise( pEvent.m_dwCookie );
@@ -431,7 +431,7 @@ namespace Interop.WAVEAndSoftphoneLib {
 				int dwCookie = 0;
 				m_ConnectionPoint.Advise(pEvnSink, out dwCookie);
 				pEvnSink.m_dwCookie = dwCookie;
-				((_ISoftphoneEvents_SinkHelper) pEvnSink).m_OnDescriptionChangeDelegate = h;
+				pEvnSink.m_OnDescriptionChangeDelegate = h;
 				m_aEventSinkHelpers.Add(pEvnSink);
 				return;
 			}
@@ -450,7 +450,7 @@ namespace Interop.WAVEAndSoftphoneLib {
 						do
 						{
 							_ISoftphoneEvents_SinkHelper pEvent = (_ISoftphoneEvents_SinkHelper) m_aEventSinkHelpers[ index ];
-							if ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnDescriptionChangeDelegate != null) && ((((_ISoftphoneEvents_SinkHelper) pEvent).m_OnDescriptionChangeDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
+							if ((pEvent.m_OnDescriptionChangeDelegate != null) && ((pEvent.m_OnDescriptionChangeDelegate.Equals(h ) ? ( byte ) 1 : ( byte ) 0 ) != 0))
 							{
 								m_aEventSinkHelpers.RemoveAt( index );
 								m_ConnectionPoint.Unadvise( pEvent.m_dwCookie );
