@@ -45,7 +45,7 @@ namespace JalriRo
             // All subscribe and unsubscribe calls lock this instance, so the connection point, the
             // helper list and each cookie are changed by one thread at a time. Any outside code
             // that locks this provider object shares the same lock.
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 // The connection point exists only while at least one sink is advised, so it is
@@ -58,7 +58,7 @@ namespace JalriRo
                 int cookie = 0;
                 // Advise runs before the helper is stored. If it throws, the list is unchanged and
                 // there is no cookie to remove.
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 // The cookie must be kept, because Unadvise needs it to disconnect exactly this
                 // sink.
                 pSinkHelper.m_dwCookie = cookie;
@@ -67,13 +67,13 @@ namespace JalriRo
                 pSinkHelper.m_CSTAReceivedDelegate = eventHandler;
                 // The list keeps the helper reachable from managed code and holds the order that
                 // remove searches.
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
                 // Releasing the lock in finally keeps it from staying held when Init or Advise
                 // throws.
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -84,7 +84,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 // Null means nothing was ever subscribed or the last sink was removed. Removing in
                 // that state does nothing.
                 if (m_aEventSinkHelpers == null)
@@ -101,7 +101,7 @@ namespace JalriRo
                     // instance is removed. A handler that was never added, or a null one, matches
                     // nothing and the call does nothing. Helpers created for other events hold
                     // null here and are skipped.
-                    if (pSinkHelper.m_CSTAReceivedDelegate != null && pSinkHelper.m_CSTAReceivedDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_CSTAReceivedDelegate != null && pSinkHelper.m_CSTAReceivedDelegate.Equals(eventHandler) == true)
                     {
                         // The loop always breaks right after RemoveAt, so the shifted indexes and
                         // the stale count are never read. Only the first match is removed: a
@@ -117,7 +117,7 @@ namespace JalriRo
                         // The last sink is gone, so the wrapper for the connection point is
                         // released. The container stays referenced because the constructor is the
                         // only place that sets it.
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         // Setting both fields back to null returns the provider to its first
                         // state. The next add then runs Init again, and later removes return at
                         // the null check.
@@ -129,7 +129,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -138,21 +138,21 @@ namespace JalriRo
         /// </summary>
         public void add_CSTAErrorCode(_INavigatorTelephonyEvents_CSTAErrorCodeEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_CSTAErrorCodeDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -163,7 +163,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -171,13 +171,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_CSTAErrorCodeDelegate != null && pSinkHelper.m_CSTAErrorCodeDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_CSTAErrorCodeDelegate != null && pSinkHelper.m_CSTAErrorCodeDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -186,7 +186,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -195,21 +195,21 @@ namespace JalriRo
         /// </summary>
         public void add_Conferenced(_INavigatorTelephonyEvents_ConferencedEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_ConferencedDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -220,7 +220,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -228,13 +228,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_ConferencedDelegate != null && pSinkHelper.m_ConferencedDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_ConferencedDelegate != null && pSinkHelper.m_ConferencedDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -243,7 +243,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -252,21 +252,21 @@ namespace JalriRo
         /// </summary>
         public void add_ConnectionCleared(_INavigatorTelephonyEvents_ConnectionClearedEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_ConnectionClearedDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -277,7 +277,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -285,13 +285,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_ConnectionClearedDelegate != null && pSinkHelper.m_ConnectionClearedDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_ConnectionClearedDelegate != null && pSinkHelper.m_ConnectionClearedDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -300,7 +300,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -309,21 +309,21 @@ namespace JalriRo
         /// </summary>
         public void add_Delivered(_INavigatorTelephonyEvents_DeliveredEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_DeliveredDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -334,7 +334,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -342,13 +342,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_DeliveredDelegate != null && pSinkHelper.m_DeliveredDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_DeliveredDelegate != null && pSinkHelper.m_DeliveredDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -357,7 +357,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -365,21 +365,21 @@ namespace JalriRo
         /// </summary>
         public void add_Established(_INavigatorTelephonyEvents_EstablishedEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_EstablishedDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -390,7 +390,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -398,13 +398,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_EstablishedDelegate != null && pSinkHelper.m_EstablishedDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_EstablishedDelegate != null && pSinkHelper.m_EstablishedDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -413,7 +413,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -422,21 +422,21 @@ namespace JalriRo
         /// </summary>
         public void add_Failed(_INavigatorTelephonyEvents_FailedEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_FailedDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -446,7 +446,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -454,13 +454,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_FailedDelegate != null && pSinkHelper.m_FailedDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_FailedDelegate != null && pSinkHelper.m_FailedDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -469,7 +469,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -477,21 +477,21 @@ namespace JalriRo
         /// </summary>
         public void add_Held(_INavigatorTelephonyEvents_HeldEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_HeldDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -502,7 +502,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -510,13 +510,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_HeldDelegate != null && pSinkHelper.m_HeldDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_HeldDelegate != null && pSinkHelper.m_HeldDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -525,7 +525,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -533,21 +533,21 @@ namespace JalriRo
         /// </summary>
         public void add_NetworkReached(_INavigatorTelephonyEvents_NetworkReachedEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_NetworkReachedDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -557,7 +557,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -565,13 +565,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_NetworkReachedDelegate != null && pSinkHelper.m_NetworkReachedDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_NetworkReachedDelegate != null && pSinkHelper.m_NetworkReachedDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -580,7 +580,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -588,21 +588,21 @@ namespace JalriRo
         /// </summary>
         public void add_Originated(_INavigatorTelephonyEvents_OriginatedEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_OriginatedDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -612,7 +612,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -620,13 +620,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_OriginatedDelegate != null && pSinkHelper.m_OriginatedDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_OriginatedDelegate != null && pSinkHelper.m_OriginatedDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -635,7 +635,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -643,21 +643,21 @@ namespace JalriRo
         /// </summary>
         public void add_Retrieved(_INavigatorTelephonyEvents_RetrievedEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_RetrievedDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -668,7 +668,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -676,13 +676,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_RetrievedDelegate != null && pSinkHelper.m_RetrievedDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_RetrievedDelegate != null && pSinkHelper.m_RetrievedDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -691,7 +691,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -699,21 +699,21 @@ namespace JalriRo
         /// </summary>
         public void add_ServiceInitiated(_INavigatorTelephonyEvents_ServiceInitiatedEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_ServiceInitiatedDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -723,7 +723,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -731,13 +731,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_ServiceInitiatedDelegate != null && pSinkHelper.m_ServiceInitiatedDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_ServiceInitiatedDelegate != null && pSinkHelper.m_ServiceInitiatedDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -746,7 +746,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -754,21 +754,21 @@ namespace JalriRo
         /// </summary>
         public void add_Transferred(_INavigatorTelephonyEvents_TransferredEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_TransferredDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -778,7 +778,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -786,13 +786,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_TransferredDelegate != null && pSinkHelper.m_TransferredDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_TransferredDelegate != null && pSinkHelper.m_TransferredDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -801,7 +801,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -809,21 +809,21 @@ namespace JalriRo
         /// </summary>
         public void add_ButtonInformation(_INavigatorTelephonyEvents_ButtonInformationEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_ButtonInformationDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -833,7 +833,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -841,13 +841,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_ButtonInformationDelegate != null && pSinkHelper.m_ButtonInformationDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_ButtonInformationDelegate != null && pSinkHelper.m_ButtonInformationDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -856,7 +856,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -864,21 +864,21 @@ namespace JalriRo
         /// </summary>
         public void add_ButtonPress(_INavigatorTelephonyEvents_ButtonPressEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_ButtonPressDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -888,7 +888,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -896,13 +896,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_ButtonPressDelegate != null && pSinkHelper.m_ButtonPressDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_ButtonPressDelegate != null && pSinkHelper.m_ButtonPressDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -911,7 +911,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -919,21 +919,21 @@ namespace JalriRo
         /// </summary>
         public void add_LampMode(_INavigatorTelephonyEvents_LampModeEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_LampModeDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -943,7 +943,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -951,13 +951,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_LampModeDelegate != null && pSinkHelper.m_LampModeDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_LampModeDelegate != null && pSinkHelper.m_LampModeDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -966,7 +966,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -975,21 +975,21 @@ namespace JalriRo
         /// </summary>
         public void add_MessageWaiting(_INavigatorTelephonyEvents_MessageWaitingEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_MessageWaitingDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -999,7 +999,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -1007,13 +1007,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_MessageWaitingDelegate != null && pSinkHelper.m_MessageWaitingDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_MessageWaitingDelegate != null && pSinkHelper.m_MessageWaitingDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -1022,7 +1022,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -1030,21 +1030,21 @@ namespace JalriRo
         /// </summary>
         public void add_DoNotDisturb(_INavigatorTelephonyEvents_DoNotDisturbEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_DoNotDisturbDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -1054,7 +1054,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -1062,13 +1062,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_DoNotDisturbDelegate != null && pSinkHelper.m_DoNotDisturbDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_DoNotDisturbDelegate != null && pSinkHelper.m_DoNotDisturbDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -1077,7 +1077,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -1085,21 +1085,21 @@ namespace JalriRo
         /// </summary>
         public void add_Forwarding(_INavigatorTelephonyEvents_ForwardingEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_ForwardingDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -1109,7 +1109,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -1117,13 +1117,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_ForwardingDelegate != null && pSinkHelper.m_ForwardingDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_ForwardingDelegate != null && pSinkHelper.m_ForwardingDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -1132,7 +1132,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -1140,21 +1140,21 @@ namespace JalriRo
         /// </summary>
         public void add_BackInService(_INavigatorTelephonyEvents_BackInServiceEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_BackInServiceDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -1164,7 +1164,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -1172,13 +1172,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_BackInServiceDelegate != null && pSinkHelper.m_BackInServiceDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_BackInServiceDelegate != null && pSinkHelper.m_BackInServiceDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -1187,7 +1187,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -1195,21 +1195,21 @@ namespace JalriRo
         /// </summary>
         public void add_OutOfService(_INavigatorTelephonyEvents_OutOfServiceEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_OutOfServiceDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -1219,7 +1219,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -1227,13 +1227,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_OutOfServiceDelegate != null && pSinkHelper.m_OutOfServiceDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_OutOfServiceDelegate != null && pSinkHelper.m_OutOfServiceDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -1242,7 +1242,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -1250,21 +1250,21 @@ namespace JalriRo
         /// </summary>
         public void add_DNChanged(_INavigatorTelephonyEvents_DNChangedEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_DNChangedDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -1274,7 +1274,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -1282,13 +1282,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_DNChangedDelegate != null && pSinkHelper.m_DNChangedDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_DNChangedDelegate != null && pSinkHelper.m_DNChangedDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -1297,7 +1297,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -1305,21 +1305,21 @@ namespace JalriRo
         /// </summary>
         public void add_CSTASent(_INavigatorTelephonyEvents_CSTASentEventHandler eventHandler)
         {
-            System.Threading.Monitor.Enter((Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
                     Init();
                 _INavigatorTelephonyEvents_SinkHelper pSinkHelper = new _INavigatorTelephonyEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)pSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out cookie);
                 pSinkHelper.m_dwCookie = cookie;
                 pSinkHelper.m_CSTASentDelegate = eventHandler;
-                m_aEventSinkHelpers.Add((object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
@@ -1330,7 +1330,7 @@ namespace JalriRo
         {
             try
             {
-                System.Threading.Monitor.Enter((Object)this);
+                System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers == null)
                     return;
 
@@ -1338,13 +1338,13 @@ namespace JalriRo
                 for (int index = 0; index < count; ++index)
                 {
                     _INavigatorTelephonyEvents_SinkHelper pSinkHelper = (_INavigatorTelephonyEvents_SinkHelper)m_aEventSinkHelpers[index];
-                    if (pSinkHelper.m_CSTASentDelegate != null && pSinkHelper.m_CSTASentDelegate.Equals((object)eventHandler) == true)
+                    if (pSinkHelper.m_CSTASentDelegate != null && pSinkHelper.m_CSTASentDelegate.Equals(eventHandler) == true)
                     {
                         m_aEventSinkHelpers.RemoveAt(index);
                         m_ConnectionPoint.Unadvise(pSinkHelper.m_dwCookie);
                         if (count > 1)
                             break;
-                        Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -1353,7 +1353,7 @@ namespace JalriRo
             }
             finally
             {
-                System.Threading.Monitor.Exit((Object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         /// <summary>
