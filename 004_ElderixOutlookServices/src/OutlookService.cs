@@ -164,8 +164,7 @@ namespace Elderix.OutlookServices
 
                 RDOStore rdoStore = storeCache.Values.ElementAt(currentStoreIndex++);
 
-                OutlookStore store = GetOutlookStore(rdoStore);
-                return store;
+                return GetOutlookStore(rdoStore);
             }
             catch (Exception exc)
             {
@@ -191,8 +190,7 @@ namespace Elderix.OutlookServices
 
                 RDOStore rdoStore = storeCache.Values.ElementAt(currentStoreIndex++);
 
-                OutlookStore store = GetOutlookStore(rdoStore);
-                return store;
+                return GetOutlookStore(rdoStore);
             }
             catch (Exception exc)
             {
@@ -318,8 +316,7 @@ namespace Elderix.OutlookServices
                 }
 
                 var todayItem = todaysCalendar[currentTodaysCalendarIndex++] as RDOAppointmentItem;
-                var item = Tools.CreateCalendarItem(todayItem);
-                return item;
+                return Tools.CreateCalendarItem(todayItem);
             }
             catch (Exception exc)
             {
@@ -347,8 +344,7 @@ namespace Elderix.OutlookServices
                 }
 
                 var todayItem = todaysCalendar[currentTodaysCalendarIndex++] as RDOAppointmentItem;
-                var item = Tools.CreateCalendarItem(todayItem);
-                return item;
+                return Tools.CreateCalendarItem(todayItem);
             }
             catch (Exception exc)
             {
@@ -851,8 +847,7 @@ namespace Elderix.OutlookServices
                 table.Columns = columns;
                 // RowCount is read after Restrict, so it counts only the folders whose
                 // PR_CONTAINER_CLASS equals "IPF.Contact".
-                bool result = table.RowCount != 0;
-                return result;
+                return table.RowCount != 0;
             }
             catch (Exception exc)
             {
