@@ -840,7 +840,7 @@ namespace Elderix.OutlookServices
 
                 var prop = (RestrictionProperty)filter.SetKind(RestrictionKind.RES_PROPERTY);
                 prop.relop = PropsRelop.RELOP_EQ;
-                prop.ulPropTag = 907214879;
+                prop.ulPropTag = PR_CONTAINER_CLASS;
                 prop.lpProp = "IPF.Contact";
                 filter.Restrict();
 
