@@ -25,26 +25,26 @@ namespace DialIEHelper
             add
             {
                 EventHandler origValue = closeApplication;
-                EventHandler value2;
+                EventHandler expected;
                 do
                 {
-                    value2 = origValue;
-                    EventHandler value3 = (EventHandler)Delegate.Combine(value2, value);
-                    origValue = Interlocked.CompareExchange(ref closeApplication, value3, value2);
+                    expected = origValue;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    origValue = Interlocked.CompareExchange(ref closeApplication, updated, expected);
                 }
-                while (origValue != value2);
+                while (origValue != expected);
             }
             remove
             {
                 EventHandler origValue = closeApplication;
-                EventHandler value2;
+                EventHandler expected;
                 do
                 {
-                    value2 = origValue;
-                    EventHandler value3 = (EventHandler)Delegate.Remove(value2, value);
-                    origValue = Interlocked.CompareExchange(ref closeApplication, value3, value2);
+                    expected = origValue;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    origValue = Interlocked.CompareExchange(ref closeApplication, updated, expected);
                 }
-                while (origValue != value2);
+                while (origValue != expected);
             }
         }
         private Thread tWindow = null;
