@@ -50,7 +50,7 @@ namespace Meltafen.VoipVoicePlugin {
 
     private delegate VoipVoiceController OpenControllerDelegate(string deviceID, HidDeviceInformation devInfo);
     private VoipVoiceController OpenControllerImpl(string deviceID, IHidDeviceInformation devInfo) {
-      VoipVoiceController ret;
+      VoipVoiceController controller;
       try {
         IHIDDevice device;
         // The first open creates the COM device with a count of 1; later opens reuse it and add
@@ -63,12 +63,12 @@ namespace Meltafen.VoipVoicePlugin {
           device = devices[deviceID];
           refCounts[deviceID]++;
         }
-        ret = new VoipVoiceController(deviceID, devInfo, device);
-        ret.Released += controller_Released;
+        controller = new VoipVoiceController(deviceID, devInfo, device);
+        controller.Released += controller_Released;
       } catch (Exception ) {
-        ret = null;
+        controller = null;
       }
-      return ret;
+      return controller;
     }
 
     void controller_Released(object sender, EventArgs e) {
