@@ -56,7 +56,7 @@ namespace Meltafen.VoipVoicePlugin {
         // The first open creates the COM device with a count of 1; later opens reuse it and add
         // one.
         if (!devices.ContainsKey(deviceID)) {
-          device = ((IHIDServices)phones).OpenDevice(deviceID);
+          device = phones.OpenDevice(deviceID);
           devices[deviceID] = device;
           refCounts[deviceID] = 1;
         } else {
