@@ -36,8 +36,8 @@ namespace SyriFen.Search.Engine
 			// run concurrently and in no set order.
 			foreach(System.Delegate del in d.GetInvocationList())
 			{
-				DelegateInvoker temp = new DelegateInvoker(InvokeDelegate);
-				temp.BeginInvoke(del, args, new AsyncCallback(EndInvokeCallback), null);
+				DelegateInvoker invoker = new DelegateInvoker(InvokeDelegate);
+				invoker.BeginInvoke(del, args, new AsyncCallback(EndInvokeCallback), null);
 			}
 		}
 
