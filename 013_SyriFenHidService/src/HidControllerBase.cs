@@ -233,14 +233,14 @@ namespace SyriFen.HidService
                     // HIDP_CAPS is also a class, so the call fills the stored capabilities object.
                     Hid.HidP_GetCaps(PreparsedData, Capabilities);
 
-                    // The array is sized from the reported count. temp is passed by reference for
-                    // the count returned, and zero capabilities gives an empty array.
+                    // The array is sized from the reported count. buttonCapsLength is passed by
+                    // reference for the count returned, and zero capabilities gives an empty array.
                     buttonCapabilities = new DeviceButtonCapabilities[capabilities.NumberInputButtonCaps];
-                    ushort temp = capabilities.NumberInputButtonCaps;
+                    ushort buttonCapsLength = capabilities.NumberInputButtonCaps;
                     Hid.HidP_GetButtonCaps(
                         HidReportType.Input,
                         buttonCapabilities,
-                        ref temp,
+                        ref buttonCapsLength,
                         preparsedData);
 
                     // The maximum number of usages one input report can carry. HidController sizes

@@ -144,12 +144,12 @@ namespace SyriFen.HidService
         {
             get
             {
-                HidButtonsDictionary res;
+                HidButtonsDictionary mapping;
                 using (TimedLock.Lock(syncObject))
                 {
-                    res = buttonMapping;
+                    mapping = buttonMapping;
                 }
-                return res;
+                return mapping;
             }
             set
             {

@@ -49,14 +49,14 @@ namespace SyriFen.HidService
         {
             get
             {
-                HidDevicePathsDictionary res;
+                HidDevicePathsDictionary table;
                 using (TimedLock.Lock(syncLock))
                 {
                     // Refreshes swap in a new table rather than editing this one, so the returned
                     // table is not changed by later refreshes.
-                    res = connectedDeviceTable;
+                    table = connectedDeviceTable;
                 }
-                return res;
+                return table;
             }
         }
 
