@@ -1420,20 +1420,20 @@ namespace SyriFen.BrataLio
                 for (var i = 0; i < this.waveModules.Length; i++)
                 {
                     var mod = this.waveModules[i];
-                    var lst1 = devNames[i] = new List<string>();
-                    var lst2 = alertNames[i] = new List<string>();
-                    lst1.AddRange(mod.wave.getDeviceNames((int)SoundDevice.Microphone) as String[]);
-                    lst2.AddRange(mod.wave.getDeviceNames((int)SoundDevice.Speaker) as String[]);
-                    for (int j = 0, m = lst2.Count; j < m; j++)
+                    var inputNames = devNames[i] = new List<string>();
+                    var outputNames = alertNames[i] = new List<string>();
+                    inputNames.AddRange(mod.wave.getDeviceNames((int)SoundDevice.Microphone) as String[]);
+                    outputNames.AddRange(mod.wave.getDeviceNames((int)SoundDevice.Speaker) as String[]);
+                    for (int j = 0, m = outputNames.Count; j < m; j++)
                     {
                         // The wave module marks its default output device with a leading '*'. The
                         // marker is stripped in place, so later comparisons see the bare name, and
                         // that name is kept as the module's default output. A list without a
                         // marked entry leaves the default null. An empty name would throw here,
                         // because index 0 does not exist.
-                        if (lst2[j][0] == '*')
+                        if (outputNames[j][0] == '*')
                         {
-                            defaultOutputNames[i] = lst2[j] = lst2[j].Substring(1);
+                            defaultOutputNames[i] = outputNames[j] = outputNames[j].Substring(1);
                         }
                     }
                 }
