@@ -80,11 +80,11 @@ public class NullSoundDevice : ISound
 
             // The field is copied first so that a handler removed by another thread between the
             // null check and the call cannot leave a null delegate to invoke.
-            MicStatusChangedHandler tmp = this.micStatusChangedHandler;
+            MicStatusChangedHandler handler = this.micStatusChangedHandler;
 
-            if (tmp != null)
+            if (handler != null)
             {
-                tmp(this, new MicStatusChangedArgs(value));
+                handler(this, new MicStatusChangedArgs(value));
             }
         }
     }
@@ -100,11 +100,11 @@ public class NullSoundDevice : ISound
         {
             this.speakerOn = value;
 
-            SpeakerStatusChangedHandler tmp = this.speakerStatusChangedHandler;
+            SpeakerStatusChangedHandler handler = this.speakerStatusChangedHandler;
 
-            if (tmp != null)
+            if (handler != null)
             {
-                tmp(this, new SpeakerStatusChangedArgs(value));
+                handler(this, new SpeakerStatusChangedArgs(value));
             }
         }
     }
@@ -126,11 +126,11 @@ public class NullSoundDevice : ISound
             // No range check is made: any int is stored and echoed back in VolumeChangedArgs.
             this.speakerVolume = value;
 
-            VolumeChangedHandler tmp = this.volumeChangedHandler;
+            VolumeChangedHandler handler = this.volumeChangedHandler;
 
-            if (tmp != null)
+            if (handler != null)
             {
-                tmp(this, new VolumeChangedArgs(value));
+                handler(this, new VolumeChangedArgs(value));
             }
         }
     }
