@@ -1143,12 +1143,12 @@ namespace SyriFen.Telephony
                     // up after 2 seconds and the result is decided by whether Connected was
                     // reached.
                     this.registerEvent.WaitOne(2000, false);
-                    bool ret = this.status == SoftphoneStatus.Connected;
-                    if (!ret)
+                    bool registered = this.status == SoftphoneStatus.Connected;
+                    if (!registered)
                     {
                         logger.Error("Softphone failed to register with the TW Gateway");
                     }
-                    return ret;
+                    return registered;
                 }
                 catch (Exception ex)
                 {
