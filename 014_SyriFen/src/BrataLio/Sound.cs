@@ -1832,8 +1832,7 @@ namespace SyriFen.BrataLio
 
             // The meter block is a tenth of a second of samples. At 8000 Hz, for example, that is
             // 800 samples. The loop flag is handed to the metering stream.
-            MeteringStream testMeter = new MeteringStream(inputStream, inputStream.WaveFormat.SampleRate/10, loop);
-            return testMeter;
+            return new MeteringStream(inputStream, inputStream.WaveFormat.SampleRate/10, loop);
         }
 
         private NAudio.Wave.WaveOutEvent CreateWaveOut(int deviceid)
