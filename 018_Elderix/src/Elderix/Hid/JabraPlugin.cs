@@ -84,9 +84,7 @@ namespace Elderix.Hid
             IHidController controller = this.GetController(path, deviceInfo);
             // The device wraps a fresh controller built for the same path, and a new pair is
             // created on every call.
-            IHidDevice device = new JabraDevice(controller, this.jabraDeviceHandler);
-
-            return device;
+            return new JabraDevice(controller, this.jabraDeviceHandler);
         }
     }
 }
