@@ -1215,38 +1215,38 @@ namespace SyriFen.Telephony
                     // Native events arrive as window messages in the WM_USER range, so they run on
                     // the UI thread that owns this form; the offsets must match what the softphone
                     // module posts.
-                    case 0x0400 + 1: //WM_USER + 1
+                    case SoftphoneRemoted.MsgOnMediaRxClose:
                         logger.Debug("MsgOnMediaRxClose");
                         handler.softphone_OnMediaRxClose();
                         break;
 
-                    case 0x0400 + 2: //WM_USER + 2
+                    case SoftphoneRemoted.MsgOnMediaRXOpen:
                         logger.Debug("MsgOnMediaRXOpen");
                         handler.softphone_OnMediaRXOpen();
                         break;
 
-                    case 0x0400 + 3: //WM_USER + 3
+                    case SoftphoneRemoted.MsgOnMediaTxClose:
                         logger.Debug("MsgOnMediaTxClose");
                         handler.softphone_OnMediaTxClose();
                         break;
                        
-                    case 0x0400 + 4: //WM_USER + 4
+                    case SoftphoneRemoted.MsgOnMediaTxOpen:
                         logger.Debug("MsgOnMediaTxOpen");
                         handler.softphone_OnMediaTxOpen();
                         break;
 
-                    case 0x0400 + 5: //WM_USER + 5
+                    case SoftphoneRemoted.MsgOnPhoneState:
                         logger.Debug("MsgOnPhoneState");
                         // The new phone state is carried in LParam, not WParam.
                         handler.softphone_OnPhoneState((int)m.LParam);
                         break;
 
-                    case 0x0400 + 10: //WM_USER + 10
+                    case SoftphoneRemoted.MsgWaveModuleChanged:
                         logger.Debug("MsgWaveModuleChanged");
                         handler.sound_WaveModuleChanged(this, EventArgs.Empty);
                         break;
 
-                    case 0x0400 + 40: //WM_USER + 40 = 1064
+                    case SoftphoneRemoted.MsgOnDescriptionChange:
                         logger.Debug("MsgOnDescriptionChange");
                         string message = string.Empty;
                         try
@@ -1254,7 +1254,7 @@ namespace SyriFen.Telephony
                             // The message text is read only when an offline call is flagged on the
                             // live singleton; otherwise message stays empty and nothing is
                             // forwarded.
-                            if (m.Msg == 0x0400 + 40 && SoftPhone.instance != null && SoftPhone.instance.IsMinetOffLineCall)
+                            if (m.Msg == SoftphoneRemoted.MsgOnDescriptionChange && SoftPhone.instance != null && SoftPhone.instance.IsMinetOffLineCall)
                             {
                                 // The shared memory block must already exist; OpenExisting throws
                                 // if the other process has not created it, and that case is only
