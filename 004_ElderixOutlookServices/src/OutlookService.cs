@@ -240,12 +240,12 @@ namespace Elderix.OutlookServices
                     }
 
                     FolderTable ft = folderTablesCache[storeId];
-                    var of = ft.GetFirst();
+                    var folder = ft.GetFirst();
                     // A suggested contacts folder is skipped by moving to the next folder. Each
                     // further suggested folder in a row adds one more recursive call.
-                    if (of != null && IsSuggestedContactsFolder(of))
+                    if (folder != null && IsSuggestedContactsFolder(folder))
                         return GetNextAddressFolder(storeId);
-                    return of;
+                    return folder;
                 }
 
                 return null;
@@ -278,10 +278,10 @@ namespace Elderix.OutlookServices
                     }
 
                     FolderTable ft = folderTablesCache[storeId];
-                    var of = ft.GetNext();
-                    if (of != null && IsSuggestedContactsFolder(of))
+                    var folder = ft.GetNext();
+                    if (folder != null && IsSuggestedContactsFolder(folder))
                         return GetNextAddressFolder(storeId);
-                    return of;
+                    return folder;
                 }
 
                 return null;
@@ -372,12 +372,12 @@ namespace Elderix.OutlookServices
 
                 MAPIUtils mu = RedemptionLoader.new_MAPIUtils();
                 // Converts the binary entry ID into the string form that GetMessageFromID takes.
-                string s = mu.HrArrayToString(id);
+                string entryId = mu.HrArrayToString(id);
                 RDOSession session = CreateSession(true);
 
                 if (session != null)
                 {
-                    RDOMail mailItem = session.GetMessageFromID(s);
+                    RDOMail mailItem = session.GetMessageFromID(entryId);
 
                     // don't process suggested items!
                     if (suggestedContactsFolderIds.Contains(((RDOFolder)mailItem.Parent).EntryID))

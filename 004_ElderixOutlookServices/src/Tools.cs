@@ -140,12 +140,12 @@ namespace Elderix.OutlookServices
             {
                 // Recipients are 1-based, so array slot i holds recipient i + 1.
                 var recipient = taskItem.Recipients[i + 1];
-                var res = new LabeledData()
+                var recipientData = new LabeledData()
                 {
                     Label = recipient.Name,
                     Data = recipient.Address
                 };
-                result.Recipients[i] = res;
+                result.Recipients[i] = recipientData;
             }
 
             return result;
