@@ -439,7 +439,7 @@ namespace Elderix.OutlookServices
 
                 // An item counts as deleted when its parent is one of the Deleted Items folders
                 // recorded at startup. Items in public stores are never marked.
-                string trashId = trashFolderIds.FirstOrDefault(trashId1 => trashId1 == contractItem.ParentId);
+                string trashId = trashFolderIds.FirstOrDefault(folderId => folderId == contractItem.ParentId);
                 contractItem.Deleted = trashId != null;
                 ReleaseComObject(mailItem);
                 return contractItem;
@@ -478,14 +478,14 @@ namespace Elderix.OutlookServices
 
                         var contractItem = Tools.ConvertToContractItem(mailItem);
 
-                        string trashId = trashFolderIds.FirstOrDefault(trashId1 => trashId1 == contractItem.ParentId);
+                        string trashId = trashFolderIds.FirstOrDefault(folderId => folderId == contractItem.ParentId);
                         contractItem.Deleted = trashId != null;
                         ReleaseComObject(mailItem);
                         return contractItem;
                     }
-                    catch (Exception exc1)
+                    catch (Exception retryExc)
                     {
-                        logger.Error(exc1);
+                        logger.Error(retryExc);
                         throw new FaultException(new FaultReason("MAPI_E_NETWORK_ERROR"));
                     }
                 }
