@@ -122,8 +122,8 @@ namespace Elderix.Phone.Programming.Chameleon
                 }
 
                 // Only logs; the process is not stopped.
-                Process[] p1 = Process.GetProcessesByName("53xxPCApp");
-                if (p1 != null && p1.Length >= 1)
+                Process[] processes = Process.GetProcessesByName("53xxPCApp");
+                if (processes != null && processes.Length >= 1)
                     log.Warn(m => m("Dispose: 53xxPCApp process still running after COM releases!! "));
 
             }
