@@ -22,12 +22,12 @@ namespace Elderix.NativeMethods
 		}
 
 
-		private EventHandler d;                // event delegate
+		private EventHandler messageReceived;
 		private string name;
 		public event EventHandler MessageReceived
 		{
-			add { d = (EventHandler)Delegate.Combine( d, value ); }
-			remove { d = (EventHandler)Delegate.Remove( d, value ); }
+			add { messageReceived = (EventHandler)Delegate.Combine( messageReceived, value ); }
+			remove { messageReceived = (EventHandler)Delegate.Remove( messageReceived, value ); }
 		}
 
 		private bool initialized = false;
@@ -134,9 +134,9 @@ namespace Elderix.NativeMethods
 
 		internal void fire( int messageID, ref byte[] messageData )
 		{
-			if ( d != null )
+			if ( messageReceived != null )
 			{
-				d( d, new IPCMessageEventArgs( messageID, ref messageData ));
+				messageReceived( messageReceived, new IPCMessageEventArgs( messageID, ref messageData ));
 			}
 		}
 
@@ -156,10 +156,10 @@ namespace Elderix.NativeMethods
 			{
 				if ( WCOPYDATA == m.Msg )
 				{
-					Win32Interop.COPYDATASTRUCT mystr = (Win32Interop.COPYDATASTRUCT)m.GetLParam( typeof( Win32Interop.COPYDATASTRUCT ));
-					int MessageID = mystr.dwData;
-					byte[] MessageData = new byte[ mystr.cbData ];
-					Marshal.Copy( mystr.lpData, MessageData, 0, mystr.cbData );
+					Win32Interop.COPYDATASTRUCT copyData = (Win32Interop.COPYDATASTRUCT)m.GetLParam( typeof( Win32Interop.COPYDATASTRUCT ));
+					int MessageID = copyData.dwData;
+					byte[] MessageData = new byte[ copyData.cbData ];
+					Marshal.Copy( copyData.lpData, MessageData, 0, copyData.cbData );
 					parent.fire( MessageID, ref MessageData );
 
 				}
