@@ -403,7 +403,7 @@ namespace SyriFen.Library
 					// its default.
 					int x = info.GetInt32("LocationX");
 					int y = info.GetInt32("LocationY");
-					this.Location = new Point((double)x, (double)y);
+					this.Location = new Point(x, y);
 				}
 				catch (SerializationException)
 				{
@@ -412,7 +412,7 @@ namespace SyriFen.Library
 				{
 					int width = info.GetInt32("SizeWidth");
 					int height = info.GetInt32("SizeHeight");
-					this.Size = new Size((double)width, (double)height);
+					this.Size = new Size(width, height);
 				}
 				catch (SerializationException)
 				{
@@ -552,7 +552,7 @@ namespace SyriFen.Library
 				{
 					int dockedX = info.GetInt32("DockedLocationX");
 					int dockedY = info.GetInt32("DockedLocationY");
-					this.DockedLocation = new Point((double)dockedX, (double)dockedY);
+					this.DockedLocation = new Point(dockedX, dockedY);
 				}
 				catch (SerializationException)
 				{
@@ -561,7 +561,7 @@ namespace SyriFen.Library
 				{
 					int containerX = info.GetInt32("ContainerLocationX");
 					int containerY = info.GetInt32("ContainerLocationY");
-					this.ContainerLocation = new Point((double)containerX, (double)containerY);
+					this.ContainerLocation = new Point(containerX, containerY);
 				}
 				catch (SerializationException)
 				{
@@ -570,7 +570,7 @@ namespace SyriFen.Library
 				{
 					int containerWidth = info.GetInt32("ContainerSizeWidth");
 					int containerHeight = info.GetInt32("ContainerSizeHeight");
-					this.ContainerSize = new Size((double)containerWidth, (double)containerHeight);
+					this.ContainerSize = new Size(containerWidth, containerHeight);
 				}
 				catch (SerializationException)
 				{

@@ -57,10 +57,10 @@ namespace Elderix.SettingsUpgrader.PhoneService
         /// </summary>
         public PhoneConfiguration(SerializationInfo info, StreamingContext context)
         {
-            this.extension = (string)info.GetString("extension");
-            this.model = PhoneModel.GetPhoneModel((string)info.GetString("model"));
-            this.ipAddress = (string)info.GetString("ipaddress");
-            this.password = (string)info.GetString("password");
+            this.extension = info.GetString("extension");
+            this.model = PhoneModel.GetPhoneModel(info.GetString("model"));
+            this.ipAddress = info.GetString("ipaddress");
+            this.password = info.GetString("password");
             foreach (ButtonConfiguration button in buildButtonConfiguration(this.model))
                 this.buttonConfigurations.Add(button);
             // Buttons are stored under consecutive keys "button0", "button1", and so on. Reading
