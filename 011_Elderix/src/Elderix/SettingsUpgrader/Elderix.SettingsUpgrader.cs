@@ -736,21 +736,21 @@ namespace Elderix.SettingsUpgrader
           var devices = new UsbDevices();
           foreach (var pair in configDictionary)
           {
-            var device2 = pair.Key;
+            var deviceInformation = pair.Key;
             var bytes = pair.Value.SerializeToXmlString();
             // The vendor and product ids are cast to int for the serialised form.
-            var device3 = new UsbDevice
+            var usbDevice = new UsbDevice
             {
-              id = device2.DeviceId,
-              name = device2.VendorName,
-              description = device2.ProductName,
-              vendorId = (int)device2.VendorId,
-              vendorName = device2.VendorName,
-              productId = (int)device2.ProductId,
-              productName = device2.ProductName,
+              id = deviceInformation.DeviceId,
+              name = deviceInformation.VendorName,
+              description = deviceInformation.ProductName,
+              vendorId = (int)deviceInformation.VendorId,
+              vendorName = deviceInformation.VendorName,
+              productId = (int)deviceInformation.ProductId,
+              productName = deviceInformation.ProductName,
               configuration = bytes
             };
-            devices.Add(device3);
+            devices.Add(usbDevice);
           }
 
           var serializer = new XmlSerializer(typeof(UsbDevices));

@@ -98,42 +98,42 @@ namespace Elderix.SettingsUpgrader.Contacts {
                 return false;
 
             // Non-array arguments become null and then throw on Length.
-            Object[] array0 = o1 as Object[];
-            Object[] array2 = o2 as Object[];
+            Object[] firstArray = o1 as Object[];
+            Object[] secondArray = o2 as Object[];
 
 
             // Equal lengths plus a one-to-one match of every element make a permutation: [a,b]
             // equals [b,a], but [a,a] does not equal [a,b].
-            if(array0.Length != array2.Length)
+            if(firstArray.Length != secondArray.Length)
                 return false;
 
             //resize the PositionMatchesArray as necessary so that it is larger than the arrays that we are comparing.            
-            if(PositionMatchesArray.Length < array0.Length)
-                ResizePositionMatchesArray(array0.Length*2);
+            if(PositionMatchesArray.Length < firstArray.Length)
+                ResizePositionMatchesArray(firstArray.Length*2);
 
             
             //reset array to have all zeros.            
-            for(int i=0; i < array0.Length; i++) {
+            for(int i=0; i < firstArray.Length; i++) {
                 PositionMatchesArray[i]=false;
             }
 
             bool positionMatch=false;
 
-            //foreach position in array0
-            for (int i = 0; i < array0.Length; i++)
+            //foreach position in firstArray
+            for (int i = 0; i < firstArray.Length; i++)
             {
-                //check every position in array2 to see if they are the same.
-                for (int j = 0; j < array2.Length; j++)
+                //check every position in secondArray to see if they are the same.
+                for (int j = 0; j < secondArray.Length; j++)
                 {
-                    // Each element of array0 claims the first unclaimed equal element of array2,
+                    // Each element of firstArray claims the first unclaimed equal element of secondArray,
                     // which keeps duplicates counted correctly.
                     positionMatch = false;
 
                     //if item has not already been matched, and the items in the current positions are the same.
-                    if (!PositionMatchesArray[j] && object.Equals(array0[i], array2[j]))
+                    if (!PositionMatchesArray[j] && object.Equals(firstArray[i], secondArray[j]))
                     {
 
-                        //flag that the position in array2 has been matched.
+                        //flag that the position in secondArray has been matched.
                         PositionMatchesArray[j] = true;
 
                         //flag that a matching item was found in this pass.
@@ -141,7 +141,7 @@ namespace Elderix.SettingsUpgrader.Contacts {
                         break;
                     }
                 }
-                //if the item was not found in array2.
+                //if the item was not found in secondArray.
                 if (!positionMatch)
                 {
                     return false;
