@@ -499,8 +499,7 @@ namespace Elderix.SettingsUpgrader
 
       using (TextReader file = new StreamReader(languageFile))
       {
-        var value = file.ReadLine();
-        return value;
+        return file.ReadLine();
       }
     }
 
