@@ -338,8 +338,7 @@ namespace Elderix.Communicator.Settings
         private XDocument CreateUserSettingsDocument()
         {
             logger.DebugFormat("Creating the new user.config file");
-            XDocument doc = new XDocument(new XElement(RootNodeName));
-            return doc;
+            return new XDocument(new XElement(RootNodeName));
         }
 
         private void SaveUserSettingsDocument()
