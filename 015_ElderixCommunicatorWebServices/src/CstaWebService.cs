@@ -76,8 +76,7 @@ namespace Elderix.Communicator.WebServices
             var extensionsResponse = new ArrayList();
             var destinationID = GetDeviceID(destination);
 
-            var success = GetLineInfoForDevice(destinationID, ref lineInfo, ref extensionsResponse, null);
-            return success;
+            return GetLineInfoForDevice(destinationID, ref lineInfo, ref extensionsResponse, null);
         }
 
         public bool GetIPDetailsForLine(IDestinationLine line, string dn, out DeviceIPDetails deviceIPDetailsResult)
