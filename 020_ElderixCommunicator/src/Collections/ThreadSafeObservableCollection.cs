@@ -145,7 +145,7 @@ namespace Elderix.Communicator.Collections
             }
             else
             {
-                this.dispatcher.Invoke(DispatcherPriority.Normal, (Delegate)action);
+                this.dispatcher.Invoke(DispatcherPriority.Normal, action);
             }
         }
     }

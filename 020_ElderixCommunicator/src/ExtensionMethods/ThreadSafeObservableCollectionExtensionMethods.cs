@@ -189,10 +189,10 @@ namespace Elderix.Communicator.ExtensionMethods
             {
                 // Invoke is synchronous, so the caller waits and success holds the result of the
                 // call made on the UI thread.
-                destination.Dispatcher.Invoke((System.Action)(() =>  
+                destination.Dispatcher.Invoke(() =>  
                 {
                     success = destination.Replace(source, updateDelegate, comparer);
-                }));
+                });
             }
 
             return success;

@@ -657,7 +657,7 @@ namespace Elderix.Communicator.Models
                                     DeviceCallEvent eventType = DeviceCallEvent.Unknown;
                                     // An unrecognised name leaves the property at its current
                                     // value instead of failing the parse.
-                                    if (Enum.TryParse((string)value, out eventType))
+                                    if (Enum.TryParse(value, out eventType))
                                     {
                                         callState.EventType = eventType;
                                     }
@@ -665,32 +665,32 @@ namespace Elderix.Communicator.Models
                                     break;
                                 case 3: // State
                                     DeviceCallStates state = DeviceCallStates.Unknown;
-                                    if (Enum.TryParse((string)value, out state))
+                                    if (Enum.TryParse(value, out state))
                                     {
                                         callState.State = state;
                                     }
 
                                     break;
                                 case 7: // EventCallID
-                                    callState.EventCallID = (string)value;
+                                    callState.EventCallID = value;
                                     break;
                                 case 10: // EventCause
                                     DeviceCallEventCause eventCause = DeviceCallEventCause.Unknown;
-                                    if (Enum.TryParse((string)value, out eventCause))
+                                    if (Enum.TryParse(value, out eventCause))
                                     {
                                         callState.EventCause = eventCause;
                                     }
 
                                     break;
                                 case 12: // DialedDigits
-                                    callState.DialedDigits = (string)value;
+                                    callState.DialedDigits = value;
                                     break;
                                 case 13: // DeviceNumber
-                                    callState.DeviceNumber = (string)value;
+                                    callState.DeviceNumber = value;
                                     break;
                                 case 15: // FeaturesAllowed
                                     DeviceCallFeatures featuresAllowed = DeviceCallFeatures.None;
-                                    if (Enum.TryParse((string)value, out featuresAllowed))
+                                    if (Enum.TryParse(value, out featuresAllowed))
                                     {
                                         callState.FeaturesAllowed = featuresAllowed;
                                     }
@@ -702,19 +702,19 @@ namespace Elderix.Communicator.Models
                                     callState.IsWorkTimerActive = int.Parse(value) == 0 ? false : true;
                                     break;
                                 case 36: // OtherDeviceNumber
-                                    callState.OriginalDestinationDevice.Number = (string)value;
+                                    callState.OriginalDestinationDevice.Number = value;
                                     break;
                                 case 37: // OtherDeviceName
-                                    callState.OriginalDestinationDevice.Name = (string)value;
+                                    callState.OriginalDestinationDevice.Name = value;
                                     break;
                                 case 41: // TransferringDeviceNumber
-                                    callState.TransferringDevice.Number = (string)value;
+                                    callState.TransferringDevice.Number = value;
                                     break;
                                 case 42: // TransferringDeviceName
-                                    callState.TransferringDevice.Name = (string)value;
+                                    callState.TransferringDevice.Name = value;
                                     break;
                                 case 51: // DroppedDeviceDN
-                                    callState.DroppedDeviceDN = (string)value;
+                                    callState.DroppedDeviceDN = value;
                                     break;
                                 case 64: // Party List
                                     parties = new List<IDeviceCallParty>();
@@ -723,7 +723,7 @@ namespace Elderix.Communicator.Models
                                     // exactly three pieces, with the number after '[' in the first
                                     // piece. Example: "x[1001|Desk|y" gives number "1001" and name
                                     // "Desk". Entries in any other shape are skipped.
-                                    var rawParties = ((string)value).Split(new[] { ']' });
+                                    var rawParties = value.Split(new[] { ']' });
                                     foreach (var rawParty in rawParties)
                                     {
                                         var nameNumberPair = rawParty.Split(new[] { '|' });
@@ -751,36 +751,36 @@ namespace Elderix.Communicator.Models
                                     break;
 
                                 case 65: // CallID
-                                    callState.ID = (string)value;
+                                    callState.ID = value;
                                     break;
                                 case 66: // PreviousCallID
-                                    callState.PreviousID = (string)value;
+                                    callState.PreviousID = value;
                                     break;
                                 case 67: // seconardy call id
-                                    callState.SecondaryID = (string)value;
+                                    callState.SecondaryID = value;
                                     break;
                                 case 68: // ProducerSessionID
                                     // Leading and trailing whitespace is removed from the session
                                     // ID.
-                                    callState.SessionID = value == null ? null : ((string)value).Trim();
+                                    callState.SessionID = value == null ? null : value.Trim();
                                     break;
                                 case 69: // Producer Device Monitor Handle
-                                    callState.MonitorHandle = (string)value;
+                                    callState.MonitorHandle = value;
                                     break;
                                 case 70: // Subject
-                                    callState.Subject = (string)value;
+                                    callState.Subject = value;
                                     break;
                                 case 71: // IsHighPriority
                                     // Only "high", in any letter case, sets the flag; any other
                                     // value clears it.
-                                    callState.IsHighPriority = String.Equals((string)value, "high", StringComparison.InvariantCultureIgnoreCase);
+                                    callState.IsHighPriority = String.Equals(value, "high", StringComparison.InvariantCultureIgnoreCase);
                                     break;
                                 case 73: // EventCauseText
                                     callState.EventCauseText = value;
                                     break;
                                 case 74: // DisconnectReason
                                     DeviceCallDisconnectReason disconnectReason = DeviceCallDisconnectReason.Unknown;
-                                    if (Enum.TryParse((string)value, out disconnectReason))
+                                    if (Enum.TryParse(value, out disconnectReason))
                                     {
                                         callState.DisconnectReason = disconnectReason;
                                     }
