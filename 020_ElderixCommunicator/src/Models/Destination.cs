@@ -750,8 +750,8 @@ namespace Elderix.Communicator.Models
             {
                 if (DestTypes != null)
                 {
-                    var ehdu = DestTypes.FirstOrDefault(s => s == DEST_TYPE_MDUG);
-                    if (ehdu != null)
+                    var mdug = DestTypes.FirstOrDefault(s => s == DEST_TYPE_MDUG);
+                    if (mdug != null)
                     {
                         return true;
                     }

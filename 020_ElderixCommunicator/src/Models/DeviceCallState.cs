@@ -615,29 +615,29 @@ namespace Elderix.Communicator.Models
             }
 
             char[] delimiter = { '\x1e' };
-            string[] databases = rawEventData.Split(delimiter);
+            string[] records = rawEventData.Split(delimiter);
 
             Dictionary<int, string> parameterMap = new Dictionary<int, string>();
             DeviceCallState callState = new DeviceCallState();
             callState.RawEventData = rawEventData;
             IList<IDeviceCallParty> parties = null;
 
-            foreach (var database in databases)
+            foreach (var record in records)
             {
-                if (database.StartsWith("#PP"))
+                if (record.StartsWith("#PP"))
                 {
                     // Only the first two pieces are used, so a value containing '=' is cut at it.
                     // Example: "#PP13=1=2" gives "1".
-                    var comparisons = database.Split(new[] { '=' }, StringSplitOptions.None);
-                    if (comparisons.Length >= 2)
+                    var pieces = record.Split(new[] { '=' }, StringSplitOptions.None);
+                    if (pieces.Length >= 2)
                     {
-                        var x = comparisons[0];
-                        var value = comparisons[1];
+                        var parameterName = pieces[0];
+                        var value = pieces[1];
                         try
                         {
                             // The key is the text after "#PP": "#PP13" gives 13. A non-numeric or
                             // empty key throws FormatException, which is handled below.
-                            var key = int.Parse(x.Substring(3));
+                            var key = int.Parse(parameterName.Substring(3));
                             // When a parameter repeats, the last occurrence wins, both in the map
                             // and on the state.
                             if (parameterMap.ContainsKey(key))
@@ -801,15 +801,15 @@ namespace Elderix.Communicator.Models
                     }
                     //transferring from
                 }
-                else if (database.StartsWith("transfrom"))
+                else if (record.StartsWith("transfrom"))
                 {
                     char[] tFrom = new char[] { '=' };
-                    var x = database.Split(tFrom);
-                    var k = x[0];
-                    var v = x.Length > 1 ? x[1] : null;
+                    var pieces = record.Split(tFrom);
+                    var k = pieces[0];
+                    var v = pieces.Length > 1 ? pieces[1] : null;
                     // An exact key match is required, so a record such as "transfromX=..." passes
                     // StartsWith but is ignored here.
-                    if (x.Length > 1 && k.Equals("transfrom"))
+                    if (pieces.Length > 1 && k.Equals("transfrom"))
                     {
                         callState.TransferringFrom = v;
                     }

@@ -799,31 +799,31 @@ namespace Elderix.Communicator.Models
       {
         add
         {
-            PropertyChangedEventHandler event2;
+            PropertyChangedEventHandler original;
             // Combine builds a new delegate, and CompareExchange stores it only if the field still
             // holds the value read. If another thread changed the field meanwhile, the loop
             // retries with the newer value, so no subscription is lost.
-            PropertyChangedEventHandler mPropertyChangedEvent = this.mPropertyChangedEvent;
+            PropertyChangedEventHandler comparand = this.mPropertyChangedEvent;
             do
             {
-                event2 = mPropertyChangedEvent;
-                PropertyChangedEventHandler value2 = (PropertyChangedEventHandler) Delegate.Combine(event2, value);
-                mPropertyChangedEvent = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.mPropertyChangedEvent, value2, event2);
+                original = comparand;
+                PropertyChangedEventHandler current = (PropertyChangedEventHandler) Delegate.Combine(original, value);
+                comparand = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.mPropertyChangedEvent, current, original);
             }
-            while (mPropertyChangedEvent != event2);
+            while (comparand != original);
         }
         remove
         {
-            PropertyChangedEventHandler event2;
+            PropertyChangedEventHandler original;
             // Same retry loop as add, using Delegate.Remove.
-            PropertyChangedEventHandler mPropertyChangedEvent = this.mPropertyChangedEvent;
+            PropertyChangedEventHandler comparand = this.mPropertyChangedEvent;
             do
             {
-                event2 = mPropertyChangedEvent;
-                PropertyChangedEventHandler handler2 = (PropertyChangedEventHandler)Delegate.Remove(event2, value);
-                mPropertyChangedEvent = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.mPropertyChangedEvent, handler2, event2);
+                original = comparand;
+                PropertyChangedEventHandler current = (PropertyChangedEventHandler)Delegate.Remove(original, value);
+                comparand = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.mPropertyChangedEvent, current, original);
             }
-            while (mPropertyChangedEvent != event2);
+            while (comparand != original);
         }
       }
 
@@ -835,11 +835,11 @@ namespace Elderix.Communicator.Models
       {
         // Reading the field into a local first means a handler removed on another thread between
         // the null check and the call cannot cause a NullReferenceException.
-        PropertyChangedEventHandler mPropertyChangedEvent = this.mPropertyChangedEvent;
-        if (mPropertyChangedEvent != null)
+        PropertyChangedEventHandler handler = this.mPropertyChangedEvent;
+        if (handler != null)
         {
           PropertyChangedEventArgs e = new PropertyChangedEventArgs(propertyName);
-          mPropertyChangedEvent(this, e);
+          handler(this, e);
         }
       }
 
