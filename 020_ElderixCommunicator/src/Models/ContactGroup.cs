@@ -369,8 +369,7 @@ namespace Elderix.Communicator.Models
             // Only non-recycling groups count; every other member contributes -1. For example,
             // groups with orders 2 and 5 plus a recycling group at 9 give 6. A non-empty
             // collection holding only contacts or the recycling group gives 0, not 1.
-            var order = collection.Max(m => m is IContactGroup && !((IContactGroup)m).IsRecyclingGroup ? ((IContactGroup)m).Order : -1) + 1;
-            return order;
+            return collection.Max(m => m is IContactGroup && !((IContactGroup)m).IsRecyclingGroup ? ((IContactGroup)m).Order : -1) + 1;
         }
 
         /// <summary>
