@@ -73,11 +73,11 @@ namespace Elderix.PIM.ServiceHost
             while (true)
             {
                 EventWaitHandle waitHandle;
-                bool notCreated;
+                bool createdNew;
                 // Disposing each probe keeps this process from holding the event between polls.
-                using (waitHandle = new EventWaitHandle(false, EventResetMode.ManualReset, waitHandleName, out notCreated))
+                using (waitHandle = new EventWaitHandle(false, EventResetMode.ManualReset, waitHandleName, out createdNew))
                 {
-                    if (notCreated)
+                    if (createdNew)
                     {
                         logger.Info("Detected that UCA has shutdown.");
                         break;
