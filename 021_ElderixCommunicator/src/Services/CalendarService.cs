@@ -206,11 +206,11 @@ namespace Elderix.Communicator.Services
                 CalendarIntegrationType result;
                 // An unparseable or empty CurrentCalendar falls back to Off.
                 CalendarIntegrationType calendarIntegrationType = (!Enum.TryParse<CalendarIntegrationType>(applicationSettings.CurrentCalendar, true, out result)) ? CalendarIntegrationType.Off : result;
-                bool flag = false;
-                // num counts rejected attempts. The loop allows four (num 0 to 3); the fourth
-                // rejection makes num 4, which ends the loop and triggers the warning below.
-                int num = 0;
-                while(!flag && num <= 3)
+                bool done = false;
+                // Counts rejected attempts. The loop allows four (0 to 3); the fourth
+                // rejection makes it 4, which ends the loop and triggers the warning below.
+                int rejectedAttempts = 0;
+                while(!done && rejectedAttempts <= 3)
                 {
                     string googleCalendar = settings.IsGoogleAvailable ? settings.GoogleCalendarId : string.Empty;
                     ServerCalendarCredentialsViewModel serverCalendarCredentialsViewModel = new ServerCalendarCredentialsViewModel(primaryEmailAddress, username, isImpersonated, googleCalendar, settings.CalendarType, calendarIntegrationType);
@@ -220,11 +220,10 @@ namespace Elderix.Communicator.Services
                     {
                         return;
                     }
-                    bool? flag2 = dialogFactory.ShowDialog<ServerCalendarCredentialsViewModel>("ServerCalendarWindow", serverCalendarCredentialsViewModel);
-                    bool? flag3 = flag2;
+                    bool? dialogResult = dialogFactory.ShowDialog<ServerCalendarCredentialsViewModel>("ServerCalendarWindow", serverCalendarCredentialsViewModel);
                     // Only an explicit true counts as OK. A false or null dialog result is handled
                     // as cancel.
-                    if(flag3.GetValueOrDefault() && flag3.HasValue)
+                    if(dialogResult.GetValueOrDefault() && dialogResult.HasValue)
                     {
                         settings.Username = serverCalendarCredentialsViewModel.UserName;
                         settings.PrimaryEmailAddress = serverCalendarCredentialsViewModel.PrimaryEmail;
@@ -241,7 +240,7 @@ namespace Elderix.Communicator.Services
                         // integration and ends the loop instead of counting as a wrong password.
                         try
                         {
-                            flag = SetCalendarSettings(settings, serverCalendarCredentialsViewModel.Password);
+                            done = SetCalendarSettings(settings, serverCalendarCredentialsViewModel.Password);
                         }
                         catch
                         {
@@ -253,30 +252,30 @@ namespace Elderix.Communicator.Services
                             {
                                 logger.ErrorFormat("Exception", e);
                             }
-                            flag = true;
+                            done = true;
                         }
-                        if(!flag)
+                        if(!done)
                         {
                             ShowCalendarWarning("ServerCalendarCredentialsInvalidWarning", "");
                             // Keeps what the user typed so the next dialog is prefilled with it.
                             primaryEmailAddress = serverCalendarCredentialsViewModel.PrimaryEmail;
                             username = serverCalendarCredentialsViewModel.UserName;
-                            num++;
+                            rejectedAttempts++;
                         }
                     }
                     else if(disableOnCancel)
                     {
                         ShowCalendarWarning("ServerCalendarCancelWarning", "");
                         DisableCalendarIntegration(settings);
-                        flag = true;
+                        done = true;
                     }
                     else
                     {
                         // Cancel without disableOnCancel leaves settings untouched.
-                        flag = true;
+                        done = true;
                     }
                 }
-                if(num > 3)
+                if(rejectedAttempts > 3)
                 {
                     ShowCalendarWarning("ServerCredentialsNotValidWarning", "");
                     DisableCalendarIntegration(settings);
@@ -626,8 +625,8 @@ namespace Elderix.Communicator.Services
             System.Threading.Tasks.Task.Factory.StartNew(delegate
             {
                 GetCalendarSettings();
-                bool flag = CalendarSettings.CalendarType == CalendarIntegrationType.Server || CalendarSettings.CalendarType == CalendarIntegrationType.Google;
-                if(flag)
+                bool isServerOrGoogle = CalendarSettings.CalendarType == CalendarIntegrationType.Server || CalendarSettings.CalendarType == CalendarIntegrationType.Google;
+                if(isServerOrGoogle)
                 {
                     logger.InfoFormat("Server said \"{0}\"", CalendarSettings.InactiveReason);
                     // The order of checks matters: a credentials request from the server is
@@ -678,7 +677,7 @@ namespace Elderix.Communicator.Services
                 }
                 // Checked after the reasons above, so the user may see a warning or prompt before
                 // integration is disabled.
-                if(flag && !CalendarSettings.IsServerCalendarAvailable)
+                if(isServerOrGoogle && !CalendarSettings.IsServerCalendarAvailable)
                 {
                     DisableCalendarIntegration(CalendarSettings);
                 }
