@@ -444,7 +444,7 @@ namespace Elderix.DataAccessLayer
         {
             // True only when the table has at least one row. An error, such as a missing table, is
             // logged and gives false.
-            bool flag = false; 
+            bool hasRows = false; 
             string SqlString = "Select count(*) from [" + tableName + "]";
             SQLiteConnection SqliteConn = new SQLiteConnection(DBPath);
             try
@@ -456,9 +456,9 @@ namespace Elderix.DataAccessLayer
                 cmd.CommandText = SqlString; 
                 int count = Convert.ToInt32(cmd.ExecuteScalar());
                 if (count > 0)
-                    flag = true;
+                    hasRows = true;
                 else
-                    flag = false; 
+                    hasRows = false; 
             }
             catch (Exception ex)
             {
@@ -469,7 +469,7 @@ namespace Elderix.DataAccessLayer
                 SqliteConn.Close();
                 SqliteConn = null;
             }
-            return flag;
+            return hasRows;
         }
 
         #region "Update"
@@ -487,7 +487,7 @@ namespace Elderix.DataAccessLayer
             // the contact again on a separate connection, so the two steps are not one transaction.
             // The return value reports only
             // the delete: a contact that was not stored yet gives false but is still inserted.
-            bool flag = false;
+            bool deleted = false;
             SQLiteConnection SqliteConn = new SQLiteConnection(Connectionstring);
             try
             {
@@ -502,9 +502,9 @@ namespace Elderix.DataAccessLayer
                     cmd.ExecuteNonQuery();
                 }
                 if (count > 0)
-                    flag = true;
+                    deleted = true;
                 else
-                    flag = false;
+                    deleted = false;
 
                   // The result of the insert is not used here. A failed insert is logged inside
                   // InsertContactInformation.
@@ -519,7 +519,7 @@ namespace Elderix.DataAccessLayer
                 SqliteConn.Close();
                 SqliteConn = null;
             }
-            return flag;
+            return deleted;
         }
         
         #endregion

@@ -334,12 +334,12 @@ namespace Elderix.DataAccessLayer
 
             // Failures are logged and give null, the same value ExecuteScalar returns for an empty
             // result, so callers cannot tell the two apart.
-            object obj = null;
+            object scalar = null;
             SQLiteConnection sqliteConnection = null;
             try
             {
                 lobjSQLiteCommand.Connection = sqliteConnection;                
-                obj = lobjSQLiteCommand.ExecuteScalar();
+                scalar = lobjSQLiteCommand.ExecuteScalar();
 
             }
             catch (Exception exp)
@@ -347,7 +347,7 @@ namespace Elderix.DataAccessLayer
                 this.logger.Error(exp);
                 string error = exp.Message;
             }
-            return obj;
+            return scalar;
         }
 
         /// <summary>
@@ -361,7 +361,7 @@ namespace Elderix.DataAccessLayer
             SQLiteConnection sqliteConn = null;
             // As in ExecuteCommand, null comes back both on failure and when the query yields no
             // rows.
-            object obj = null;
+            object scalar = null;
 
             try
             {
@@ -371,7 +371,7 @@ namespace Elderix.DataAccessLayer
                 var mycommand = new SQLiteCommand(cx);
                 mycommand.CommandText = sqlQuery;
 
-                obj = mycommand.ExecuteScalar();
+                scalar = mycommand.ExecuteScalar();
 
             }
             catch (Exception exp)
@@ -379,7 +379,7 @@ namespace Elderix.DataAccessLayer
                 this.logger.Error(exp);
                 string error = exp.Message;
             }
-            return obj;
+            return scalar;
         }
 
         /// <summary>

@@ -431,7 +431,7 @@ namespace Elderix.DataAccessLayer
         /// <returns>true or false</returns>
         public bool UpdateContacts(IList<IContact> lobjContactList, string Connectionstring, string tableName)
         {
-            bool flag = false;
+            bool updated = false;
             SQLiteConnection lSQLiteConnection = new SQLiteConnection(Connectionstring);
             try
             {
@@ -459,7 +459,7 @@ namespace Elderix.DataAccessLayer
                     this.InsertContactInformation(Connectionstring, objContact, tableName);
                 }
 
-                flag = true;
+                updated = true;
             }
             catch (Exception e)
             {
@@ -471,7 +471,7 @@ namespace Elderix.DataAccessLayer
                 lSQLiteConnection = null;
             }
 
-            return flag;
+            return updated;
         }
 
         /// <summary>
@@ -483,7 +483,7 @@ namespace Elderix.DataAccessLayer
         /// <returns>true or false</returns>
         public bool UpdateContacts(IList<Elderix.Communicator.WebServices.UCSWebService.Contact> lobjContactList, string Connectionstring, string tableName)
         {
-            bool flag = false;
+            bool deleted = false;
             SQLiteConnection lSQLiteConnection = new SQLiteConnection(Connectionstring);
             try
             {
@@ -508,11 +508,11 @@ namespace Elderix.DataAccessLayer
                 int iValue = lSQLiteCommand.ExecuteNonQuery();
                 if (iValue > 0)
                 {
-                    flag = true;
+                    deleted = true;
                 }
                 else
                 {
-                    flag = false;
+                    deleted = false;
                 }
 
                 foreach (var objContact in lobjContactList)
@@ -539,7 +539,7 @@ namespace Elderix.DataAccessLayer
                 lSQLiteConnection = null;
             }
 
-            return flag;
+            return deleted;
         }
 
         /// <summary>
