@@ -288,18 +288,18 @@ namespace SyriFen.ErrorReporting
             {
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_Processor");
                 ManagementObjectCollection processors = searcher.Get();
-                int num = 0;
+                int processorCount = 0;
                 // Each processor overwrites caption and clock speed, so the last one enumerated
-                // wins; num counts Win32_Processor instances.
+                // wins; processorCount counts Win32_Processor instances.
                 foreach (ManagementObject processor in processors)
                 {
                     processorInfo["caption"] = processor["caption"].ToString();
                     processorInfo["currentclockspeed"] = processor["currentclockspeed"].ToString();
-                    num += 1;
+                    processorCount += 1;
                 }
 
                 // Invariant culture keeps the count in plain digits whatever the user's locale.
-                processorInfo["num"] = num.ToString(CultureInfo.InvariantCulture);
+                processorInfo["num"] = processorCount.ToString(CultureInfo.InvariantCulture);
             }
             catch
             {
