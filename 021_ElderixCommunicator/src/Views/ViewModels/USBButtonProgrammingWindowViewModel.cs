@@ -444,7 +444,7 @@ namespace Elderix.Communicator.Views.ViewModels
                 this.ButtonsMapping[action] = button;
             }
 
-            this.RaisePropertyChanged(string.Format("Text{0}", (object)action.ToString()));
+            this.RaisePropertyChanged(string.Format("Text{0}", action.ToString()));
         }
 
         private void OnHidDeviceActionRequested(object sender, HidButtonActionEventArgs args)
@@ -508,10 +508,10 @@ namespace Elderix.Communicator.Views.ViewModels
             HidButtonAction action = HidButtonAction.None;
             if (!Enum.TryParse(tag as string, out action))
             {
-                this.logger.ErrorFormat("Invalid tag in command: '{0}'", (object)tag);
+                this.logger.ErrorFormat("Invalid tag in command: '{0}'", tag);
             }
 
-            if (!Enum.IsDefined(typeof(HidButtonAction), (object)action))
+            if (!Enum.IsDefined(typeof(HidButtonAction), action))
             {
                 return HidButtonAction.None;
             }
@@ -567,7 +567,7 @@ namespace Elderix.Communicator.Views.ViewModels
             if (!string.Equals(button.Name, value))
             {
                 button.Name = value;
-                this.RaisePropertyChanged(string.Format("Text{0}", (object)action.ToString()));
+                this.RaisePropertyChanged(string.Format("Text{0}", action.ToString()));
             }
         }
     }
