@@ -37,8 +37,7 @@ namespace Elderix.Communicator
 
                 // The three zero pointers pass no exception, user-stream or callback information
                 // to the native call.
-                var result = Win32Interop.MiniDumpWriteDump(process.Handle, process.Id, safeFileHandle, type, System.IntPtr.Zero, System.IntPtr.Zero, System.IntPtr.Zero);
-                return result;
+                return Win32Interop.MiniDumpWriteDump(process.Handle, process.Id, safeFileHandle, type, System.IntPtr.Zero, System.IntPtr.Zero, System.IntPtr.Zero);
             }
         }
     }

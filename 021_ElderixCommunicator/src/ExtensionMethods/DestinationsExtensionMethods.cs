@@ -13,8 +13,7 @@ namespace Elderix.Communicator.ExtensionMethods
 
         public static bool HasPrgDestination(this ObservableCollection<Destination> destinations)
         {
-            bool hasPrg = (destinations.FirstOrDefault(d => d.PrgIndex >= 1 && d.PrgIndex <= 8) != null);
-            return hasPrg;
+            return destinations.FirstOrDefault(d => d.PrgIndex >= 1 && d.PrgIndex <= 8) != null;
         }
 
         public static long GetDefaultDestID(this ObservableCollection<Destination> destinations)

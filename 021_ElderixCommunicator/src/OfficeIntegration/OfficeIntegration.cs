@@ -93,14 +93,12 @@ namespace Elderix.Communicator.OfficeIntegration
                 case OIInterface.oiInterfaceILyncClient:
                     {
                         logger.InfoFormat("OfficeIntegration: GetInterface for {0} returns UCLyncClient!", pInterface);
-                        UCLyncClient lyncClient = new UCLyncClient(userAccountProvider);
-                        return lyncClient;
+                        return new UCLyncClient(userAccountProvider);
                     }
                 case OIInterface.oiInterfaceIAutomation:
                     {
                         logger.InfoFormat("OfficeIntegration: GetInterface for {0} returns UCAutomation!", pInterface);
-                        UCAutomation automation = new UCAutomation();
-                        return automation;
+                        return new UCAutomation();
                     }
             }
             logger.WarnFormat("OfficeIntegration: GetInterface for {0} returns null!", pInterface);

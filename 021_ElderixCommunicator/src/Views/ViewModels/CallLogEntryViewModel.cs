@@ -98,8 +98,7 @@ namespace Elderix.Communicator.Views.ViewModels
                 var duration = this.Entry != null ? this.Entry.Duration : TimeSpan.Zero;
                 // Built from the Hours, Minutes and Seconds parts. Example: 1 h 2 min 5 s gives
                 // 01:02:05, and no entry gives 00:00:00.
-                var result = String.Format("{0:D2}:{1:D2}:{2:D2}", duration.Hours, duration.Minutes, duration.Seconds);
-                return result;
+                return String.Format("{0:D2}:{1:D2}:{2:D2}", duration.Hours, duration.Minutes, duration.Seconds);
             }
         }
 
@@ -137,8 +136,7 @@ namespace Elderix.Communicator.Views.ViewModels
             {
                
                 var duration = this.Entry != null ? this.Entry.RecordingLength : TimeSpan.Zero;
-                var result = string.Format("{0:D2}:{1:D2}:{2:D2}", duration.Hours, duration.Minutes, duration.Seconds);
-                return result;
+                return string.Format("{0:D2}:{1:D2}:{2:D2}", duration.Hours, duration.Minutes, duration.Seconds);
             }
         }
 

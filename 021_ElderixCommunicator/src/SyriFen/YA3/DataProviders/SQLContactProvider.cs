@@ -147,8 +147,7 @@ namespace SyriFen.YA3.DataProviders
             string path = System.Environment.CurrentDirectory;
             path = path + fileName;
             // A new empty list is returned on every call, never null, whatever filterText holds.
-            List<IContact> _lstSearch = new List<IContact>();
-            return _lstSearch;
+            return new List<IContact>();
         }
 
         /// <summary>
