@@ -793,7 +793,7 @@ namespace Elderix.Communicator.Listeners
     {
       // For switch type 2, EHDU destinations are marked online and in EHDU here, without waiting
       // for presence.
-      if ((this.accountProvider.AccountInfo.SwitchType == 2) && dest.IsEhdu)
+      if ((this.accountProvider.AccountInfo.SwitchType == Views.SwitchType.Elderix) && dest.IsEhdu)
       {
         dest.IsOnline = true;
         dest.IsInEhdu = true;

@@ -654,7 +654,7 @@ namespace Elderix.Communicator.Services
             {
                 saveNumber = saveNumber.Remove(0, 1);
                 originalNumberPart = saveNumber;
-                skipConfirmationCheck = accountProvider.AccountInfo.SwitchType == 1;
+                skipConfirmationCheck = accountProvider.AccountInfo.SwitchType == Views.SwitchType.Sx200;
                 logger.DebugFormat("ToDialableNumber: strip '-': number={0}", saveNumber);
             }
             // 2. if enterprise peering source, send through UCS translation like before.

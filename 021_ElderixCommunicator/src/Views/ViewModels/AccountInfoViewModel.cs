@@ -961,7 +961,7 @@ namespace Elderix.Communicator.Views.ViewModels
 
             // Phone connection needs both SwitchType 1 and the PHONECONNECTION feature.
             // CanConnectToDestination applies the same rule.
-            if (accountProvider.AccountInfo.SwitchType != 1 || !featureListProvider.Features[ElderixFeature.PHONECONNECTION].Enabled)
+            if (accountProvider.AccountInfo.SwitchType != Views.SwitchType.Sx200 || !featureListProvider.Features[ElderixFeature.PHONECONNECTION].Enabled)
             {
                 return false;
             }
@@ -984,7 +984,7 @@ namespace Elderix.Communicator.Views.ViewModels
                 return false;
             }
 
-            if (accountProvider.AccountInfo.SwitchType != 1 || !featureListProvider.Features[ElderixFeature.PHONECONNECTION].Enabled)
+            if (accountProvider.AccountInfo.SwitchType != Views.SwitchType.Sx200 || !featureListProvider.Features[ElderixFeature.PHONECONNECTION].Enabled)
             {
                 return false;
             }

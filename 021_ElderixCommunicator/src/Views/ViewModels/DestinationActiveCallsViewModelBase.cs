@@ -431,7 +431,7 @@ namespace Elderix.Communicator.Views.ViewModels
                     }
 
                     if (this.Destination.DestTypes.FirstOrDefault(s => s == "ehdu") != null
-                        && this.AccountProvider.AccountInfo.SwitchType == 1)
+                        && this.AccountProvider.AccountInfo.SwitchType == Views.SwitchType.Sx200)
                     {
                         return true;
                     }
@@ -900,7 +900,7 @@ namespace Elderix.Communicator.Views.ViewModels
 
             // Switch type 2 needs no held call but excludes SIP and EHDU destinations. Every other
             // switch type needs at least one call on hold across the account.
-            if (this.AccountProvider.AccountInfo.SwitchType == 2)
+            if (this.AccountProvider.AccountInfo.SwitchType == Views.SwitchType.Elderix)
             {
                 return !this.Destination.IsSip && !this.Destination.IsEhdu;
             }

@@ -415,7 +415,7 @@ namespace Elderix.Communicator.Views.ViewModels
             if (this.SelectedTransferType == ButtonItems.VoiceMessageRetrieve)
             {
                 // The contact lookup below is skipped for Retrieve.
-                return accountProvider.AccountInfo.SwitchType == 2;
+                return accountProvider.AccountInfo.SwitchType == Views.SwitchType.Elderix;
             }
 
             // A voice message deposit requires a resolved contact with a voice mail number and box.

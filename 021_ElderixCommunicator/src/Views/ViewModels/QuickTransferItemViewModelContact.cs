@@ -253,7 +253,7 @@ namespace Elderix.Communicator.Views.ViewModels
 
             if (buttonItem == ButtonItems.VoiceMessageRetrieve)
             {
-                return this.accountProvider.AccountInfo.SwitchType == 2;
+                return this.accountProvider.AccountInfo.SwitchType == Views.SwitchType.Elderix;
             }
 
             return true;
