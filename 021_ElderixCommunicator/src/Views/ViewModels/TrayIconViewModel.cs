@@ -555,9 +555,9 @@ namespace Elderix.Communicator.Views.ViewModels
             get
             {
                 // Shown only when the ViewVoicemail feature is enabled and the account's
-                // VoiceMailType is exactly 2. The feature is read before the null checks on
+                // VoiceMailType is NuPoint (2). The feature is read before the null checks on
                 // accountProvider.
-                if (this.featureListProvider.Features[ElderixFeature.ViewVoicemail].Enabled && this.accountProvider != null && this.accountProvider.AccountInfo != null && this.accountProvider.AccountInfo.VoiceMailType == 2)
+                if (this.featureListProvider.Features[ElderixFeature.ViewVoicemail].Enabled && this.accountProvider != null && this.accountProvider.AccountInfo != null && this.accountProvider.AccountInfo.VoiceMailType == (int)WebServices.UCSWebService.VoiceMailType.NuPoint)
                 {
                     return true;
                 }
