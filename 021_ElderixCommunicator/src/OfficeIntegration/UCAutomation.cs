@@ -56,9 +56,9 @@ namespace Elderix.Communicator.OfficeIntegration
                     logger.InfoFormat("participantUris = {0}", participantUri);
                 }
             }
-            catch (Exception e2)
+            catch (Exception e)
             {
-                logger.ErrorFormat("exception (participantUris):", e2);
+                logger.ErrorFormat("exception (participantUris):", e);
             }
             try
             {
@@ -67,9 +67,9 @@ namespace Elderix.Communicator.OfficeIntegration
                     logger.InfoFormat("_contextTypes = {0}", _contextTypes[i].ToString());
                 }
             }
-            catch (Exception e3)
+            catch (Exception e)
             {
-                logger.ErrorFormat("exception (_contextTypes):", e3);
+                logger.ErrorFormat("exception (_contextTypes):", e);
             }
             try
             {
@@ -78,9 +78,9 @@ namespace Elderix.Communicator.OfficeIntegration
                     logger.InfoFormat("_contextDatas = {0}", _contextDatas[i].ToString());
                 }
             }
-            catch (Exception e4)
+            catch (Exception e)
             {
-                logger.ErrorFormat("exception (_contextDatas):", e4);
+                logger.ErrorFormat("exception (_contextDatas):", e);
             }
             // Checked after logging, so disabled requests still appear in the log.
             if (!ApplicationSettings.Default.OutlookClickToCallEnabled)
