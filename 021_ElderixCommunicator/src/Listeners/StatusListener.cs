@@ -870,9 +870,9 @@ namespace Elderix.Communicator.Listeners
       // A null line list gives no lines. Entries that are not LineCreateParams are skipped.
       if (lineList != null)
       {
-        foreach (var obj in lineList)
+        foreach (var entry in lineList)
         {
-          var lcp = obj as LineCreateParams;
+          var lcp = entry as LineCreateParams;
           if (lcp != null)
           {
             lcps.Add(lcp);

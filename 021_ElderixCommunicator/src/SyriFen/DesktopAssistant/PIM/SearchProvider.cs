@@ -97,9 +97,9 @@ namespace SyriFen.DesktopAssistant.PIM
                 this.PIMIndex.Search(
                     pimIndexesParams,
                     filter,
-                    (ISearchResults result1) =>
+                    (ISearchResults searchResults) =>
                         {
-                            results = result1;
+                            results = searchResults;
                             mutex.Set();
                         });
 
