@@ -207,12 +207,11 @@ namespace SyriFen.PIM {
             PIMViewEventArgs e = new PIMViewEventArgs(source, null);
             using (TimedLock.Lock(syncViews, "OnSourceAdded")) {
                 foreach (PIMView view in views) {
-                    var view1 = view;
                     // The delegate is read into a local here, so a subscribe or unsubscribe after
                     // this point does not change this notification.
                     var sourceAdded = view.sourceAddedHandler;
                     if (sourceAdded != null)
-                        Task.Factory.StartNew(() => sourceAdded(view1, e));
+                        Task.Factory.StartNew(() => sourceAdded(view, e));
                 }
             }
         }
@@ -221,10 +220,9 @@ namespace SyriFen.PIM {
             PIMViewEventArgs e = new PIMViewEventArgs(source, null);
             using (TimedLock.Lock(syncViews, "OnSourceRemoved")) {
                 foreach (PIMView view in views) {
-                    var view1 = view;
                     var view1OnSourceRemoved = view.sourceRemovedHandler;
                     if (view1OnSourceRemoved != null)
-                        Task.Factory.StartNew(() => view1OnSourceRemoved(view1, e));
+                        Task.Factory.StartNew(() => view1OnSourceRemoved(view, e));
                 }
             }
         }
@@ -235,10 +233,9 @@ namespace SyriFen.PIM {
                 foreach (PIMView view in views) {
                     using (TimedLock.Lock(view.boundSourcesLock, "OnSourceOpened"))
                         if (!view.boundSources.Has(source)) {
-                            var view1 = view;
                             var view1OnSourceOpened = view.sourceOpenedHandler;
                             if (view1OnSourceOpened != null)
-                                Task.Factory.StartNew(() => view1OnSourceOpened(view1, e));
+                                Task.Factory.StartNew(() => view1OnSourceOpened(view, e));
                         }
                 }
             }
@@ -248,10 +245,9 @@ namespace SyriFen.PIM {
             PIMViewEventArgs e = new PIMViewEventArgs(source, null);
             using (TimedLock.Lock(syncViews, "OnSourceClosed")) {
                 foreach (PIMView view in views) {
-                    var view1 = view;
                     var view1OnSourceClosed = view.sourceClosedHandler;
                     if (view1OnSourceClosed != null)
-                        Task.Factory.StartNew(() => view1OnSourceClosed(view1, e));
+                        Task.Factory.StartNew(() => view1OnSourceClosed(view, e));
                 }
             }
         }
@@ -260,10 +256,9 @@ namespace SyriFen.PIM {
             PIMViewEventArgs e = new PIMViewEventArgs(source, ex);
             using (TimedLock.Lock(syncViews, "OnSourceOpenFailure")) {
                 foreach (PIMView view in views) {
-                    var view1 = view;
                     var view1OnSourceOpenFailure = view.sourceOpenFailureHandler;
                     if (view1OnSourceOpenFailure != null)
-                        Task.Factory.StartNew(() => view1OnSourceOpenFailure(view1, e));
+                        Task.Factory.StartNew(() => view1OnSourceOpenFailure(view, e));
                 }
             }
         }
@@ -274,10 +269,9 @@ namespace SyriFen.PIM {
                 foreach (PIMView view in views) {
                     using (TimedLock.Lock(view.boundSourcesLock, "OnSourceClosing"))
                         if (view.boundSources.Has(source)) {
-                            var view1 = view;
                             var view1OnSourceClosing = view.sourceClosingHandler;
                             if (view1OnSourceClosing != null)
-                                Task.Factory.StartNew(() => view1OnSourceClosing(view1, e));
+                                Task.Factory.StartNew(() => view1OnSourceClosing(view, e));
                         }
                 }
             }

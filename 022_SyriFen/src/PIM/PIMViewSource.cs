@@ -619,8 +619,7 @@ namespace SyriFen.PIM
         {
             string srcName = this.source == null ? null : this.source.Name;
             string fackName = this.factory == null? null : this.factory.Name;
-            var viewSourceData = new PIMViewSourceData(srcName, fackName, this.Configuration);
-            return viewSourceData;
+            return new PIMViewSourceData(srcName, fackName, this.Configuration);
         }
 
         public PIMViewSource(PIMViewSourceData pimViewSourceData)

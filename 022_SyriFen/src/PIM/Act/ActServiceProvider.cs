@@ -66,8 +66,7 @@ namespace SyriFen.PIM.Act
 				name = string.Empty;
 				email = string.Empty;
 			}
-			var result = new Email( name, email );
-			return result;
+			return new Email( name, email );
 		}
 
 		/// <see cref="IActServiceProvider.GetObject"/>
@@ -574,8 +573,7 @@ namespace SyriFen.PIM.Act
 				object value = cfd.GetValue(contact);
 				if ( value != null )
 				{
-					string tmp = value.ToString();
-					return tmp;
+					return value.ToString();
 				}
 				return string.Empty;
 			}
@@ -601,8 +599,7 @@ namespace SyriFen.PIM.Act
 				object value = cfd.GetValue(company);
 				if ( value == null )
 					return string.Empty;
-				string tmp = value.ToString();
-				return tmp ?? string.Empty;
+				return value.ToString() ?? string.Empty;
 			}
 			catch
 			{

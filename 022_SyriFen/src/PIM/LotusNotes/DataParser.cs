@@ -201,8 +201,7 @@ namespace SyriFen.PIM.LotusNotes
 			int offset = 0;
 			int[] offsets = GetOffsets(stringToSplit, splitterString, ref offset);
 
-			string[] output = GetStrings(stringToSplit, splitterString, offset, offsets);
-			return output;
+			return GetStrings(stringToSplit, splitterString, offset, offsets);
 		}
 
 		private static string[] GetStrings(string stringToSplit, string splitterString, int offset, int[] offsets)

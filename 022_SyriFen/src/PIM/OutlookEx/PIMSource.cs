@@ -522,8 +522,7 @@ namespace SyriFen.PIM.OutlookEx
 
                 // Versions starting with 14 or 15 use the XML form of the message stream.
                 var xmlType = this.version.StartsWith("14") || this.version.StartsWith("15");
-                var col = new CollectionStream(stream, xmlType);
-                return col;
+                return new CollectionStream(stream, xmlType);
             }
             catch (System.Runtime.InteropServices.COMException ce)
             {

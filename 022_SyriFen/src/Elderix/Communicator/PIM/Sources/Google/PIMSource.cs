@@ -380,8 +380,7 @@ namespace Elderix.Communicator.PIM.Sources.Google
                 {
                     //Extract name from title, title is usually in the form "System Group: Contacts"
                     var start = group.Title.IndexOf(':') + 1;
-                    var name = group.Title.Substring(start).Trim();
-                    return name;
+                    return group.Title.Substring(start).Trim();
                 }
             }
             // Fallback name when the account has no system contacts group.
