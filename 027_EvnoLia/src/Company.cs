@@ -97,8 +97,7 @@ namespace EvnoLia
                 object value = descriptor.GetValue(actCompany);
                 if(value != null)
                 {
-                    string result = value.ToString();
-                    return result;
+                    return value.ToString();
                 }
             }
             catch

@@ -162,8 +162,7 @@ namespace EvnoLia
                 object value = descriptor.GetValue(contact);
                 if (value != null)
                 {
-                    string result = value.ToString();
-                    return result;
+                    return value.ToString();
                 }
             }
             catch
