@@ -93,8 +93,7 @@ namespace TelephonyProxy
 				name = name.Substring(name.LastIndexOf(@"\") + 1);
 				// The verbatim string keeps both backslashes, so the name is sent with doubled
 				// separators, such as "SyriFen\\API\\jdoe\\Local".
-				string result = @"SyriFen\\API\\" + name + @"\\" + "Local";
-				return result;
+				return @"SyriFen\\API\\" + name + @"\\" + "Local";
 			}
 		}
 
