@@ -220,9 +220,9 @@ namespace SyriFen.PIM {
             PIMViewEventArgs e = new PIMViewEventArgs(source, null);
             using (TimedLock.Lock(syncViews, "OnSourceRemoved")) {
                 foreach (PIMView view in views) {
-                    var view1OnSourceRemoved = view.sourceRemovedHandler;
-                    if (view1OnSourceRemoved != null)
-                        Task.Factory.StartNew(() => view1OnSourceRemoved(view, e));
+                    var sourceRemoved = view.sourceRemovedHandler;
+                    if (sourceRemoved != null)
+                        Task.Factory.StartNew(() => sourceRemoved(view, e));
                 }
             }
         }
@@ -233,9 +233,9 @@ namespace SyriFen.PIM {
                 foreach (PIMView view in views) {
                     using (TimedLock.Lock(view.boundSourcesLock, "OnSourceOpened"))
                         if (!view.boundSources.Has(source)) {
-                            var view1OnSourceOpened = view.sourceOpenedHandler;
-                            if (view1OnSourceOpened != null)
-                                Task.Factory.StartNew(() => view1OnSourceOpened(view, e));
+                            var sourceOpened = view.sourceOpenedHandler;
+                            if (sourceOpened != null)
+                                Task.Factory.StartNew(() => sourceOpened(view, e));
                         }
                 }
             }
@@ -245,9 +245,9 @@ namespace SyriFen.PIM {
             PIMViewEventArgs e = new PIMViewEventArgs(source, null);
             using (TimedLock.Lock(syncViews, "OnSourceClosed")) {
                 foreach (PIMView view in views) {
-                    var view1OnSourceClosed = view.sourceClosedHandler;
-                    if (view1OnSourceClosed != null)
-                        Task.Factory.StartNew(() => view1OnSourceClosed(view, e));
+                    var sourceClosed = view.sourceClosedHandler;
+                    if (sourceClosed != null)
+                        Task.Factory.StartNew(() => sourceClosed(view, e));
                 }
             }
         }
@@ -256,9 +256,9 @@ namespace SyriFen.PIM {
             PIMViewEventArgs e = new PIMViewEventArgs(source, ex);
             using (TimedLock.Lock(syncViews, "OnSourceOpenFailure")) {
                 foreach (PIMView view in views) {
-                    var view1OnSourceOpenFailure = view.sourceOpenFailureHandler;
-                    if (view1OnSourceOpenFailure != null)
-                        Task.Factory.StartNew(() => view1OnSourceOpenFailure(view, e));
+                    var sourceOpenFailure = view.sourceOpenFailureHandler;
+                    if (sourceOpenFailure != null)
+                        Task.Factory.StartNew(() => sourceOpenFailure(view, e));
                 }
             }
         }
@@ -269,9 +269,9 @@ namespace SyriFen.PIM {
                 foreach (PIMView view in views) {
                     using (TimedLock.Lock(view.boundSourcesLock, "OnSourceClosing"))
                         if (view.boundSources.Has(source)) {
-                            var view1OnSourceClosing = view.sourceClosingHandler;
-                            if (view1OnSourceClosing != null)
-                                Task.Factory.StartNew(() => view1OnSourceClosing(view, e));
+                            var sourceClosing = view.sourceClosingHandler;
+                            if (sourceClosing != null)
+                                Task.Factory.StartNew(() => sourceClosing(view, e));
                         }
                 }
             }

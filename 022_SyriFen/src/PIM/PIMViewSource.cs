@@ -618,8 +618,8 @@ namespace SyriFen.PIM
         public Elderix.Communicator.Settings.PIMViewSourceData GetData()
         {
             string srcName = this.source == null ? null : this.source.Name;
-            string fackName = this.factory == null? null : this.factory.Name;
-            return new PIMViewSourceData(srcName, fackName, this.Configuration);
+            string factoryName = this.factory == null? null : this.factory.Name;
+            return new PIMViewSourceData(srcName, factoryName, this.Configuration);
         }
 
         public PIMViewSource(PIMViewSourceData pimViewSourceData)

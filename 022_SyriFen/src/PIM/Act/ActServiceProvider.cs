@@ -473,8 +473,8 @@ namespace SyriFen.PIM.Act
 				string phone = GetCompanyValue( value, company, frmwk );
 				if ( phone != null && phone.Length > 0 )
 				{
-					string value2 = (string)entry.Key;
-					string label = PimResources.FindString( value2 );
+					string labelKey = (string)entry.Key;
+					string label = PimResources.FindString( labelKey );
 					//Add the extension if it exists.
 					phone += GetCompanyExtension( value, company, frmwk );
 					result.Add( new Phone( label, phone ) );
@@ -517,8 +517,8 @@ namespace SyriFen.PIM.Act
 				string phone = GetContactValue( value, contact, frmwk );
 				if ( phone != null && phone.Length > 0 )
 				{
-					string value2 = (string)entry.Key;
-					string label = PimResources.FindString( value2 );
+					string labelKey = (string)entry.Key;
+					string label = PimResources.FindString( labelKey );
 					// Contact extensions become a separate Phone entry placed right after their
 					// number, unlike companies, which join them with "|".
 					result.Add( new Phone( label, phone ) );
@@ -526,8 +526,8 @@ namespace SyriFen.PIM.Act
 					string extension = GetContactExtension( value, contact, frmwk );
 					if ( !string.IsNullOrEmpty( extension ) )
 					{
-						string label2  = PimResources.FindString( "ImportLabelExtension" );
-						result.Add( new Phone( label2, extension ) );
+						string extensionLabel  = PimResources.FindString( "ImportLabelExtension" );
+						result.Add( new Phone( extensionLabel, extension ) );
 					}
 				}
 			}

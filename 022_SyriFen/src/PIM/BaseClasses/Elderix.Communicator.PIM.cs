@@ -710,10 +710,10 @@ namespace SyriFen.PIM.BaseClasses
                         return this.installState == BasePIMSource.InstallState.Installed;
                     }
                 }
-                bool flag = this.CheckIfInstalled();
+                bool installed = this.CheckIfInstalled();
                 using (TimedLock.Lock(this.sync, "IsInstalled.get.2"))
                 {
-                    this.installState = (flag ? BasePIMSource.InstallState.Installed : BasePIMSource.InstallState.NotInstalled);
+                    this.installState = (installed ? BasePIMSource.InstallState.Installed : BasePIMSource.InstallState.NotInstalled);
                     return this.installState == BasePIMSource.InstallState.Installed;
                 }
             }
@@ -902,9 +902,9 @@ namespace SyriFen.PIM.BaseClasses
                         this.Items = folder.Items.GetEnumerator();
                     }
                 }
-                catch (PIMException error2)
+                catch (PIMException error)
                 {
-                    this.logger.Error(error2);
+                    this.logger.Error(error);
                 }
             }
 
@@ -952,9 +952,9 @@ namespace SyriFen.PIM.BaseClasses
                             continue;
                         }
                     }
-                    catch (PIMException error2)
+                    catch (PIMException error)
                     {
-                        this.logger.Error(error2);
+                        this.logger.Error(error);
                     }
                     // Reached when the current folder's items are exhausted or enumeration threw;
                     // clearing Items makes the next pass move to folders instead of retrying a
@@ -973,16 +973,16 @@ namespace SyriFen.PIM.BaseClasses
                                 this.Stack.Push(this.Folders);
                                 this.Setup(folder);
                             }
-                            catch (PIMException error3)
+                            catch (PIMException error)
                             {
-                                this.logger.Error(error3);
+                                this.logger.Error(error);
                             }
                             continue;
                         }
                     }
-                    catch (PIMException error4)
+                    catch (PIMException error)
                     {
-                        this.logger.Error(error4);
+                        this.logger.Error(error);
                     }
                     // No more subfolders at this level; popping restores the parent's enumerator,
                     // and an empty stack means the whole tree, base folder included, has been

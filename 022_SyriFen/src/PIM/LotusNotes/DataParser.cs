@@ -62,11 +62,11 @@ namespace SyriFen.PIM.LotusNotes
 			if (split.Length > 0)
 			{
 				var csv = split[0];
-				var spt2 = csv.Split('/');
-				var len = spt2.Length;
+				var segments = csv.Split('/');
+				var len = segments.Length;
 				if (len>0)
 				{
-					return spt2[len-1];
+					return segments[len-1];
 				}
 			}
 

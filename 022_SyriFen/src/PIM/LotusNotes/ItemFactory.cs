@@ -40,8 +40,8 @@ namespace SyriFen.PIM.LotusNotes
             if (doc == null)
                 return null;
 
-            string str = PIMID.BuildID("lotusnotes", string.Empty);
-            type = type.Substring(str.Length);
+            string prefix = PIMID.BuildID("lotusnotes", string.Empty);
+            type = type.Substring(prefix.Length);
 
             switch (type)
             {

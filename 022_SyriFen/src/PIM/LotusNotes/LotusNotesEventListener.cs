@@ -168,11 +168,11 @@ namespace SyriFen.PIM.LotusNotes
             {
                 try
                 {
-                    string str;
-                    this.mailSlot.Receive(out str);
+                    string eventString;
+                    this.mailSlot.Receive(out eventString);
 
-                    if (str != null)
-                        this.ProcessLotusNotesEvent(str);
+                    if (eventString != null)
+                        this.ProcessLotusNotesEvent(eventString);
                 }
                 catch (Exception x)
                 {

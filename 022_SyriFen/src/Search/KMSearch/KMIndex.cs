@@ -409,24 +409,24 @@ namespace SyriFen.Search.KMSearch
             {
                 if (datasource_id.Equals(FileSystemDataSource.DataSourceTypeID))
                 {
-                    string[] array = new string[indexSettings.KMFilePaths.Count];
-                    indexSettings.KMFilePaths.CopyTo(array, 0);
+                    string[] filePaths = new string[indexSettings.KMFilePaths.Count];
+                    indexSettings.KMFilePaths.CopyTo(filePaths, 0);
 
                     parameters[i] = new IndexParameters(indexSettings.FileSystemIndexPath, FileSystemDataSource.DataSourceTypeID,
                                                                     new FileSystemDataSourceParameters(),
-                                                                    array,
+                                                                    filePaths,
                                                                     FileSystemDataSource.supported_extensions);
                 }
                 else if (datasource_id.Equals(OutlookDataSource.DataSourceTypeID))
                 {
                     if (OutlookDataSource.IsInstalled())
                     {
-                        string[] array = new string[indexSettings.KMOutlookFolders.Count];
-                        indexSettings.KMOutlookFolders.CopyTo(array, 0);
+                        string[] outlookFolders = new string[indexSettings.KMOutlookFolders.Count];
+                        indexSettings.KMOutlookFolders.CopyTo(outlookFolders, 0);
 
                         parameters[i] = new IndexParameters(indexSettings.OutlookIndexPath, OutlookDataSource.DataSourceTypeID,
                                                                         new OutlookDataSourceParameters(),
-                                                                        array,
+                                                                        outlookFolders,
                                                                         null);
                     }
                     else  // This is when machine does not have Outlook install, but indexSettings still has Outlook folders.

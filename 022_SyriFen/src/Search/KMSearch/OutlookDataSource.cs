@@ -236,9 +236,9 @@ namespace SyriFen.Search.KMSearch
                         {
                             // Converts the name from UTF-8 bytes to UTF-16 bytes and back to a
                             // string.
-                            byte[] b1 = UTF8Encoding.UTF8.GetBytes(o.Name);
-                            byte[] b2 = System.Text.Encoding.Convert(System.Text.Encoding.UTF8, System.Text.Encoding.Unicode, b1);
-                            d.Name = System.Text.Encoding.Unicode.GetString(b2);
+                            byte[] utf8Bytes = UTF8Encoding.UTF8.GetBytes(o.Name);
+                            byte[] unicodeBytes = System.Text.Encoding.Convert(System.Text.Encoding.UTF8, System.Text.Encoding.Unicode, utf8Bytes);
+                            d.Name = System.Text.Encoding.Unicode.GetString(unicodeBytes);
                         }
                         else
                         {
