@@ -51,11 +51,11 @@ namespace SyriFen.Search.KMSearch {
 
           extensionToDocType = new Hashtable();
 
-                    uint num = 200;
+                    DocumentType docType = DocumentType.File_DOC;
                     foreach (string s in supported_extensions)
                     {
-                        extensionToDocType.Add(s, (DocumentType)num);
-                        ++num;
+                        extensionToDocType.Add(s, docType);
+                        ++docType;
                     }
                 }
         }
