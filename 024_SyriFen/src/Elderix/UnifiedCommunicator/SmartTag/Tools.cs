@@ -11,11 +11,11 @@ namespace Elderix.UnifiedCommunicator.SmartTag {
 		public static bool IsPartialIP(string number) {
 			Match m = Regex.Match(number, ipRegExp);
 			if (m.Success) {
-				string[] array = number.Split('.');
-				if (array.Length == 3 || array.Length == 4) {
-					foreach(string item in array) {
+				string[] parts = number.Split('.');
+				if (parts.Length == 3 || parts.Length == 4) {
+					foreach(string part in parts) {
 						try {
-							int value = int.Parse(item);
+							int value = int.Parse(part);
 							if (value < 0 || value > 255) {
 								return false;
 							}
