@@ -72,7 +72,7 @@ namespace SyriFen.Telephony
         
         event SoftphoneStatusChangedEventHandler SoftphoneStatusChanged;
         /// <summary>
-        /// DTMFDigitEventHandler is declared in Softphone.cs.
+        /// DTMFDigitEventHandler is declared in SoftPhoneEventTypes.cs.
         /// </summary>
         event DTMFDigitEventHandler DTMFDigit;
         event EventHandler MediaRxOpen;
