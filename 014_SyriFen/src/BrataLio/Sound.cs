@@ -1827,7 +1827,7 @@ namespace SyriFen.BrataLio
                 throw new InvalidOperationException("Unsupported extension");
             }
 
-            // Make sure nobody will think windows sound recorder is producing silence - QAD#53694
+            // Make sure nobody will think windows sound recorder is producing silence
             inputStream.PadWithZeroes = false;
 
             // The meter block is a tenth of a second of samples. At 8000 Hz, for example, that is

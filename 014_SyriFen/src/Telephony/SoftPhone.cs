@@ -664,7 +664,7 @@ namespace SyriFen.Telephony
                 string spDN = Extension;
                 string localIP = this.BestAdapterIP;
                 string spMac = this.MacAddress;
-                //TFS 141505, 151364 - Reg issue for Teleworkers 90.01 & 150.3
+                //Reg issue for Teleworkers 90.01 & 150.3
                 if (!string.IsNullOrEmpty(spMac))
                 {
                     // When a MAC is configured, the directory number is sent as "extension@mac",
@@ -860,7 +860,7 @@ namespace SyriFen.Telephony
         /// </summary>
         public string Extension
         {
-            // TFS 151364 - Extension doesn't include MAC address
+            // Extension doesn't include MAC address
             get
             {
                 if (this.teleworkerActive
@@ -891,7 +891,7 @@ namespace SyriFen.Telephony
             get { return this.bestAdapterIP; }
         }
 
-        // TFS 150.3 - MAC Address for TW
+        // MAC Address for TW
         public string MacAddress
         {
             get { return this.macAddress; }

@@ -1497,7 +1497,7 @@ namespace Elderix.Communicator.Views
                 return false;
             }
 
-            // Bug 0006174, the number is supposed to be an actual number, not a name,
+            // The number is supposed to be an actual number, not a name,
             // so all we need to do is apply local address redirection.
             this.dialService.PrepareToDial(destinationDN, out dialHandler);
             // PrepareToDial may produce no handler, and then no consultation call is placed. The

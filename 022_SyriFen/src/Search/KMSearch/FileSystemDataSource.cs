@@ -32,11 +32,11 @@ namespace SyriFen.Search.KMSearch {
             "doc", "xls", "pdf", "htm", "html", "xml", "txt", "sam", 
             "no-dbf", "no-dbt", "no-mbx", 
             "rtf", "dat", "wps", "no-dox",
-            // #10842 Free-floating notes
+            // Free-floating notes
             "no-mm", "no-dbx",
-            // #10843 Searching .oft templates
+            // Searching .oft templates
             "eml", "no-zip", "ppt",
-            // #8930 New file types
+            // New file types
             "wkb", "wri", "ws4", "ws5", "ws6", "wsd",
             // archived
             "docx", "xlsx"
@@ -138,7 +138,7 @@ namespace SyriFen.Search.KMSearch {
           { FileName = d.Path, UseShellExecute = true, ErrorDialog = true });
             } catch (Exception e) {
         if (!(e is System.ComponentModel.Win32Exception)) {
-          //#11610 pdf files cause a .NET system 32-bit exception to be thrown after everything has succeeded
+          //pdf files cause a .NET system 32-bit exception to be thrown after everything has succeeded
           //As proof, look no further than the tried and true error dialog it post from the Windows shell.
           LogManager.GetCurrentClassLogger().Error(typeof(FileSystemDataSource).FullName, e);
         }
@@ -237,7 +237,7 @@ namespace SyriFen.Search.KMSearch {
           Association al = new Association();
           al.AssociationType = AssociationType.SearchResult;
           al.Document = doc as Document;
-          // #11659 - Crash: Null Reference Exception from viewing a Yahoo file
+          // Crash: Null Reference Exception from viewing a Yahoo file
           IContact contact = item as IContact;
           if (contact != null)
         al.ContactID = contact.ID;

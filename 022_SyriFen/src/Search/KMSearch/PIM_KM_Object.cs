@@ -135,7 +135,7 @@ namespace SyriFen.Search.KMSearch {
           set;
         }
 
-        // #10604 Handle dups from KM search
+        // Handle dups from KM search
         public string DocumentId
         {
           get;
