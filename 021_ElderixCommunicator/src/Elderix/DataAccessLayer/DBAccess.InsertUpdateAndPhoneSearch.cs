@@ -485,8 +485,8 @@ namespace Elderix.DataAccessLayer
         {
             // Deletes the contact row and its phone, e-mail and group rows by UUID and then inserts
             // the contact again on a separate connection, so the two steps are not one transaction.
-            // The return value reports only
-            // the delete: a contact that was not stored yet gives false but is still inserted.
+            // The return value reports only the delete: a contact that was not stored yet gives false
+            // but is still inserted.
             bool deleted = false;
             SQLiteConnection SqliteConn = new SQLiteConnection(Connectionstring);
             try
@@ -496,11 +496,7 @@ namespace Elderix.DataAccessLayer
                 cmd.CommandText = "delete from [" + tableName + "] where UUID = ?";
                 cmd.Parameters.Add(new SQLiteParameter("UUID", lobjContact.UUID));
                 int count = cmd.ExecuteNonQuery();
-                foreach (var childTable in new[] { TableName.MICOLLABUCAPHONE, TableName.MICOLLABUCAEMAIL, TableName.MICOLLABUCAGROUP })
-                {
-                    cmd.CommandText = "delete from [" + childTable + "] where UUID = ?";
-                    cmd.ExecuteNonQuery();
-                }
+                DeleteChildRows(cmd, lobjContact.UUID, TableName.MICOLLABUCAPHONE, TableName.MICOLLABUCAEMAIL, TableName.MICOLLABUCAGROUP);
                 if (count > 0)
                     deleted = true;
                 else

@@ -423,6 +423,20 @@ namespace Elderix.DataAccessLayer
         }
 
         /// <summary>
+        /// Deletes a contact's rows from the given child tables by UUID, on the command's connection.
+        /// </summary>
+        private static void DeleteChildRows(SQLiteCommand command, string uuid, params string[] childTables)
+        {
+            foreach (var childTable in childTables)
+            {
+                command.CommandText = "delete from [" + childTable + "] where UUID = ?";
+                command.Parameters.Clear();
+                command.Parameters.Add(new SQLiteParameter("UUID", uuid));
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
         /// Delete and Insert Method.
         /// </summary>
         /// <param name="lobjContactList">Contact list</param>
@@ -447,13 +461,7 @@ namespace Elderix.DataAccessLayer
                     lSQLiteCommand.CommandText = "delete from [" + TableName.MICOLLABUCACONTACTS + "] where UUID =  '" + (objContact.UUID ?? string.Empty).Replace("'", "''") + "'";
 
                     var iValue = lSQLiteCommand.ExecuteNonQuery();
-                    foreach (var childTable in new[] { TableName.MICOLLABUCAPHONE, TableName.MICOLLABUCAEMAIL, TableName.MICOLLABUCAGROUP })
-                    {
-                        lSQLiteCommand.CommandText = "delete from [" + childTable + "] where UUID = ?";
-                        lSQLiteCommand.Parameters.Clear();
-                        lSQLiteCommand.Parameters.Add(new SQLiteParameter("UUID", objContact.UUID));
-                        lSQLiteCommand.ExecuteNonQuery();
-                    }
+                    DeleteChildRows(lSQLiteCommand, objContact.UUID, TableName.MICOLLABUCAPHONE, TableName.MICOLLABUCAEMAIL, TableName.MICOLLABUCAGROUP);
 
                     ////insert new record
                     this.InsertContactInformation(Connectionstring, objContact, tableName);
@@ -517,13 +525,7 @@ namespace Elderix.DataAccessLayer
 
                 foreach (var objContact in lobjContactList)
                 {
-                    foreach (var childTable in new[] { TableName.MICOLLABUCAPHONE, TableName.MICOLLABUCAEMAIL, TableName.MICOLLABUCAGROUP, TableName.MICOLLABUCAMESSENGER, TableName.MICOLLABUCASEARCHATTRIBUTE })
-                    {
-                        lSQLiteCommand.CommandText = "delete from [" + childTable + "] where UUID = ?";
-                        lSQLiteCommand.Parameters.Clear();
-                        lSQLiteCommand.Parameters.Add(new SQLiteParameter("UUID", objContact.id));
-                        lSQLiteCommand.ExecuteNonQuery();
-                    }
+                    DeleteChildRows(lSQLiteCommand, objContact.id, TableName.MICOLLABUCAPHONE, TableName.MICOLLABUCAEMAIL, TableName.MICOLLABUCAGROUP, TableName.MICOLLABUCAMESSENGER, TableName.MICOLLABUCASEARCHATTRIBUTE);
                 }
 
                 ////insert new record
