@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.ComponentModel;
+using System.Data.SQLite;
 using Elderix.Communicator.Collections;
 using Elderix.Communicator.Models;
 using Elderix.DataAccessLayer;
@@ -65,6 +66,22 @@ namespace ClientCore.Tests
 
             Assert.True(db.DeleteContacts("'" + annId + "'", connection, "Contacts"));
             Assert.Empty(db.GetPhoneDetailsByUUID(annId, connection));
+        }
+
+        [Fact]
+        public void PreparedCommandRunsOnItsOwnConnection()
+        {
+            string connection = "Data Source=" + this.file;
+            var db = new DBAccess();
+            Assert.True(db.CreateDBAndTable(connection, "Contacts"));
+            using (var open = new SQLiteConnection(connection))
+            {
+                open.Open();
+                var insert = new SQLiteCommand("insert into [Contacts] (UUID, FirstName) values ('a1', 'Ann')", open);
+                db.ExecuteCommand(insert);
+            }
+
+            Assert.True(db.IsRecordExist("Contacts", "FirstName='Ann'", connection));
         }
 
         internal class Group : IContactGroup

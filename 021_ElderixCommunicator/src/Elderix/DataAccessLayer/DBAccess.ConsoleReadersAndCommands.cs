@@ -335,7 +335,7 @@ namespace Elderix.DataAccessLayer
             // Failures are logged and give null, the same value ExecuteScalar returns for an empty
             // result, so callers cannot tell the two apart.
             object scalar = null;
-            SQLiteConnection sqliteConnection = null;
+            SQLiteConnection sqliteConnection = lobjSQLiteCommand.Connection;
             try
             {
                 lobjSQLiteCommand.Connection = sqliteConnection;                
