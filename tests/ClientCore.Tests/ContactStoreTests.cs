@@ -84,6 +84,27 @@ namespace ClientCore.Tests
             Assert.True(db.IsRecordExist("Contacts", "FirstName='Ann'", connection));
         }
 
+        [Fact]
+        public void StoreOpenedOnAFileCountsAndFindsItsRows()
+        {
+            string connection = "Data Source=" + this.file;
+            Assert.True(new DBAccess().CreateDBAndTable(connection, "Contacts"));
+            this.Execute(connection, "insert into [Contacts] (UUID, FirstName) values ('a1', 'Ann')");
+            var db = new DBAccess(connection);
+
+            Assert.Equal(1L, db.ExecuteScalar("select count(*) from [Contacts]"));
+            Assert.True(db.IsRecordExist("Contacts", "FirstName='Ann'"));
+        }
+
+        private void Execute(string connection, string sql)
+        {
+            using (var open = new SQLiteConnection(connection))
+            {
+                open.Open();
+                new SQLiteCommand(sql, open).ExecuteNonQuery();
+            }
+        }
+
         internal class Group : IContactGroup
         {
             public event PropertyChangedEventHandler PropertyChanged;

@@ -358,7 +358,7 @@ namespace Elderix.DataAccessLayer
         public object ExecuteScalar(string sqlQuery)
         {
             
-            SQLiteConnection sqliteConn = null;
+            SQLiteConnection sqliteConn = new SQLiteConnection(this.connnectionString);
             // As in ExecuteCommand, null comes back both on failure and when the query yields no
             // rows.
             object scalar = null;

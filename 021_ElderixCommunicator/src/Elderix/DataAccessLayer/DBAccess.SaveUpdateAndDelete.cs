@@ -247,7 +247,7 @@ namespace Elderix.DataAccessLayer
             int retVal = 0;
             bool retBool = false;
             string strCommand = string.Format("Select count(*) from [{0}] WHERE {1}", tableName, whereClause);
-            SQLiteConnection lObjDBConnection = new SQLiteConnection();
+            SQLiteConnection lObjDBConnection = new SQLiteConnection(this.connnectionString);
 
             if (lObjDBConnection.State == ConnectionState.Closed)
             {

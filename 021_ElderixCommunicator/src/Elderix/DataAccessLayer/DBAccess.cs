@@ -28,6 +28,7 @@ namespace Elderix.DataAccessLayer
         public DBAccess(string DBPath)
         {
             this.parentGroups = new List<string>();
+            this.connnectionString = DBPath;
             SQLiteConnection myDBAccess = new SQLiteConnection(DBPath);
             myDBAccess.Open();
             ConnectionState objectState = myDBAccess.State;
