@@ -96,6 +96,53 @@ namespace ClientCore.Tests
             Assert.True(db.IsRecordExist("Contacts", "FirstName='Ann'"));
         }
 
+        [Fact]
+        public void DirectorySearchGivesAContactItsMessengerLogin()
+        {
+            var dee = this.SearchDirectoryContact(true);
+            Assert.Contains("dee.day", dee.presences.Select(p => p.Login));
+        }
+
+        [Fact]
+        public void DirectorySearchKeepsTheGroupOfAContactWithAnAddress()
+        {
+            Assert.Equal("Corporate Directory", this.SearchDirectoryContact(true).group);
+        }
+
+        [Fact]
+        public void DirectorySearchReadsTheEmailNotTheAddressOfAContact()
+        {
+            var dee = this.SearchDirectoryContact(true);
+            Assert.Equal("dee@example.com", dee.emails.Single().Address);
+        }
+
+        [Fact]
+        public void DirectorySearchReadsTheEmailOfAContactWithoutPhone()
+        {
+            var dee = this.SearchDirectoryContact(false);
+            Assert.Equal("dee@example.com", dee.emails.Single().Address);
+        }
+
+        // A directory contact's rows as the corporate directory sync writes them.
+        private Elderix.Communicator.WebServices.UCSWebService.Contact SearchDirectoryContact(bool withPhone)
+        {
+            string connection = "Data Source=" + this.file;
+            var db = new DBAccess();
+            Assert.True(db.CreateDBAndTable(connection, "Contacts"));
+            this.Execute(connection, "insert into [Contacts] (UUID, Address, ContactType, FirstName, LastName, AddressDestination, AddressDestinationLogin, PresenceType, GroupId)"
+                + " values ('d1', '1 Main Street', 0, 'Dee', 'Day', '', '', 0, 'Corporate Directory')");
+            if (withPhone)
+            {
+                this.Execute(connection, "insert into [MicollabUCAPhone] (UUID, PhoneName, PhoneNo, DialType, IsDefault, ContactType) values ('d1', 'Work', '2000', 0, 1, 0)");
+            }
+
+            this.Execute(connection, "insert into [MicollabUCAContactGroup] (GroupID, UUID, GroupType, Name, ParentGroup) values ('Corporate Directory', 'd1', 0, 'Corporate Directory', 'Corporate Directory')");
+            this.Execute(connection, "insert into [MicollabUCAEmail] (UUID, Address, Label) values ('d1', 'dee@example.com', 'Work')");
+            this.Execute(connection, "insert into [MicollabUCAMessenger] (UUID, LoginName, DisplayName, PresenceProvider) values ('d1', 'dee.day', 'Dee Day', 0)");
+            double time;
+            return db.GetServerContactsData("Contacts", "Dee", out time, 10, connection).Single();
+        }
+
         private void Execute(string connection, string sql)
         {
             using (var open = new SQLiteConnection(connection))

@@ -152,10 +152,10 @@ namespace Elderix.DataAccessLayer
                 {
                     // The limit is raised by two before it is written into the subquery.
                     limitRecordToDisplay = limitRecordToDisplay + 2;
-                    // Each join keys on the table before it, so a contact with no phone row also
-                    // gets NULL group, e-mail and messenger columns. Each contact repeats once per
-                    // phone, group, e-mail and messenger combination.
-                    query = "Select * from [" + ContacttableName + "]   T1 LEFT JOIN [" + TableName.MICOLLABUCAPHONE + "] T2 ON T2.UUID=T1.UUID LEFT JOIN [" + TableName.MICOLLABUCAGROUP + "] T3 ON T3.UUID=T2.UUID LEFT JOIN [" + TableName.MICOLLABUCAEMAIL + "] T4 ON T4.UUID=T3.UUID  LEFT JOIN [" + TableName.MICOLLABUCAMESSENGER + "] T5 ON T5.UUID=T4.UUID  where T1.uuid in(Select UUID from [" + ContacttableName + "] where FirstName  like @search or  LastName  like @search"
+                    // Each join keys on the contact. Each contact repeats once per phone, group,
+                    // e-mail and messenger combination. "Address" is the contact's own column, so
+                    // the e-mail table's address is read as EmailAddress.
+                    query = "Select *, T4.Address AS EmailAddress from [" + ContacttableName + "]   T1 LEFT JOIN [" + TableName.MICOLLABUCAPHONE + "] T2 ON T2.UUID=T1.UUID LEFT JOIN [" + TableName.MICOLLABUCAGROUP + "] T3 ON T3.UUID=T1.UUID LEFT JOIN [" + TableName.MICOLLABUCAEMAIL + "] T4 ON T4.UUID=T1.UUID  LEFT JOIN [" + TableName.MICOLLABUCAMESSENGER + "] T5 ON T5.UUID=T1.UUID  where T1.uuid in(Select UUID from [" + ContacttableName + "] where FirstName  like @search or  LastName  like @search"
                         + " union Select UUID from [" + TableName.MICOLLABUCAPHONE + "] where PhoneNo like @search limit " + limitRecordToDisplay.ToString() + " ) order by T1.FirstName , T1.LastName ";
                 }
                 cmd.CommandText = query;
@@ -217,13 +217,13 @@ namespace Elderix.DataAccessLayer
                             }
 
                         }
-                        if (row["Address"] != DBNull.Value)
+                        if (row["EmailAddress"] != DBNull.Value)
                         {
-                            string RowEmailAddr = Convert.ToString(row["Address"]);
+                            string RowEmailAddr = Convert.ToString(row["EmailAddress"]);
                             if (!string.IsNullOrEmpty(RowEmailAddr))
                             {
                                 Communicator.Models.EmailDestination email = new Communicator.Models.EmailDestination();
-                                email.Address = Convert.ToString(row["Address"]);
+                                email.Address = Convert.ToString(row["EmailAddress"]);
                                 email.Name = Convert.ToString(row["Label"]);
                                 contact.emails = new Contact.emailsType();
                                 contact.emails.Add(email);
@@ -238,7 +238,7 @@ namespace Elderix.DataAccessLayer
                             {
                                 imaddress = contact.presences.FirstOrDefault(c => c.Login == strPresenceLoginName);
                             }
-                            else
+                            if (imaddress == null)
                             {
                                 imaddress = new IMAddressDestination();
                                 imaddress.Login = strPresenceLoginName;
@@ -248,18 +248,18 @@ namespace Elderix.DataAccessLayer
                             }
 
                         }
-                        if (!String.IsNullOrEmpty(Convert.ToString(row["Address"])))
+                        if (!String.IsNullOrEmpty(Convert.ToString(row["GroupId"])))
                         {
-                            contact.group = Convert.ToString(row["Address"]);
+                            contact.group = Convert.ToString(row["GroupId"]);
                         }
                         ContactListCollection.Add(contact);
                     }
 
                     else
                     {
-                        if (!String.IsNullOrEmpty(Convert.ToString(row["Address"])))
+                        if (!String.IsNullOrEmpty(Convert.ToString(row["GroupId"])))
                         {
-                            contact.group = Convert.ToString(row["Address"]);
+                            contact.group = Convert.ToString(row["GroupId"]);
                         }
                         if (row["PhoneNo"] != DBNull.Value)
                         {
@@ -290,7 +290,7 @@ namespace Elderix.DataAccessLayer
                             {
                                 imaddress = contact.presences.FirstOrDefault(c => c.Login == strPresenceLoginName);
                             }
-                            else
+                            if (imaddress == null)
                             {
                                 imaddress = new IMAddressDestination();
                                 imaddress.Login = strPresenceLoginName;
@@ -300,9 +300,9 @@ namespace Elderix.DataAccessLayer
                             }
 
                         }
-                        if (row["Address"] != DBNull.Value)
+                        if (row["EmailAddress"] != DBNull.Value)
                         {
-                            string RowEmailAddr = Convert.ToString(row["Address"]);
+                            string RowEmailAddr = Convert.ToString(row["EmailAddress"]);
                             Communicator.Models.EmailDestination mEmailDestination = null;
                             if (contact.emails != null)
                             {
@@ -312,7 +312,7 @@ namespace Elderix.DataAccessLayer
                             {
 
                                 mEmailDestination = new Communicator.Models.EmailDestination();
-                                mEmailDestination.Address = Convert.ToString(row["Address"]);
+                                mEmailDestination.Address = Convert.ToString(row["EmailAddress"]);
                                 mEmailDestination.Name = Convert.ToString(row["Label"]);
                                 if (contact.emails == null)
                                 {
