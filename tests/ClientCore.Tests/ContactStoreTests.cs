@@ -97,23 +97,22 @@ namespace ClientCore.Tests
         }
 
         [Fact]
-        public void DirectorySearchGivesAContactItsMessengerLogin()
+        public void DirectorySearchReadsTheGroupEmailAndMessengerLoginOfAContact()
         {
+            // The contact's own Address column must not stand in for its group or e-mail.
             var dee = this.SearchDirectoryContact(true);
+            Assert.Equal("Corporate Directory", dee.group);
+            Assert.Equal("dee@example.com", dee.emails.Single().Address);
             Assert.Contains("dee.day", dee.presences.Select(p => p.Login));
         }
 
         [Fact]
-        public void DirectorySearchKeepsTheGroupOfAContactWithAnAddress()
+        public void ServerContactsThatCannotBeStoredAreNotReportedAsInserted()
         {
-            Assert.Equal("Corporate Directory", this.SearchDirectoryContact(true).group);
-        }
+            var store = new SyriFen.YA3.DataProviders.SQLContactProvider("Contacts", "Data Source=" + Path.Combine(this.file + ".missing", "contacts.db"));
+            var dee = new Elderix.Communicator.WebServices.UCSWebService.Contact { id = "d1", firstName = "Dee" };
 
-        [Fact]
-        public void DirectorySearchReadsTheEmailNotTheAddressOfAContact()
-        {
-            var dee = this.SearchDirectoryContact(true);
-            Assert.Equal("dee@example.com", dee.emails.Single().Address);
+            Assert.False(store.InsertServerContactsInformation(new[] { dee }));
         }
 
         [Fact]

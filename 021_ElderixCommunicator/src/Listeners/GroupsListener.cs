@@ -109,14 +109,14 @@ namespace Elderix.Communicator.Listeners
                             store.DeleteContactsFromUUIDs(string.Join(",", sync.deletedContactIds.Select(id => "'" + id.Replace("'", "''") + "'")));
                         }
 
-                        if (sync.contacts != null && sync.contacts.Count > 0)
+                        // A failed insert keeps the last synchronization's time and server, so the
+                        // next synchronization sends these contacts again.
+                        if (sync.contacts == null || sync.contacts.Count == 0 || store.InsertServerContactsInformation(sync.contacts))
                         {
-                            store.InsertServerContactsInformation(sync.contacts);
+                            settings.LastContactSyncPerformed = sync.timeStamp;
+                            settings.LastContactSyncServer = this.webServicesService.ServiceHostname;
+                            settings.Save();
                         }
-
-                        settings.LastContactSyncPerformed = sync.timeStamp;
-                        settings.LastContactSyncServer = this.webServicesService.ServiceHostname;
-                        settings.Save();
                     }
 
                     var contacts = store.GetAllContacts(false).Concat(store.GetAllLoaclContacts()).Where(c => c != null).ToList();

@@ -664,8 +664,7 @@ namespace SyriFen.YA3.DataProviders
                 var objDBAccess = new DBAccess();
                 // Server records arrive as the web-service Contact type and are written to
                 // TableName.
-                objDBAccess.InsertServerContactsInformation(lobjServerContacts, ConnetionString, TableName);
-                status = true;
+                status = objDBAccess.InsertServerContactsInformation(lobjServerContacts, ConnetionString, TableName);
             }
             catch (Exception ex)
             {
