@@ -854,14 +854,17 @@ namespace Elderix.Communicator.Views
     /// </returns>
     public bool Call(string number, out IDeviceCall call, bool translationRequired = true)
     {
+      // Passing false clears the flag for this call only. The previous value is put back
+      // afterwards, also when the call is refused before the dial service has reset it.
+      bool storedTranslationInfo = this.dialService.IsTranslationRequired;
       if (!translationRequired)
       {
-        // This only ever clears the flag. Passing true leaves whatever value the dial service
-        // already holds.
         this.dialService.IsTranslationRequired = false;
       }
 
-      return this.Call(number, null, out call);
+      var result = this.Call(number, null, out call);
+      this.dialService.IsTranslationRequired = storedTranslationInfo;
+      return result;
     }
 
     /// <summary>
