@@ -256,10 +256,10 @@ namespace Elderix.Communicator.Views
                 }
                 else if (parameters.Contact == null)
                 {
-                  // Translation is switched off on the shared dial service only for the
-                  // number-only path. The contact path above leaves the flag unchanged.
-                  this.dialService.IsTranslationRequired = false;
-                  this.Call(parameters.Number);
+                  // Translation is switched off for this one call only on the number-only path.
+                  // The contact path above leaves the flag unchanged.
+                  IDeviceCall call;
+                  this.Call(parameters.Number, out call, false);
                 }                
               }
             },
