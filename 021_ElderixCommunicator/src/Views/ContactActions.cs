@@ -1676,7 +1676,7 @@ namespace Elderix.Communicator.Views
       }
 
       var loginNotifyGroup = this.contactsProvider.ContactHierarchy.GetLoginNotifyGroup();
-      if (loginNotifyGroup != null)
+      if (loginNotifyGroup != null && this.accountProvider.AccountContact != null)
       {
         // if there is at least one contact which is already a member
         var foundContactAlreadyInGroup = contacts.FirstOrDefault(c => c.Groups != null && c.ContactType == ContactType.Person && c.Groups.Contains(loginNotifyGroup) && c.UUID != this.accountProvider.AccountContact.UUID);
