@@ -88,11 +88,16 @@ namespace Elderix.Communicator.Views.ViewModels
             // BuildMessengerTypeList, which reads its PIMType.
             this.copyOfContact = new Contact(contact);
 
-            // In this constructor the actions, provider, group and settings collaborators stay
-            // null.
+            // In this constructor the group stays null, and the actions, provider and settings
+            // collaborators come from the service locator.
             this.messengerFilterList = new ThreadSafeObservableCollection<IContactPresence>();
 
             this.BuildMessengerTypeList();
+
+            this.contactActions = ServiceLocator.Get<IContactActions>();
+            this.contactsProvider = ServiceLocator.Get<IContactsProvider>();
+            this.applicationSettings = ServiceLocator.Get<IApplicationSettings>();
+            this.NotifyOnLogin = !this.contactActions.CanEnableLoginNotify(new List<IContact> { this.Contact });
         }
 
         public ContactInformationViewModel(IMessageBoxHelper messageBoxHelper, IContact contact, IContactActions contactActions, IContactGroup contactGroup, IContactsProvider contactsProvider, IApplicationSettings applicationSettings)
