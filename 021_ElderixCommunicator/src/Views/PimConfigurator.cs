@@ -97,7 +97,7 @@ namespace Elderix.Communicator.Views
             // unchanged.
             if (dialogResult == true)
             {
-                setConfig(null);
+                setConfig(viewModel.Configuration);
                 this.IsDirty = true;
             }
         }
