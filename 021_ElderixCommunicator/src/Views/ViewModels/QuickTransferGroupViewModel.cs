@@ -25,9 +25,8 @@ namespace Elderix.Communicator.Views.ViewModels
     public class QuickTransferGroupViewModel : ViewModelBase, IQuickTransferMemberViewModel, ILinkedItem, IDataErrorInfo, IWeakEventListener
     {
         /// <summary>
-        /// Shared by every group view model. Any group drag that finishes sets it, and only a drag
-        /// that starts from a group in edit mode clears it. While it is set, header drops are
-        /// ignored.
+        /// Shared by every group view model. Any group drag that finishes sets it, and the next
+        /// group drag clears it as it starts. While it is set, header drops are ignored.
         /// </summary>
         private static bool dropCompleted;
 
@@ -286,7 +285,8 @@ namespace Elderix.Communicator.Views.ViewModels
         private void ContentProviderDropCompleted(QuickTransferGroupViewModel contentProvider)
         {
             this.logger.InfoFormat("Group '{0}' drag/drop operation complete.", this.Group.Name);
-            // This sets the shared static flag, which then blocks header drops on every group.
+            // This sets the shared static flag, which blocks header drops on every group until
+            // the next group drag starts.
             dropCompleted = true;
         }
 
@@ -394,7 +394,7 @@ namespace Elderix.Communicator.Views.ViewModels
         /// <param name="e">EventArgs.</param>
         private void DropQuickTransferGroupOnHeader(QuickTransferGroupViewModel contentProvider, DragEventArgs e)
         {
-            // Header reordering is skipped once the static drop flag is set. That flag spans all
+            // Header reordering is skipped while the static drop flag is set. That flag spans all
             // groups, not just this one.
             if (dropCompleted)
             {
@@ -630,12 +630,13 @@ namespace Elderix.Communicator.Views.ViewModels
             // if we're in editing mode, stop editing mode when we drag/drop.
             if (contentProvider.IsInEditMode)
             {
-                // Starting a drag ends edit mode. This is also the only place the shared drop flag
-                // is cleared.
+                // Starting a drag ends edit mode.
                 contentProvider.IsInEditMode = false;
                 this.logger.InfoFormat("Group '{0}' initializing drag/drop operation.", this.Group.Name);
-                dropCompleted = false;
             }
+
+            // Every drag clears the shared drop flag, in edit mode or not.
+            dropCompleted = false;
         }
 
         /// <summary>
