@@ -35,9 +35,9 @@ namespace Elderix.Communicator.Views.HelperClasses
         /// <param name="changed">bool of the state of changed</param>
         protected virtual void OnDirtyChanged(bool changed)
         {
+            this.Dirty = changed;
             if (this.OnDirty != null)
             {
-                this.Dirty = changed;
                 // Handlers receive null EventArgs, so they must not read e.
                 this.OnDirty(this, null);
             }
