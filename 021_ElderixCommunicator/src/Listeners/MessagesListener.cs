@@ -238,7 +238,7 @@ namespace Elderix.Communicator.Listeners
         {
             // Overwrites any -1 waiting indicator with real counts. Urgent voice mails are left
             // out of the unread count, and the urgent count includes read ones.
-            var missedMessages = this.messagesProvider.Messages.Where(message => message.Type == MessageType.MissedCall && !message.Read);
+            var missedMessages = this.messagesProvider.Messages.Where(message => message.Type == MessageType.Fax && !message.Read);
             this.messagesProvider.NumberOfUnreadFaxes = missedMessages != null ? missedMessages.Count() : 0;
             this.logger.DebugFormat("Number of unread faxes = {0}", this.messagesProvider.NumberOfUnreadFaxes);
 
