@@ -147,8 +147,8 @@ namespace SyriFen.DesktopAssistant.PIM
             set
             {
                 this.settingsData = value;
-                this.RealizeSettings();
                 this.OnSettingsChanged();
+                this.RealizeSettings();
             }
         }
 
