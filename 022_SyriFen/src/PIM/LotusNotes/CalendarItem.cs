@@ -219,7 +219,7 @@ namespace SyriFen.PIM.LotusNotes
 		{
 			get
 			{
-				return false;
+				return this.deleted;
 			}
 		}
 
