@@ -232,7 +232,7 @@ namespace SyriFen.PIM {
             using (TimedLock.Lock(syncViews, "OnSourceOpened")) {
                 foreach (PIMView view in views) {
                     using (TimedLock.Lock(view.boundSourcesLock, "OnSourceOpened"))
-                        if (!view.boundSources.Has(source)) {
+                        if (view.boundSources.Has(source)) {
                             var sourceOpened = view.sourceOpenedHandler;
                             if (sourceOpened != null)
                                 Task.Factory.StartNew(() => sourceOpened(view, e));
