@@ -47,8 +47,6 @@ namespace SyriFen.Search.KMSearch {
           return;
         }
 
-        started = true;
-
         OleDbCommand command = new OleDbCommand();
         command.Connection = connection;
         OleDbDataAdapter adapter = new OleDbDataAdapter();
@@ -59,6 +57,7 @@ namespace SyriFen.Search.KMSearch {
         // Math.Max keeps a recount from moving the counter backwards, even if rows with higher ids
         // were deleted.
         ID = Math.Max(ID, associationId);
+        started = true;
 
         adapter.Dispose();
         command.Dispose();
