@@ -238,8 +238,8 @@ namespace Elderix.Communicator.Listeners
         {
             // Overwrites any -1 waiting indicator with real counts. Urgent voice mails are left
             // out of the unread count, and the urgent count includes read ones.
-            var missedMessages = this.messagesProvider.Messages.Where(message => message.Type == MessageType.Fax && !message.Read);
-            this.messagesProvider.NumberOfUnreadFaxes = missedMessages != null ? missedMessages.Count() : 0;
+            var unreadFaxes = this.messagesProvider.Messages.Where(message => message.Type == MessageType.Fax && !message.Read);
+            this.messagesProvider.NumberOfUnreadFaxes = unreadFaxes != null ? unreadFaxes.Count() : 0;
             this.logger.DebugFormat("Number of unread faxes = {0}", this.messagesProvider.NumberOfUnreadFaxes);
 
             var voiceMails = this.messagesProvider.Messages.Where(message => message.Type == MessageType.VoiceMail && !message.Read && !message.Urgent);
