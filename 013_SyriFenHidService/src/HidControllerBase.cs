@@ -318,18 +318,21 @@ namespace SyriFen.HidService
         /// </summary>
         /// <param name="bytes">The bytes.</param>
         /// <param name="length">The length.</param>
+        /// <exception cref="SyriFen.HidService.HidException">Error writing to HID device</exception>
         public virtual void HidWrite(byte[] bytes, int length)
         {
             // Writes on the synchronous handle, so the call blocks until the write completes.
             uint bytesWritten = 0;
 
-            Kernel32Dll.WriteFile(
+            if (!Kernel32Dll.WriteFile(
                    readWriteHandle,
                    bytes,
                    (uint)length,
                    ref bytesWritten,
-                   IntPtr.Zero);
-
+                   IntPtr.Zero) || bytesWritten != (uint)length)
+            {
+                throw new HidException("Error writing to HID device");
+            }
         }
         #endregion Writing
 
