@@ -65,6 +65,13 @@ namespace PluginProxy
             channel.Initialize();
         }
 
+        // Once a released instance is collected, its hidden window is closed and the window
+        // thread ends.
+        ~CommunicationInitiator()
+        {
+            channel.Close();
+        }
+
         #region ICommunicationInitiator Members
 
         [DispId(1)]
