@@ -1,5 +1,7 @@
 using System;
 using System.Runtime.Serialization;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace Elderix.Communicator.Settings
 {
@@ -27,8 +29,7 @@ namespace Elderix.Communicator.Settings
         /// <param name="text">The text.</param>
         public CipherText(string text)
         {
-            // The key parameter is omitted, which uses the default key.
-            this.text = TripleDESEncryptor.Encrypt(text);
+            this.text = Encrypt(text);
         }
 
         /// <summary>
@@ -58,9 +59,32 @@ namespace Elderix.Communicator.Settings
         /// <returns></returns>
         public string GetPlainText()
         {
-            // Decrypts with the default key, the same one used for encryption.
-            byte[] key = TripleDESEncryptor.DefaultEncryptionKey;
-            return TripleDESEncryptor.Decrypt(this.text, key);
+            return Decrypt(this.text);
+        }
+
+        /// <summary>
+        /// Protects the text with the current user's Windows data protection key, which the
+        /// program does not carry.
+        /// </summary>
+        internal static string Encrypt(string plainText)
+        {
+            return plainText == null ? null : Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(plainText), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>
+        /// Reads text protected by <see cref="Encrypt"/>, or text stored before as Triple DES
+        /// with the default key.
+        /// </summary>
+        internal static string Decrypt(string cipherText)
+        {
+            try
+            {
+                return cipherText == null ? null : Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(cipherText), null, DataProtectionScope.CurrentUser));
+            }
+            catch (CryptographicException)
+            {
+                return TripleDESEncryptor.Decrypt(cipherText, TripleDESEncryptor.DefaultEncryptionKey);
+            }
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Elderix.Communicator.Settings
     /// <summary>
     /// Named configuration entries of a PIM source. Reading an unknown name adds an empty entry.
     /// Entries marked Encrypt never leave memory as plain text: binary serialization stores their
-    /// data as CipherText, XML (the user settings) as Triple DES cipher text.
+    /// data as CipherText, XML (the user settings) as the text CipherText protects.
     /// </summary>
     [Serializable]
     public class PIMConfig : ISerializable, IXmlSerializable
@@ -102,7 +102,7 @@ namespace Elderix.Communicator.Settings
                 object data = null;
                 if (text.Length > 0)
                 {
-                    data = encrypt ? TripleDESEncryptor.Decrypt(text, TripleDESEncryptor.DefaultEncryptionKey) : text;
+                    data = encrypt ? CipherText.Decrypt(text) : text;
                 }
 
                 this.entries[name] = new Entry(name, encrypt) { Data = data };
@@ -132,7 +132,7 @@ namespace Elderix.Communicator.Settings
                     if (data != null)
                     {
                         string text = Convert.ToString(data, CultureInfo.InvariantCulture);
-                        writer.WriteString(entry.Encrypt ? TripleDESEncryptor.Encrypt(text) : text);
+                        writer.WriteString(entry.Encrypt ? CipherText.Encrypt(text) : text);
                     }
 
                     writer.WriteEndElement();
