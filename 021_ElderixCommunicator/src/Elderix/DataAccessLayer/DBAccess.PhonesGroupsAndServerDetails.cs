@@ -86,6 +86,11 @@ namespace Elderix.DataAccessLayer
                 // rename did not happen.
                 logger.Error(ex);
             }
+            finally
+            {
+                cmd.Dispose();
+                conn.Dispose();
+            }
         }
 
         public bool AddContactinNewGroup(IContactGroup newGroup, string ContactUUID, string ConnectionString)
@@ -118,6 +123,11 @@ namespace Elderix.DataAccessLayer
             {
                 returnvalue = false;
                 logger.Error(ex);
+            }
+            finally
+            {
+                cmd.Dispose();
+                conn.Dispose();
             }
             return returnvalue;
         }
