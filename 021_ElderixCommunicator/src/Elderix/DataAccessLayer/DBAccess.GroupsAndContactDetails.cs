@@ -615,7 +615,12 @@ namespace Elderix.DataAccessLayer
             catch (Exception ex)
             {
                 logger.Error(ex);
-
+                throw;
+            }
+            finally
+            {
+                myCommand.Dispose();
+                myconnection.Dispose();
             }
         }
     }
