@@ -367,9 +367,8 @@ namespace Elderix.Communicator.Models
         /// <param name="source">the source of the copy</param>
         public ClientAccountInfo(ClientAccountInfo source)
         {
-            // Only the fields assigned below carry over. Every other field starts at its type
-            // default in the new instance, whatever the source holds. A null source throws
-            // NullReferenceException on this first read.
+            // Every field carries over. A null source throws NullReferenceException on this
+            // first read.
             this.accountCodeLength = source.accountCodeLength;
             this.allowSecurityConnectionFromLocator = source.allowSecurityConnectionFromLocator;
             this.autoAnswer = source.autoAnswer;
@@ -417,6 +416,20 @@ namespace Elderix.Communicator.Models
             this.webWindowURL = source.webWindowURL;
             this.webWindowAlwaysOn = source.webWindowAlwaysOn;
             this.webWindowUserModifiable = source.webWindowUserModifiable;
+            this.canDownLoadContactsFile = source.canDownLoadContactsFile;
+            this.e911Warning = source.e911Warning;
+            this.isDefaultProfile = source.isDefaultProfile;
+            this.isShowCompleteCallHistory = source.isShowCompleteCallHistory;
+            this.isVidyoServiceEnabled = source.isVidyoServiceEnabled;
+            this.vidyoPortalURL = source.vidyoPortalURL;
+            this.vidyoUserRoomId = source.vidyoUserRoomId;
+            this.vidyoUserMemberId = source.vidyoUserMemberId;
+            this.isWelralinPBX = source.isWelralinPBX;
+            this.EnablePreferentialRoutingRules = source.EnablePreferentialRoutingRules;
+            this.teleworkerIP = source.teleworkerIP;
+            this.sipcoferenceFAC = source.sipcoferenceFAC;
+            this.sipTLSValidateCert = source.sipTLSValidateCert;
+            this.pbxPNI = source.pbxPNI;
             // A new list, so adding or removing devices on one instance does not affect the other.
             // The DeviceIPDetails objects themselves are shared, so editing one is seen through
             // both.
@@ -1632,8 +1645,8 @@ namespace Elderix.Communicator.Models
 		}
 
         /// <summary>
-        /// Goes through the copy constructor, so the clone carries only the fields that constructor
-        /// assigns and gets its own device list.
+        /// Goes through the copy constructor, so the clone carries every field and gets its own
+        /// device list.
         /// </summary>
         public object Clone()
         {
