@@ -86,6 +86,13 @@ namespace TelephonyProxy
 			channel.MessageReceived += new WMCOPYDATA.EventHandler(OnChannelMessageReceived);
 		}
 
+		// Once a released Listener is collected, its hidden window is closed and the window
+		// thread ends, so a later Listener can create the window and gets the events.
+		~Listener()
+		{
+			channel.Close();
+		}
+
 		[SuppressMessage("Microsoft.Security", "CA2122:DoNotIndirectlyExposeMethodsWithLinkDemands", Justification = "The description of the class is defined by Pinvoke.")]
 		internal int OnChannelMessageReceived(object sender, IPCMessageEventArgs e)
 		{
