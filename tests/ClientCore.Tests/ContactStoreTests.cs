@@ -116,6 +116,50 @@ namespace ClientCore.Tests
         }
 
         [Fact]
+        public void ContactThatCannotBeStoredIsNotReportedAsSaved()
+        {
+            var store = new SyriFen.YA3.DataProviders.SQLContactProvider("Contacts", "Data Source=" + Path.Combine(this.file + ".missing", "contacts.db"));
+
+            Assert.False(store.SaveContact(new Contact("Ann", "Lee") { ID = "a1", UUID = "a1" }));
+        }
+
+        [Fact]
+        public void GroupAddAndRenameCloseTheirConnections()
+        {
+            string connection = "Data Source=" + this.file;
+            var db = new DBAccess();
+            Assert.True(db.CreateDBAndTable(connection, "Contacts"));
+            var open = new System.Collections.Generic.HashSet<object>();
+            SQLiteConnectionEventHandler count = (sender, e) =>
+            {
+                lock (open)
+                {
+                    if (e.EventType == SQLiteConnectionEventType.Opened && ((SQLiteConnection)sender).ConnectionString == connection)
+                    {
+                        open.Add(sender);
+                    }
+                    else if (e.EventType == SQLiteConnectionEventType.Closed)
+                    {
+                        open.Remove(sender);
+                    }
+                }
+            };
+            SQLiteConnection.Changed += count;
+            try
+            {
+                Assert.True(db.AddContactinNewGroup(new Group { ID = "g1", Name = "Team" }, "a1", connection));
+                db.RenameContactGroup("g1", "Crew", connection);
+            }
+            finally
+            {
+                SQLiteConnection.Changed -= count;
+            }
+
+            Assert.Empty(open);
+            Assert.True(db.IsRecordExist("MicollabUCAContactGroup", "UUID='a1' and Name='Crew'", connection));
+        }
+
+        [Fact]
         public void DirectorySearchReadsTheEmailOfAContactWithoutPhone()
         {
             var dee = this.SearchDirectoryContact(false);

@@ -27,6 +27,20 @@ namespace Elderix.Communicator.Models.Tests
         }
 
         [Fact]
+        public void ClonedAccountKeepsItsSettings()
+        {
+            var account = new ClientAccountInfo { SipTLSValidateCert = true, IsVidyoServiceEnabled = true, VidyoPortalURL = "https://vidyo.example.com", PbxPNI = "7", E911Warning = true };
+
+            var clone = (ClientAccountInfo)account.Clone();
+
+            Assert.True(clone.SipTLSValidateCert);
+            Assert.True(clone.IsVidyoServiceEnabled);
+            Assert.Equal("https://vidyo.example.com", clone.VidyoPortalURL);
+            Assert.Equal("7", clone.PbxPNI);
+            Assert.True(clone.E911Warning);
+        }
+
+        [Fact]
         public void CollectionAddsFindsAndRemoves()
         {
             var collection = new ThreadSafeObservableCollection<string>(new[] { "alpha" });
