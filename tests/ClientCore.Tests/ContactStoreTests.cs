@@ -107,19 +107,12 @@ namespace ClientCore.Tests
         }
 
         [Fact]
-        public void ServerContactsThatCannotBeStoredAreNotReportedAsInserted()
+        public void ContactsThatCannotBeStoredAreNotReportedAsStored()
         {
             var store = new SyriFen.YA3.DataProviders.SQLContactProvider("Contacts", "Data Source=" + Path.Combine(this.file + ".missing", "contacts.db"));
             var dee = new Elderix.Communicator.WebServices.UCSWebService.Contact { id = "d1", firstName = "Dee" };
 
             Assert.False(store.InsertServerContactsInformation(new[] { dee }));
-        }
-
-        [Fact]
-        public void ContactThatCannotBeStoredIsNotReportedAsSaved()
-        {
-            var store = new SyriFen.YA3.DataProviders.SQLContactProvider("Contacts", "Data Source=" + Path.Combine(this.file + ".missing", "contacts.db"));
-
             Assert.False(store.SaveContact(new Contact("Ann", "Lee") { ID = "a1", UUID = "a1" }));
         }
 
